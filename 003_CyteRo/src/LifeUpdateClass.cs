@@ -1,0 +1,12 @@
+namespace CyteRo
+{
+    /// <summary>
+    /// Has no members beyond an empty constructor.
+    /// </summary>
+    public class LifeUpdateClass
+    {
+        public LifeUpdateClass()
+        {
+        }
+    }
+}
