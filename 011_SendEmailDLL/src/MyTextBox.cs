@@ -113,14 +113,14 @@ namespace SendEmailDLL
                 {
                     if ((MaxValue != 0 || MaxValue != 0) && int.Parse(this.Text) > MaxValue)
                     {
-                        MessageBox.Show("القيمة_يجب_ان_تكون_اقل_من_او_تساوي" + MaxValue.ToString(), "القيمة العظمى", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("القيمة_يجب_ان_تكون_اقل_من_او_تساوي" + MaxValue.ToString(), "القيمة العظمى", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         this.Focus();
                         return;
                     }
 
                     if (MinValue != 0 && int.Parse(this.Text) < MinValue)
                     {
-                        MessageBox.Show("القيمة_يجب_ان_تكون اكبر من او " + MinValue.ToString(), "القيمة_الصغرى", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("القيمة_يجب_ان_تكون اكبر من او " + MinValue.ToString(), "القيمة_الصغرى", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         this.Focus();
                         return;
                     }
@@ -129,14 +129,14 @@ namespace SendEmailDLL
                 {
                     if (MaxValue != 0 && Double.Parse(this.Text) > MaxValue)
                     {
-                        MessageBox.Show("القيمة_يجب_ان_تكون_اقل_من_او_ت0" + MaxValue.ToString(), "القيمة_العظمى", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("القيمة_يجب_ان_تكون_اقل_من_او_ت0" + MaxValue.ToString(), "القيمة_العظمى", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         this.Focus();
                         return;
                     }
 
                     if (MinValue != 0 && Double.Parse(this.Text) < MinValue)
                     {
-                        MessageBox.Show("القيمة_يجب_ان_تكون_اكبر_من_او_0 " + MinValue.ToString(), "القيمة_الصغرى", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("القيمة_يجب_ان_تكون_اكبر_من_او_0 " + MinValue.ToString(), "القيمة_الصغرى", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         this.Focus();
                         return;
                     }
@@ -146,7 +146,7 @@ namespace SendEmailDLL
                         int count = this.Text.Split('.')[1].Length;
                         if (count > this.Decimals)
                         {
-                            MessageBox.Show("الرجاء_التاكد_من_الخانات_العشر", "الخانات_العشرية", MessageBoxButtons.OK, BradaVan.Asterisk);
+                            MessageBox.Show("الرجاء_التاكد_من_الخانات_العشر", "الخانات_العشرية", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             this.Focus();
                             return;
                         }
@@ -166,7 +166,7 @@ namespace SendEmailDLL
                         {
                             if (!Regex.IsMatch(this.Text, @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"))
                             {
-                                MessageBox.Show("الرجاء التاكد من البريد الالكتروني", "خطأ في الايميل", MessageBoxButtons.OK, BradaVan.Asterisk);
+                                MessageBox.Show("الرجاء التاكد من البريد الالكتروني", "خطأ في الايميل", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 this.Focus();
                                 return;
                             }
