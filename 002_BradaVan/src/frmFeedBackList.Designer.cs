@@ -1,4 +1,4 @@
-namespace BradaVan
+namespace CyteRo
 {
     partial class frmFeedBackList
     {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO;
 
-namespace BradaVan
+namespace CyteRo
 {
     public partial class frmFeedBackList : Form
     {
@@ -159,7 +159,7 @@ namespace BradaVan
                 btnView.Enabled = false;
                 DataTable dtbl = new DataTable();
 
-                UpdateService.Service1 client = new BradaVan.UpdateService.Service1();
+                UpdateService.Service1 client = new CyteRo.UpdateService.Service1();
                 string filter = BuildFilterString();
                 string returnMessage = client.GetFeedBacks(filter , _userID);
              

@@ -1,17 +1,12 @@
-using ArchivingIntegration;
 using CashierDLL;
 using DashBoardDLL;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using RestSharp;
 using SendEmailDLL;
 using System.Management;
 using System.Net.Http;
 using System.Net.Security;
 using System.Windows.Forms;
-using TC_Server;
-using TEST_ZXing;
-using zatca_invoice_csharp_api;
 
 namespace CyteRo {
     /// <summary>

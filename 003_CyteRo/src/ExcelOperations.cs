@@ -28,6 +28,30 @@ namespace CyteRo
                 MessageBox.Show(ss.ToString());
             }
         }
+        public void SetValue(int sheet, int cellRow, int cellColumn, string value)
+        {
+            try
+            {
+                Microsoft.Office.Interop.Excel.Worksheet ws = (Microsoft.Office.Interop.Excel.Worksheet)wb.Worksheets[sheet];
+                ws.Cells[cellRow, cellColumn] = value;
+            }
+            catch (Exception ss)
+            {
+                MessageBox.Show(ss.ToString());
+            }
+        }
+        public void RenameSheet(int sheet, string name)
+        {
+            try
+            {
+                Microsoft.Office.Interop.Excel.Worksheet ws = (Microsoft.Office.Interop.Excel.Worksheet)wb.Worksheets[sheet];
+                ws.Name = name;
+            }
+            catch (Exception ss)
+            {
+                MessageBox.Show(ss.ToString());
+            }
+        }
         public void Save(string path)
         {
             try

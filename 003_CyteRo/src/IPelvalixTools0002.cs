@@ -1,4 +1,3 @@
-using Spire.Pdf;
 
 
 namespace CyteRo

@@ -6,13 +6,10 @@ using System.Security.Principal;
 using System.ServiceModel;
 using System.Drawing.Printing;
 using System.Drawing;
-using RestSharp;
 using System.Threading;
 using Newtonsoft.Json;
 using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
-using Spire.Pdf.Utilities;
-using Spire.Pdf;
 
 namespace CyteRo
 {

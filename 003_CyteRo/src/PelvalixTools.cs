@@ -1,13 +1,10 @@
 namespace CyteRo
 {
-    using ArchivingIntegration;
-    using ChecksReader1000;
     using DashBoardDLL;
     using Hasp;
     using Microsoft.Win32;
     using Newtonsoft.Json;
     using PosOnlineWinService;
-    using RestSharp;
     using SendEmailDLL;
     using System;
     using System.Collections.Generic;
@@ -29,7 +26,6 @@ namespace CyteRo
     using System.Threading;
     using System.Web.Services.Protocols;
     using System.Windows.Forms;
-    using ThermalPrinters;
     using WebSocket4Net;
     using ZXing;
     using ZXing.Common;
@@ -367,13 +363,13 @@ namespace CyteRo
         private ParamStructCommon CallExe(string path)
         {
             // The command line is split on single spaces: the first piece is the program and the
-            // rest are joined with no separator. For "app.exe -a -b" the arguments become "-a-b".
+            // rest are joined again with single spaces. For "app.exe -a -b" the arguments are "-a -b".
             string[] param = path.Split(new[] { ' ' });
             Process proc = new Process();
             proc.StartInfo.FileName = param[0];
             string args = "";
             for (int i = 1; i < param.Length; i++)
-                args += param[i];
+                args += (i > 1 ? " " : "") + param[i];
             proc.StartInfo.Arguments = args;
             proc.Start();
             return new ParamStructCommon
@@ -777,7 +773,7 @@ namespace CyteRo
                 string json_user = JsonConvert.SerializeObject(_user);
                 string json_access = JsonConvert.SerializeObject(_access);
                 string json_posstat = JsonConvert.SerializeObject(_posstat);
-                CashierDLL.Startup.StartApp(ServerName, DBName, Progpath, Modules, Modules2, Modules3, json_user, json_access, json_posstat, HaspId, Serial_code);
+                CashierDLL.Startup.StartApp(ServerName, DBName, Progpath, Modules, json_user, json_access, json_posstat, HaspId, Serial_code);
                 ret.success = true;
             }
             catch (Exception ex)

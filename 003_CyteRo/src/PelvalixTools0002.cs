@@ -297,7 +297,6 @@ public ParamStruct ImgToPdfNew(string src, string destinaton, int len, bool open
                         DrawImage(gfx, filePathOriginal1, 0, 0, (int)((double)page.Width), (int)((double)page.Height));
 
                         var tmpPdfPath = temppdf;
-                        pdfDoc.Dispose();
                         if (System.IO.File.Exists(temppdf))
                         {
                             System.IO.File.Delete(temppdf);;
@@ -305,6 +304,7 @@ public ParamStruct ImgToPdfNew(string src, string destinaton, int len, bool open
                         }
                         if (pdfDoc.PageCount > 0)
                             pdfDoc.Save(tmpPdfPath);
+                        pdfDoc.Dispose();
                     }
                     else
                     {

@@ -26,7 +26,7 @@ namespace CyteRo
                 {
                     if (share.Properties.Count <= 0)
                     {
-                        MessageBox.Show("No Information Available", "No Info", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("No Information Available", "No Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         mbInfo = "";
 
                         ParamStruct pramEmpty = new ParamStruct();

@@ -191,7 +191,6 @@ namespace CyteRo
                                     element1.Attributes["Date"].Value.Split(' ')[0],
                                     element1.Attributes["ContainsReq"].Value == "1" ? img : (System.Drawing.Image)null
                                 );
-                                break;
                             }
 
                         

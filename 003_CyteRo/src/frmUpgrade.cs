@@ -98,7 +98,7 @@ namespace CyteRo
                     string msg = "تمت ترقية نسختك الى الاصدار";
                     msg += " ( " + HaspVersion.ToString() + " ) ";
                     msg += "الرجاء اعادة تشغيل الشامل";
-                    if (MessageBox.Show(msg, "Pelvalix", MessageBoxButtons.OKCancel, BradaVan.Asterisk) == DialogResult.OK)
+                    if (MessageBox.Show(msg, "Pelvalix", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
                     {
                     }
                 }
@@ -188,7 +188,7 @@ namespace CyteRo
                         WriteINTOLiteDll(_valDetail);
                         // Only OK exits the application. Cancel lets the user save their work and
                         // close it themselves.
-                        if (MessageBox.Show(msg, "Pelvalix", MessageBoxButtons.OKCancel, BradaVan.Asterisk) == DialogResult.OK)
+                        if (MessageBox.Show(msg, "Pelvalix", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
                         {
                             Application.Exit();
                         }
@@ -200,16 +200,16 @@ namespace CyteRo
                         }
                         WriteNewPathToLastVersionfile(_val);
                         WriteINTOLiteDll(_valDetail);
-                        if (MessageBox.Show(msg, "Pelvalix", MessageBoxButtons.OKCancel, BradaVan.Asterisk) == DialogResult.OK)
+                        if (MessageBox.Show(msg, "Pelvalix", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
                         {
                             Application.Exit();
                         }
                         break;
                     case "2":
-                        MessageBox.Show("رمز التفعيل المدخل غير موجود", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("رمز التفعيل المدخل غير موجود", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "3":
-                        MessageBox.Show("رمز التفعيل المدخل مستخدم مسبقـــا", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("رمز التفعيل المدخل مستخدم مسبقـــا", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "4":
                         string msgQ = "رمز التفعيل المدخل غير فعال";
@@ -218,48 +218,48 @@ namespace CyteRo
                         if (_val == "3")
                             msgQ = "رمز التفعيل المدخل غير صالح";
 
-                        MessageBox.Show(msgQ, "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show(msgQ, "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "5":
-                        MessageBox.Show("رقم قطعة الحمــاية غير معرف", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("رقم قطعة الحمــاية غير معرف", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "6":
-                        MessageBox.Show("رمز التفعيل المدخل غير صالح لبرنامج الشامل ", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("رمز التفعيل المدخل غير صالح لبرنامج الشامل ", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "7":
-                        MessageBox.Show("رمز التفعيل المدخـــل يخص نسخـــة أخرى", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("رمز التفعيل المدخـــل يخص نسخـــة أخرى", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "8":
-                        MessageBox.Show("error update VersionLicenseKey", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("error update VersionLicenseKey", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "9":
-                        MessageBox.Show("dt_path empty or null", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("dt_path empty or null", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "2.10":
-                        MessageBox.Show("غير موجود 2.10", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("غير موجود 2.10", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "4.10":
-                        MessageBox.Show("موجود وحالته مجمد 4.10", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("موجود وحالته مجمد 4.10", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "6.10":
-                        MessageBox.Show("موجود لكنه ليس لشامل  6.10", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("موجود لكنه ليس لشامل  6.10", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "7.10":
-                        MessageBox.Show("موجود لكنه ليس لهذه النسخة 7.10", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("موجود لكنه ليس لهذه النسخة 7.10", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "10":
-                        MessageBox.Show("error in update version in hasb table", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("error in update version in hasb table", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     case "11":
                         string msgSucc = "نسختك الحاليـــة تم ترقيتها الى الاصدار رقم";
                         msgSucc = msgSucc + " " + _upgradeToVersion;
                         msgSucc += " .عليك اغلاق البرنامج واعادة تشغيله من جديد حتى تحصل على تحديثات الاصدار الجديد ان وجد";
                         WriteNewPathToLastVersionfile(_val);
-                        MessageBox.Show(msgSucc, "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show(msgSucc, "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
 
                     case "7.11":
-                        MessageBox.Show("Error: 7.11", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                        MessageBox.Show("Error: 7.11", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                 }
             }
@@ -324,14 +324,14 @@ namespace CyteRo
                 // equal.
                 if (txtCurrentVersion.Text.Trim() == txtLastVersion.Text.Trim())
                 {
-                    MessageBox.Show("لا يوجد اصدارات اعلى ليتم الترقية اليها", "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                    MessageBox.Show("لا يوجد اصدارات اعلى ليتم الترقية اليها", "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }
                 // Any user other than ID 0 is refused here.
                 if (_userID != 0)
                 {
                     string msg = "حتى تتمكن من ترقية نسخة البرنامج الخاصه بك للاصدار الاعلى يجب مراجعة مدير النظـــام.حيث يجب ان يتم ترقية نسخة الأب أولا.ومن ثم اعادة المحاولـــة.";
-                    MessageBox.Show(msg, "Pelvalix", MessageBoxButtons.OK, BradaVan.Hand);
+                    MessageBox.Show(msg, "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
 
@@ -342,7 +342,7 @@ namespace CyteRo
                     msg += " : " + _release.ToCharArray()[0].ToString();
 
                     msg += " \n هل تريد ترقية الاصدار ؟";
-                    if (DialogResult.Yes != MessageBox.Show(msg, "Pelvalix", MessageBoxButtons.YesNoCancel, BradaVan.Asterisk))
+                    if (DialogResult.Yes != MessageBox.Show(msg, "Pelvalix", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk))
                         return false;
                     else
                         return true;
@@ -351,7 +351,7 @@ namespace CyteRo
             catch
             {
                 string str = "حتى تتمكن من ترقية الاصدار يجب ان تكون متصلا بخدمة الانترنت.افحص الاتصال بخدمة الانترنت وأعد المحاولة مره اخرى";
-                MessageBox.Show(str, "Pelvalix", MessageBoxButtons.OK, BradaVan.Asterisk);
+                MessageBox.Show(str, "Pelvalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             return true;
 

@@ -13,7 +13,7 @@ namespace CyteRo
     /// This builds a Letter-size PDF (8.5 by 11 inches) with one full-page image and one bookmark
     /// per source image.
     /// </summary>
-    class img2Pdf
+    public class img2Pdf
     {
         private const double PageWidth = 8.5;
         private const double PageHeight = 11;
@@ -75,8 +75,9 @@ namespace CyteRo
         /// </summary>
         public void wmf2Pdf(string[] src, string dest, bool openExe,bool PrinDirect)
         {
-            // The progress bar has one step per image. An empty src still writes a PDF with no
-            // pages.
+            // Empty entries (a list split on ';' that ends with ';') are left out. The progress bar
+            // has one step per image. An empty src still writes a PDF with no pages.
+            src = Array.FindAll(src, s => s.Trim() != "");
             Progressbar pbar = new Progressbar(src.Length);
             // Both doc and Document refer to the same document, so the finally block disposes it
             // even after the explicit Dispose below.

@@ -1,4 +1,4 @@
-namespace QuasaVo.UpdateService {
+namespace CyteRo.UpdateService {
     using System.Data;
     
     
@@ -77,7 +77,7 @@ namespace QuasaVo.UpdateService {
         /// false and does nothing.
         /// </summary>
         public Service1() {
-            this.Url = QuasaVo.Properties.Settings.Default.PelvalixIntegDll_UpdateService_Service1;
+            this.Url = global::CyteRo.Properties.Settings.Default.PelvalixIntegDll_UpdateService_Service1;
             // A local endpoint gets the current Windows credentials automatically. The flag stays
             // false so a later move to a remote Url can take them away again.
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
