@@ -29,7 +29,8 @@ namespace CyteRo
             enCul = new CultureInfo("en-US");
             h = new HijriCalendar();
             g = new GregorianCalendar(GregorianCalendarTypes.USEnglish);
-            arCul.DateTimeFormat.Calendar = h;
+            // Mono's ar-SA takes no calendar but Umm al-Qura; there the culture keeps that one.
+            try { arCul.DateTimeFormat.Calendar = h; } catch (ArgumentOutOfRangeException) { }
         }
 
         public int IsHijri(ParamStructH hijri)
@@ -528,7 +529,7 @@ namespace CyteRo
                 DateTime d = DateTime.ParseExact(greg.valueStr, this.allFormats,
                                              this.enCul.DateTimeFormat,
                                              DateTimeStyles.AllowWhiteSpaces);
-                DateTime f = new DateTime(d.Year, d.Month, d.Day, umAlQura);
+                DateTime f = new DateTime(umAlQura.GetYear(d), umAlQura.GetMonth(d), umAlQura.GetDayOfMonth(d));
                 ret.valueStr = f.ToString("yyyy/MM/dd");
                 ret.rday = f.Day;
                 ret.rmonth = f.Month;

@@ -217,43 +217,6 @@ namespace CyteRo
 
 
 
-        public class DynamicEquations : IDynamicEquations
-        {
-            public MyStruct GetEquationResult(string expressionAsStr)
-            {
-                try
-                {
-
-                    MyStruct ss = new MyStruct();
-                    ss.success = true;
-                    System.Data.DataTable table = new System.Data.DataTable();
-                    // DataTable.Compute evaluates the text as a DataColumn expression. For
-                    // example, "2*(3+4)" yields the int 14.
-                    object result = table.Compute(expressionAsStr, "");
-
-                    // Only double, decimal and int results are formatted. Any other result type
-                    // leaves valueStr null while success stays true. ToString uses the current
-                    // culture, so the decimal separator may be a comma.
-                    if (result is double)
-                        ss.valueStr = ((double)result).ToString();
-                    else if (result is decimal)
-                        ss.valueStr = ((decimal)result).ToString();
-                    else if (result is int)
-                        ss.valueStr = ((int)result).ToString();
-                    return ss;
-
-
-
-                }
-                catch (Exception ex)
-                {
-
-                    return new MyStruct() { success = false, status = ex.ToString() };
-
-                }
-            }
-        }
-
         public HaspDLLClass()
         {
 
@@ -291,10 +254,48 @@ namespace CyteRo
 
 
 
+    }
+    // DynamicEquations is a class of its own that the host creates by name, beside HaspDLLClass.
+        public class DynamicEquations : IDynamicEquations
+        {
+            public MyStruct GetEquationResult(string expressionAsStr)
+            {
+                try
+                {
+
+                    MyStruct ss = new MyStruct();
+                    ss.success = true;
+                    System.Data.DataTable table = new System.Data.DataTable();
+                    // DataTable.Compute evaluates the text as a DataColumn expression. For
+                    // example, "2*(3+4)" yields the int 14.
+                    object result = table.Compute(expressionAsStr, "");
+
+                    // Only double, decimal and int results are formatted. Any other result type
+                    // leaves valueStr null while success stays true. ToString uses the current
+                    // culture, so the decimal separator may be a comma.
+                    if (result is double)
+                        ss.valueStr = ((double)result).ToString();
+                    else if (result is decimal)
+                        ss.valueStr = ((decimal)result).ToString();
+                    else if (result is int)
+                        ss.valueStr = ((int)result).ToString();
+                    return ss;
+
+
+
+                }
+                catch (Exception ex)
+                {
+
+                    return new MyStruct() { success = false, status = ex.ToString() };
+
+                }
+            }
+        }
+
         public interface IDynamicEquations
         {
             MyStruct GetEquationResult(string sss);
 
         }
-    }
 }
