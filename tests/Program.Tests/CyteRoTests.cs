@@ -1,0 +1,303 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using CyteRo;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// The tool DLL (003 CyteRo) as the host uses it: each job through its public class, on files
+    /// made in a folder of the test's own.
+    /// </summary>
+    public class CyteRoTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "cytero-" + Guid.NewGuid().ToString("N"));
+
+        public CyteRoTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        private string PathOf(string name)
+        {
+            return Path.Combine(folder, name);
+        }
+
+        /// <summary>Runs the job while a timer closes every form it opens (message boxes too).</summary>
+        private static T ClosingForms<T>(Func<T> job)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    form.Close();
+            };
+            timer.Start();
+            try
+            {
+                return job();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        private static bool WaitFor(string file)
+        {
+            for (int i = 0; i < 50 && !File.Exists(file); i++)
+                Thread.Sleep(100);
+            return File.Exists(file);
+        }
+
+        private string Picture(string name)
+        {
+            string file = PathOf(name);
+            using (Bitmap bmp = new Bitmap(200, 100))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                    g.Clear(Color.SkyBlue);
+                bmp.Save(file, name.EndsWith(".png") ? System.Drawing.Imaging.ImageFormat.Png : System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            return file;
+        }
+
+        [Fact]
+        public void PasswordHashAndSalt()
+        {
+            ParamStruct hash = (ParamStruct)Host.Program.Call("CyteRo.PelvalixTools", "GetHashSHA256", new[] { "abc" });
+            Assert.True(hash.success);
+            // SHA-256 of the UTF-16 bytes of "abc".
+            Assert.Equal("13e228567e8249fce53337f25d7970de3bd68ab2653424c7b8f9fd05e33caedf", hash.valueStr);
+
+            ParamStruct salt = new PelvalixTools().GetNewSalut();
+            byte[] bytes = Convert.FromBase64String(salt.valueStr);
+            Assert.Equal(32, bytes.Length);
+            Assert.DoesNotContain((byte)0, bytes);
+            Assert.NotEqual(salt.valueStr, new PelvalixTools().GetNewSalut().valueStr);
+        }
+
+        [Fact]
+        public void UpdateAndShutdownStatusFiles()
+        {
+            PelvalixTools tools = new PelvalixTools();
+            string update = Path.Combine(Application.StartupPath, "UpdateStatus.dll");
+            string active = Path.Combine(Application.StartupPath, "ActiveUsers", "UpdateStatus.dll");
+            string mine = PathOf("user1.txt");
+            try
+            {
+                File.WriteAllText(update, "UpdateInProgress\r\n");
+                Assert.Equal(1, tools.IsUpdateInProgress().valueInt);
+                File.WriteAllText(update, "Done\r\n");
+                Assert.Equal(0, tools.IsUpdateInProgress().valueInt);
+
+                Directory.CreateDirectory(Path.GetDirectoryName(active));
+                File.WriteAllLines(active, new[] { "status", "shutdown" });
+                Assert.True(tools.MakeHeartbeatAsAnactiveUser(mine).success);
+                Assert.Equal(1, tools.ShouldIShutdown(mine).valueInt);
+                Assert.True(tools.ResetMyShutdownStatusToNormal(mine).success);
+                Assert.Equal(0, tools.ShouldIShutdown(mine).valueInt);
+                Assert.Equal(0, tools.ShouldIShutdown(PathOf("missing.txt")).valueInt);
+            }
+            finally
+            {
+                File.Delete(update);
+                File.Delete(active);
+            }
+        }
+
+        [Fact]
+        public void RunAnotherProcessStartsTheProgram()
+        {
+            string made = PathOf("run.txt");
+            ParamStruct ret = new PelvalixTools().RunAnotherProcess("/usr/bin/touch", made);
+            Assert.True(ret.success, ret.status);
+            Assert.True(WaitFor(made));
+        }
+
+        [Fact]
+        public void ExecMethodCallExePassesEveryArgument()
+        {
+            PelvalixTools tools = new PelvalixTools();
+            ParamStructCommon p = tools.GetNewStruct();
+            p = tools.UpdateValueStr(p, 0, "/usr/bin/touch " + PathOf("a.txt") + " " + PathOf("b.txt"));
+            p = tools.UpdateValueInt(p, 3, 7);
+            Assert.Equal(7, p.valueInt3);
+            tools.ExecMethod("CallExe", p);
+            Assert.True(WaitFor(PathOf("a.txt")));
+            Assert.True(WaitFor(PathOf("b.txt")));
+        }
+
+        [Fact]
+        public void UserRdpAndPcName()
+        {
+            ParamStruct ret = (ParamStruct)Host.Program.Call("CyteRo.PelvalixTools", "GetWindowsUserName_RDPClientName", new[] { "|" });
+            Assert.True(ret.success);
+            string[] parts = ret.valueStr.Split('|');
+            Assert.Equal(3, parts.Length);
+            Assert.Equal(Environment.MachineName, parts[2]);
+            Assert.NotEqual("", parts[0]);
+        }
+
+        [Fact]
+        public void IsNetworkPathChecksThePathsForm()
+        {
+            PelvalixTools tools = new PelvalixTools();
+            ParamStruct unc = tools.IsNetworkPath(@"\\server\share\file.txt");
+            Assert.True(unc.success, unc.status);
+            Assert.Equal(1, unc.valueInt);
+            Assert.Equal(0, tools.IsNetworkPath(@"C:\data\file.txt").valueInt);
+        }
+
+        [Fact]
+        public void ModifyCompanyNameAndAddToFavorite()
+        {
+            string page = PathOf("home.html");
+            File.WriteAllLines(page, new[] { "<html>", "<div id=\"company\">Old name</div>", "</html>" });
+            Assert.True(new PelvalixTools0002().ModifyCompanyName(page, "New name").success);
+            Assert.Equal(new[] { "<html>", "<div id=\"company\">New name</div>", "</html>" }, File.ReadAllLines(page));
+
+            string fav = PathOf("fav.html");
+            File.WriteAllLines(fav, new[] { "<table>", "<a href=\"=77\">old</a>", "<td>x</td>", "</table>" });
+            Assert.True(new PelvalixTools0002().AddToFavorite(fav, "77", "Sales").success);
+            string text = File.ReadAllText(fav);
+            Assert.DoesNotContain(">old<", text);
+            Assert.Contains("href=\"=77\"", text);
+            Assert.Contains(">Sales</a>", text);
+        }
+
+        [Fact]
+        public void ImgToPdfNewMergesTheImagesIntoAPdf()
+        {
+            Directory.CreateDirectory(@"c:\isco\common");
+            string merged = @"c:\isco\common\tempPdfFile.pdf";
+            File.Delete(merged);
+            string src = Picture("a.jpg") + ";";
+            // The merged file is then opened with the shell, which has no PDF viewer here.
+            ClosingForms(() => new PelvalixTools0002().ImgToPdfNew(src, "", 1, false));
+            Assert.True(File.Exists(merged));
+            Assert.StartsWith("%PDF", File.ReadAllText(merged));
+        }
+
+        [Fact]
+        public void Img2PdfWritesOnePagePerImageWithATrailingSeparator()
+        {
+            string dest = PathOf("out.pdf");
+            string[] src = (Picture("a.png") + ";" + Picture("b.jpg") + ";").Split(';');
+            Host.Program.Call("CyteRo.img2Pdf", "wmf2Pdf", new[] { Newtonsoft.Json.JsonConvert.SerializeObject(src), dest, "false", "false" });
+            string pdf = File.ReadAllText(dest);
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(pdf, @"/Type\s*/Page\b").Count);
+        }
+
+        [Fact]
+        public void ImgToPdfSpireWritesNothingWithoutItsLicenceFile()
+        {
+            Assert.False(File.Exists(@"c:\isco\common\spire.pdf.dll"));
+            string dest = PathOf("spire.pdf");
+            ParamStruct ret = new PelvalixTools0002().ImgToPdfSpire(Picture("a.png"), dest, 1, false, 0, false, 0);
+            Assert.True(ret.success);
+            Assert.False(File.Exists(dest));
+        }
+
+        [Fact]
+        public void BarcodesAndQrCodes()
+        {
+            string code = PathOf("12345.jpg");
+            Host.Program.Call("CyteRo.BarcodeDLLClass", "CreateBarcodeImage", new[] { code, "300", "80", "2", "16" });
+            Assert.Equal(code, Decode(code));
+
+            string saved = PathOf("saved.bmp");
+            new MyStringHolder().SaveBarcode("ABC-123", saved, 300, 80, 2);
+            Assert.Equal("ABC-123", Decode(saved));
+
+            string qr = PathOf("qr.bmp");
+            new MyStringHolder().SetText("Seller name", "300012345600003", "2024-03-11T10:00:00", "115.00", "15.00", "", "", qr, 300, 300, 1, 192, 2048);
+            Assert.Equal("Seller name", Decode(qr));
+        }
+
+        private static string Decode(string file)
+        {
+            using (Bitmap bmp = new Bitmap(file))
+                return new ZXing.BarcodeReader().Decode(bmp)?.Text;
+        }
+
+        [Fact]
+        public void PrinterNames()
+        {
+            string expected = string.Join(",", System.Drawing.Printing.PrinterSettings.InstalledPrinters.Cast<string>());
+            ParamStruct names = ClosingForms(() => new PelvalixTools0003().GetPrintersNames());
+            Assert.Equal(expected, names.valueStr);
+            ParamStruct def = ClosingForms(() => new PelvalixTools0003().GetDefaultPrinterName());
+            Assert.Equal(new System.Drawing.Printing.PrinterSettings().PrinterName, def.valueStr);
+        }
+
+        [Fact]
+        public void DongleReadFailsWithNoKey()
+        {
+            string settings = PathOf("hasp.txt");
+            File.WriteAllLines(settings, new[] { "", "4" });
+            HaspDLLClass dll = new HaspDLLClass();
+            MyStruct login = dll.LogIn("3", settings);
+            Assert.False(login.success);
+            Assert.Equal("HaspNotFound", login.status);
+            Assert.False(dll.IsLogged().success);
+            dll.HaspReadingProcessWithoutLogin("3", settings);
+            Assert.False(dll.GetHaspData().HaspReadingProcessSuccess);
+        }
+
+        [Fact]
+        public void DatesConvertBetweenCalendars()
+        {
+            DatesClass dates = new DatesClass();
+            ParamStructH greg = dates.HijriToGreg2(1, 9, 1445);
+            Assert.Equal("2024/03/11", greg.valueStr);
+            ParamStructH uq = (ParamStructH)Host.Program.Call("CyteRo.DatesClass", "GregToUmAlQura", new[] { "{\"valueStr\":\"2024/03/11\"}" });
+            Assert.Equal(new[] { 1, 9, 1445 }, new[] { uq.rday, uq.rmonth, uq.ryear });
+            Assert.Equal(-1, dates.Compare("2024/03/11", "2024/03/12"));
+            Assert.Equal(0, dates.IsGreg("not a date"));
+        }
+
+        [Fact]
+        public void DynamicEquations()
+        {
+            MyStruct ret = (MyStruct)Host.Program.Call("CyteRo.DynamicEquations", "GetEquationResult", new[] { "2*(3+4)" });
+            Assert.True(ret.success);
+            Assert.Equal("14", ret.valueStr);
+            Assert.False(new DynamicEquations().GetEquationResult("2*(").success);
+        }
+
+        [Fact]
+        public void CallDashboardStartsTheDashboard()
+        {
+            string title = null;
+            ParamStruct ret = ClosingForms(() =>
+            {
+                System.Windows.Forms.Timer look = new System.Windows.Forms.Timer { Interval = 100 };
+                look.Tick += (s, e) => { Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(); if (f != null) title = f.Text; };
+                look.Start();
+                try { return new PelvalixTools().CallDashboard(folder, 1, 5, "127.0.0.1", "POS", "admin", ""); }
+                finally { look.Dispose(); }
+            });
+            Assert.True(ret.success, ret.status);
+            Assert.Equal("Dashboard 5", title);
+        }
+
+        [Fact]
+        public void CallCashierStartsTheCashier()
+        {
+            PelvalixTools tools = new PelvalixTools();
+            ParamStruct ret = ClosingForms(() => tools.CallCashier("127.0.0.1", "POS", folder, 1, 0, 0, "0", ""));
+            Assert.True(ret.success, ret.status);
+        }
+    }
+}
