@@ -178,12 +178,16 @@ namespace Program.Tests
         [Fact]
         public void ImgToPdfNewMergesTheImagesIntoAPdf()
         {
-            Directory.CreateDirectory(@"c:\isco\common");
-            string merged = @"c:\isco\common\tempPdfFile.pdf";
-            File.Delete(merged);
+            // The job writes to the fixed folder c:\isco\common, which Mono's MONO_IOMAP takes as
+            // c:/isco/common under the working folder.
+            string oldFolder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            Directory.CreateDirectory(PathOf("c:/isco/common"));
+            string merged = PathOf("c:/isco/common/tempPdfFile.pdf");
             string src = Picture("a.jpg") + ";";
             // The merged file is then opened with the shell, which has no PDF viewer here.
-            ClosingForms(() => new PelvalixTools0002().ImgToPdfNew(src, "", 1, false));
+            try { ClosingForms(() => new PelvalixTools0002().ImgToPdfNew(src, "", 1, false)); }
+            finally { Environment.CurrentDirectory = oldFolder; }
             Assert.True(File.Exists(merged));
             Assert.StartsWith("%PDF", File.ReadAllText(merged));
         }
