@@ -41,6 +41,13 @@ namespace CashierDLL
       
         // -- USER ACCESS --
         public static int[] UACCESS = new int[1000];
+
+        // Access rights of the cash custody (shift) screens, checked through GetAccess.
+        public enum Permissions
+        {
+            ReceiveCustody = 324,
+            DeliverCustody = 325
+        }
         
         /// <summary>
         /// The loop matches only IDs 0–999. An ID there that is flagged 1 grants access at once.

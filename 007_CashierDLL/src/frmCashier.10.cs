@@ -215,7 +215,7 @@ namespace CashierDLL
                     {
                         string str = " نسبة الخصم في الفاتورة  " + ((batchDiscountAmount) / store * 100.0).ToString() + " لا تساوي نسبة خصم الزبون "
                             + CustDiscountPer.ToString() + "هل تريد الدخول لشاشة الخصم؟ ";
-                        DialogResult dialogResult = MessageBox.Show(str, "البيع بالتجزئة", MessageBoxButtons.YesNo, BradaVan.Question);
+                        DialogResult dialogResult = MessageBox.Show(str, "البيع بالتجزئة", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (dialogResult == DialogResult.Yes)
                             DoExternalDiscount();
                     }
@@ -248,7 +248,7 @@ namespace CashierDLL
                     if (FreezedSerial != -1 && FreezedSerial != ShiftSerial)
                     {
                         string Msg = "الفاتورة معلقة بوردية رقم " + FreezedSerial.ToString() + "سيتم نقلها الى الوردية الحالية هل تريد الإستمرار؟";
-                        DialogResult dialogResult = MessageBox.Show(Msg, "البيع بالتجزئة", MessageBoxButtons.YesNo, BradaVan.Question);
+                        DialogResult dialogResult = MessageBox.Show(Msg, "البيع بالتجزئة", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (dialogResult == DialogResult.No)
                         {
                             gridData.Focus();

@@ -6,8 +6,6 @@ using System.Drawing.Text;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Linq;
-using CashierDLL.Model;
-using CashierDLL.Common;
 
 
 
@@ -833,7 +831,7 @@ namespace CashierDLL
                 if (changed)
                 {
                     DialogResult result = MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ", "البيع بالتجزئة",
-                                  MessageBoxButtons.YesNoCancel, BradaVan.Question);
+                                  MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                         SaveBatch(true);
                     else if (result == DialogResult.Cancel)

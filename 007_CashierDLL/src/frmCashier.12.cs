@@ -35,7 +35,7 @@ namespace CashierDLL
                     if (changed)
                     {
                         DialogResult res = MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ", "البيع بالتجزئة", MessageBoxButtons.YesNoCancel,
-                       BradaVan.Question);
+                       MessageBoxIcon.Question);
                         if (res == DialogResult.Yes)
                         {
                             SaveBatch(true);
@@ -57,7 +57,7 @@ namespace CashierDLL
                         }
                     }
                     DialogResult dlg = MessageBox.Show("هل أنت متأكد من الخروج؟", "البيع بالتجزئة", MessageBoxButtons.YesNo,
-                        BradaVan.Question);
+                        MessageBoxIcon.Question);
 
                     if (dlg == DialogResult.Yes)
                     {
@@ -275,7 +275,7 @@ namespace CashierDLL
                                 // prompt.
                                 if (sumItems == 1) ArrangeItems();
                                 DialogResult res = MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ", "البيع بالتجزئة", MessageBoxButtons.YesNoCancel,
-                               BradaVan.Question);
+                               MessageBoxIcon.Question);
                                 if (res == DialogResult.Yes)
                                 {
                                     SaveBatch(true);
@@ -351,7 +351,7 @@ namespace CashierDLL
                         // between commit and rollback from Abort alone.
                         Abort = false;
                         DialogResult res = MessageBox.Show("هل أنت متأكد من حذف الفاتورة الحالية؟", "البيع بالتجزئة", MessageBoxButtons.YesNoCancel,
-                        BradaVan.Question);
+                        MessageBoxIcon.Question);
                         if (res == DialogResult.Yes)
                         {
                             try
@@ -603,7 +603,7 @@ namespace CashierDLL
                 if (changed)
                 {
                     DialogResult res = MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ", "البيع بالتجزئة", MessageBoxButtons.YesNoCancel,
-                   BradaVan.Question);
+                   MessageBoxIcon.Question);
                     if (res == DialogResult.Yes)
                     {
                         SaveBatch(true);
@@ -1015,7 +1015,7 @@ namespace CashierDLL
                 // back.
                 if (!Utility.GetAccess(14, 0)) return;
                 DialogResult res = MessageBox.Show("هل أنت متأكد من حذف الفاتورة الحالية؟", "البيع بالتجزئة", MessageBoxButtons.YesNoCancel,
-                BradaVan.Question);
+                MessageBoxIcon.Question);
                 if (res == DialogResult.Yes)
                 {
                     try
@@ -1115,7 +1115,7 @@ namespace CashierDLL
             if (changed)
             {
                 DialogResult res = MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ", "البيع بالتجزئة", MessageBoxButtons.YesNoCancel,
-               BradaVan.Question);
+               MessageBoxIcon.Question);
                 if (res == DialogResult.Yes)
                 {
                     SaveBatch(true);

@@ -1,8 +1,4 @@
 using CampaignsDLL;
-using com.google.zxing;
-using com.google.zxing.client.j2se;
-using com.google.zxing.common;
-using Decryption;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SendEmailDLL;
@@ -636,7 +632,7 @@ void      openDreawer()
             // search.
             if (changed)
             { 
-            DialogResult res= MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ","البيع بالتجزئة",MessageBoxButtons.YesNoCancel,BradaVan.Question);
+            DialogResult res= MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ","البيع بالتجزئة",MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);
                 if (res == DialogResult.Yes)
                 {
                     SaveBatch(true);
@@ -998,7 +994,7 @@ void DoCeilingDiscount()
                     // When sumItems is 1, lines are merged through ArrangeItems before the save
                     // prompt, so any save uses the arranged lines.
                     if (sumItems == 1) ArrangeItems();
-                    DialogResult res = MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ", "البيع بالتجزئة", MessageBoxButtons.YesNoCancel, BradaVan.Question);
+                    DialogResult res = MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ", "البيع بالتجزئة", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
                     if (res == DialogResult.Yes)
                     {

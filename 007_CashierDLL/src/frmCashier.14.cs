@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZXing;
 using SendEmailDLL;
-using Decryption;
 using System.Drawing.Printing;
 using CampaignsDLL;
 using System.IO.Ports;

@@ -19,7 +19,6 @@ using PaintEventArgs = System.Windows.Forms.PaintEventArgs;
 using ToolStripMenuItem = System.Windows.Forms.ToolStripMenuItem;
 using ZXing;
 using System.Data.OleDb;
-using Encryption;
 using CampaignsDLL;
 
 namespace CashierDLL

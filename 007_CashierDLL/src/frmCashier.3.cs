@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using System.Net.Mail;
 using System.Drawing.Printing;
 using System.Timers;
-using Decryption;
 using System.Net.NetworkInformation;
 using ZXing;
 using Newtonsoft.Json;
@@ -612,13 +611,14 @@ namespace CashierDLL
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread every 2 seconds. It prepares a thread for
-        /// CalculateCampaigns and stores it in the thread field.
+        /// Runs on a thread-pool thread every 2 seconds. It starts a thread for
+        /// CalculateCampaignsNew and stores it in the thread field.
         /// </summary>
         public void WorkProcessCampaigns(object sender, ElapsedEventArgs e)
         {
-            ThreadStart starter = new ThreadStart(CalculateCampaigns);
+            ThreadStart starter = new ThreadStart(CalculateCampaignsNew);
             thread = new Thread(starter);
+            thread.Start();
 
         }
 

@@ -367,7 +367,7 @@ namespace CashierDLL
                     if (sumItems == 1) ArrangeItems();
                     DialogResult result;
                     result = MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ", "البيع بالتجزئة",
-                        MessageBoxButtons.YesNoCancel, BradaVan.Question);
+                        MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
                         SaveBatch(true);
@@ -446,7 +446,7 @@ namespace CashierDLL
                         btnTransType.BackColor = Color.Red;
                         DialogResult result;
                         result = MessageBox.Show("هل تريد عمل مردود من فاتورة؟", "البيع بالتجزئة",
-                        MessageBoxButtons.YesNoCancel, BradaVan.Question);
+                        MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (result == DialogResult.Yes)
                         {
                             frmSearchInvoices f = new frmSearchInvoices();
@@ -581,7 +581,7 @@ namespace CashierDLL
                         {
                             DialogResult result;
                             result = MessageBox.Show("يوجد وردية مفتوحة للمستخدم وتحمل دفتر سندات يختلف عن دفتر سندات النقطة يجب تسليم العهدة اضغط نعم لتسليم العهدة لا للاستمرار بالوردية الحالية الغاء للخروج؟",
-                           "البيع بالتجزئة", MessageBoxButtons.YesNoCancel, BradaVan.Question);
+                           "البيع بالتجزئة", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                             if (result == DialogResult.Cancel)
                             {
                                 Application.Exit();
@@ -701,7 +701,7 @@ namespace CashierDLL
                             MessageBox.Show("مساق المعلومات في اعدادات نقطة البيع المختارة غير موجود");
                             return false;
                         }
-                        CashierStore = int.Parse(dr[13].ToString());
+                        CashierStore = int.Parse(dr["Store"].ToString());
                         allowItemDiscount = int.Parse(dr[46].ToString());
                         MaxDiscount = double.Parse(dr[51].ToString());
                         vch_book = dr[35].ToString();
@@ -727,8 +727,6 @@ namespace CashierDLL
                         Drawer = int.Parse(dr["Drawer"].ToString());
                         Printbatch = int.Parse(dr["Printer"].ToString());
                         DefaultColors = int.Parse(dr[12].ToString());
-                        // Column 13 is also read into CashierStore above; both take the same
-                        // value.
                         DefaultFontStyle = int.Parse(dr[13].ToString());
                         DefaultFontSize = int.Parse(dr[14].ToString());
                         SalesManMandatory = int.Parse(dr[54].ToString());

@@ -52,7 +52,7 @@ namespace CashierDLL
                         // discount.
                         if (!string.IsNullOrEmpty(CustomerCode))
                         {
-                            DialogResult dr = MessageBox.Show("هل تريد تفريغ الزبون", "البيع بالتجزئة", MessageBoxButtons.YesNo, BradaVan.Question);
+                            DialogResult dr = MessageBox.Show("هل تريد تفريغ الزبون", "البيع بالتجزئة", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                             if (dr == DialogResult.Yes)
                             {
                                 btnCustomer.Text = "إختيار زبون";
@@ -248,7 +248,7 @@ namespace CashierDLL
                     }
                     else
                     {
-                        CalculateCampaigns();
+                        CalculateCampaignsNew();
                     }
                 }
                 RecalculateBatchInProgress = true;

@@ -918,7 +918,7 @@ namespace CashierDLL
                                         gridData.DataSource = tbl;
                                         tbl.Rows.Add(newRow);
 
-                                        CalculateCampaigns();
+                                        CalculateCampaignsNew();
                                     }
                                     row++;
                                     // When the last row is not blank, another empty row is added,

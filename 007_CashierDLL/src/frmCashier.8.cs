@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Decryption;
 using System.Globalization;
 using System.Data.OleDb;
 using System.Net.Mail;

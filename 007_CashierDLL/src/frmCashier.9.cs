@@ -1,4 +1,3 @@
-using Decryption;
 using System;
 using System.Globalization;
 using System.Linq;

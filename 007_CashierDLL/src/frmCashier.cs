@@ -10,8 +10,6 @@ using System.Data.OleDb;
 using System.Security.Cryptography;
 using System.Timers;
 using System.Drawing.Printing;
- using Decryption;
-using Campaigns;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -530,7 +528,7 @@ namespace CashierDLL
                 // arranged even if the cashier then cancels.
                 if (sumItems == 1) ArrangeItems();
 
-                DialogResult result = MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ", "البيع بالتجزئة", MessageBoxButtons.YesNoCancel, BradaVan.Question);
+                DialogResult result = MessageBox.Show("تم التعديل على الفاتورة الحالية هل تريد الحفظ", "البيع بالتجزئة", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
                 {
                     SaveBatch(true);

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Data.OleDb;using System.Data.Odbc;using PelvalixPOSDAL;
+using System.Data.OleDb;using System.Data.Odbc;
 using System.Drawing.Printing;
 using System.Net.Mail;
 using SendEmailDLL;

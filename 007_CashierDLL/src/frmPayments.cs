@@ -1186,7 +1186,7 @@ namespace CashierDLL
                 // The cash actually kept, which is the invoice minus the non-cash methods. In the
                 // example above it is 100 - 60 = 40.
                 CashAmount = batchTotal-checkTotal;
-                DialogResult res=MessageBox.Show(s, "البيع بالتجزئة", MessageBoxButtons.YesNo, BradaVan.Question);
+                DialogResult res=MessageBox.Show(s, "البيع بالتجزئة", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 // Answering No leaves the form open, with isDone already holding the mask.
                 if (res == DialogResult.No) return;
                 this.Close();

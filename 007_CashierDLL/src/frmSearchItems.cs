@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data;
 using System.Diagnostics;
+using CampaignsDLL;
 
 namespace CashierDLL
 {
@@ -40,7 +41,6 @@ namespace CashierDLL
 
         int SelectedCounter = 0;
         int fromEvent = 0;
-        Decryption.Decrypte dec = new Decryption.Decrypte();
 
         public frmSearchItems()
         {

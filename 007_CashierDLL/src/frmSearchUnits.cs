@@ -19,7 +19,6 @@ namespace CashierDLL
         public string unitID = "";
         public string unitRels = "";
         public string unitPrice = "";
-        Decryption.Decrypte dec = new Decryption.Decrypte();
 
         public frmSearchUnits()
         {
