@@ -909,7 +909,7 @@ namespace CashierDLL
                                  ",diff5=" + Difference[4].ToString() +
                                  ",tot_end_bal=" + TotalSales.ToString() +
                                  ",tdate='" + toDateTime.ToString("yyyy-MM-dd") +
-                                 "',t_time='" + toDateTime.ToString("hh:mm:ss") +
+                                 "',t_time='" + toDateTime.ToString("HH:mm:ss") +
                                  "',closed=1 where serial=" + Serial.ToString();
 
                 using (OleDbCommand comm = new OleDbCommand(Update, con))

@@ -734,8 +734,8 @@ namespace CashierDLL
                     return false;
                 }
               
-                // The rate comes from get_rate with comboCurr's text.
-                double rate = get_rate(comboCurr.Text);
+                // The rate comes from get_rate with the card currency.
+                double rate = get_rate(comboCardCurr.Text);
                 // double.Parse throws on an empty or non-numeric amount. The catch below reports
                 // it and returns false.
                 double inAmnt = double.Parse(txtCardAmount.Text);
@@ -1311,7 +1311,9 @@ namespace CashierDLL
             }
             if (string.IsNullOrEmpty(custCode)) return;
             custCode = Utility.adjustCode(custCode, 8);
-            txtCustomerCode.Text = custCode;
+            if (from == 1) txtCardCustomer.Text = custCode;
+            else if (from == 2) txtThemamCustomer.Text = custCode;
+            else txtCustomerCode.Text = custCode;
             String sqlString = "select com_name from customer where Code = ?";
             System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(sqlString, con);
             AddParam(cmd, custCode);

@@ -584,6 +584,17 @@ namespace CashierDLL
                         }
                         if (ID >= 0)
                         {
+                            // The last live slot moves into the found one, so slots 0 to
+                            // SelectedCounter - 1 stay live; the last slot is then cleared.
+                            SelectedCounter--;
+                            selectedItems[ID] = selectedItems[SelectedCounter];
+                            selectedItemsName[ID] = selectedItemsName[SelectedCounter];
+                            selectedItemsUnit[ID] = selectedItemsUnit[SelectedCounter];
+                            selectedItemsUnitID[ID] = selectedItemsUnitID[SelectedCounter];
+                            selectedItemsPrice[ID] = selectedItemsPrice[SelectedCounter];
+                            selectedItemsBarcode[ID] = selectedItemsBarcode[SelectedCounter];
+                            selectedItemsHaveDiscount[ID] = selectedItemsHaveDiscount[SelectedCounter];
+                            selectedItemsExcludedDiscount[ID] = selectedItemsExcludedDiscount[SelectedCounter];
                             selectedItems[SelectedCounter] = "";
                             selectedItemsName[SelectedCounter] = "";
                             selectedItemsUnit[SelectedCounter] = "";
@@ -592,7 +603,6 @@ namespace CashierDLL
                             selectedItemsBarcode[SelectedCounter] = "";
                             selectedItemsHaveDiscount[SelectedCounter] = "";
                             selectedItemsExcludedDiscount[SelectedCounter] = "";
-                            SelectedCounter--;
                         }
 
                     }
@@ -1209,7 +1219,7 @@ namespace CashierDLL
                 string Code = gridItems.Rows[e.RowIndex].Cells["Code"].FormattedValue.ToString();
 
 
-                string sql = @"select u.*,s.""unit 1"",s.""unit 2"",s.""unit 3"",s.""unit 4"",s.""unit 5"",s.""Unit 1"",s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6,s.UPrice1,s.UPrice2,s.UPrice3,s.UPrice4,s.UPrice5,s.UPrice6,s.""unit 6"",s.Count1,s.Count2,s.Count3,s.Count4,s.Count5 from Units u  inner join stock s on s.StockID=u.Code where u.Code like ? order by u.shamelunit,u.num ";
+                string sql = @"select u.*,s.""unit 1"",s.""unit 2"",s.""unit 3"",s.""unit 4"",s.""unit 5"",s.""Unit 1"",s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6,s.UPrice1,s.UPrice2,s.UPrice3,s.UPrice4,s.UPrice5,s.UPrice6,s.""unit 6"",s.Count1,s.Count2,s.Count3,s.Count4,s.Count5,s.Count6 from Units u  inner join stock s on s.StockID=u.Code where u.Code like ? order by u.shamelunit,u.num ";
                 Debug.Print(sql);
                 using (OleDbCommand cmd = new OleDbCommand(sql, con))
                 {

@@ -266,9 +266,9 @@ namespace CashierDLL
                 gridUnits.Columns["Unit"].ReadOnly = true;
                 gridUnits.Columns["Unit"].HeaderText = "الوحدة";
 
-                gridUnits.Columns["Code"].Width = 100;
-                gridUnits.Columns["Code"].ReadOnly = true;
-                gridUnits.Columns["Code"].HeaderText = "العلاقة بالرئيسية";
+                gridUnits.Columns["Rels"].Width = 100;
+                gridUnits.Columns["Rels"].ReadOnly = true;
+                gridUnits.Columns["Rels"].HeaderText = "العلاقة بالرئيسية";
 
                 gridUnits.Columns["Price"].Width = 100;
                 gridUnits.Columns["Price"].ReadOnly = true;
