@@ -1,11 +1,9 @@
-using Encryptions;
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Odbc;
 using System.Windows.Forms;
 using System.Globalization;
-using Decryption;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Linq;
@@ -782,7 +780,7 @@ namespace CampaignsDLL
                     return;
             }
 
-            if (MessageBox.Show(Utility.GetTextLang("هل أنت متأكد من الخروج؟"), Utility.GetTextLang("الحملات"), MessageBoxButtons.YesNo, BradaVan.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) == DialogResult.No)
+            if (MessageBox.Show(Utility.GetTextLang("هل أنت متأكد من الخروج؟"), Utility.GetTextLang("الحملات"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) == DialogResult.No)
                 return;
 
           

@@ -24,7 +24,7 @@ namespace CampaignsDLL
          {
              if (gridData.CurrentRow == null)
              {
-                 MessageBox.Show(Utility.GetTextLang("يجب تحديد عمود مبلغ الخصم ثم الضغط مرة اخرى"), Utility.GetTextLang("الحملات"), MessageBoxButtons.OK, BradaVan.Error);
+                 MessageBox.Show(Utility.GetTextLang("يجب تحديد عمود مبلغ الخصم ثم الضغط مرة اخرى"), Utility.GetTextLang("الحملات"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                  return;
              }
             if (gridData.CurrentRow != null)
@@ -90,7 +90,7 @@ namespace CampaignsDLL
             {
                 if (gridData.CurrentRow == null)
                 {
-                    MessageBox.Show(Utility.GetTextLang("لم يتم اختيار صنف لحذفه"), Utility.GetTextLang("الحملات"), MessageBoxButtons.OK, BradaVan.Error);
+                    MessageBox.Show(Utility.GetTextLang("لم يتم اختيار صنف لحذفه"), Utility.GetTextLang("الحملات"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 // A row with no item code has nothing to delete, and the method returns without
@@ -98,7 +98,7 @@ namespace CampaignsDLL
                 if (Convert.ToString(gridData.CurrentRow.Cells["ItemCode"].Value) == "") return;
                 string itemName = Environment.NewLine + gridData.CurrentRow.Cells["ItemCode"].Value + "/" + gridData.CurrentRow.Cells["Name1"].Value;
                 // The default button is No, so pressing Enter by accident does not clear the row.
-                DialogResult result = MessageBox.Show(Utility.GetTextLang("هل تريد حذف الصنف المحدد") + itemName, Utility.GetTextLang("الحملات"), MessageBoxButtons.YesNo, BradaVan.Question, MessageBoxDefaultButton.Button2);
+                DialogResult result = MessageBox.Show(Utility.GetTextLang("هل تريد حذف الصنف المحدد") + itemName, Utility.GetTextLang("الحملات"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (result == System.Windows.Forms.DialogResult.No) return;
                 // Clearing the row blanks its item fields and resets the price to zero. The grid
                 // row itself is kept, so later rows keep their positions.
@@ -152,7 +152,7 @@ namespace CampaignsDLL
                     // the file is removed between picking it and reading it.
                     if (!System.IO.File.Exists(sourceFile))
                     {
-                        MessageBox.Show(Utility.GetTextLang("الملف غير موجود في مسار البرنامج") + "\r\nItemsExcel.csv", Utility.GetTextLang("الحملات"), MessageBoxButtons.OK, BradaVan.Error);
+                        MessageBox.Show(Utility.GetTextLang("الملف غير موجود في مسار البرنامج") + "\r\nItemsExcel.csv", Utility.GetTextLang("الحملات"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                     string contents = ""; DataTable dt = new DataTable();
@@ -160,7 +160,7 @@ namespace CampaignsDLL
                     // reading starts.
                     if (Utility.IsFileLocked(sourceFile))
                     {
-                        MessageBox.Show(Utility.GetTextLang("الملف مفتوح من عملية أخرى، يرجى اغلاقه واعادة المحاولة") + "\r\nItemsExcel.csv", Utility.GetTextLang("الحملات"), MessageBoxButtons.OK, BradaVan.Error);
+                        MessageBox.Show(Utility.GetTextLang("الملف مفتوح من عملية أخرى، يرجى اغلاقه واعادة المحاولة") + "\r\nItemsExcel.csv", Utility.GetTextLang("الحملات"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                     // The file is read as Windows-1256 so that Arabic item names in CSV files
@@ -198,7 +198,7 @@ namespace CampaignsDLL
                                     // surrounding spaces. Any other layout aborts the import.
                                     if (dt.Columns[0].ColumnName.ToLower().Trim() != "lfcode" || dt.Columns[1].ColumnName.ToLower().Trim() != "itemcode" || dt.Columns[2].ColumnName.ToLower().Trim() != "name1" || dt.Columns[3].ColumnName.ToLower().Trim() != "price")
                                     {
-                                        if (MessageBox.Show(Utility.GetTextLang("تنسيق الملف غير صحيح، هل تريد انشاء ملف تجريبي") + "\r\nTemplate.csv", Utility.GetTextLang("الحملات"), MessageBoxButtons.YesNo, BradaVan.Question) == System.Windows.Forms.DialogResult.Yes)
+                                        if (MessageBox.Show(Utility.GetTextLang("تنسيق الملف غير صحيح، هل تريد انشاء ملف تجريبي") + "\r\nTemplate.csv", Utility.GetTextLang("الحملات"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                                         {
                                             // The template is written to the program folder and
                                             // overwrites any earlier Template.csv there, since
@@ -212,7 +212,7 @@ namespace CampaignsDLL
                                                 var first = string.Format("{0},{1},{2},{3}", "LFCode", "ItemCode", "Name1", "Price");
                                                 swExportToFile.WriteLine(first.ToString());
                                             }
-                                            if (MessageBox.Show(Utility.GetTextLang("هل تريد فتح الملف"), Utility.GetTextLang("الحملات"), MessageBoxButtons.YesNo, BradaVan.Question, MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes)
+                                            if (MessageBox.Show(Utility.GetTextLang("هل تريد فتح الملف"), Utility.GetTextLang("الحملات"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes)
                                                 System.Diagnostics.Process.Start(theDirAtWork);
                                         }
 
@@ -286,7 +286,7 @@ namespace CampaignsDLL
         {
             if (gridData.CurrentRow == null)
             {
-                MessageBox.Show(Utility.GetTextLang("يجب تحديد عمود نسبة الخصم ثم الضغط مرة اخرى"), Utility.GetTextLang("الحملات"), MessageBoxButtons.OK, BradaVan.Error);
+                MessageBox.Show(Utility.GetTextLang("يجب تحديد عمود نسبة الخصم ثم الضغط مرة اخرى"), Utility.GetTextLang("الحملات"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             if (gridData.CurrentRow != null)

@@ -1,5 +1,3 @@
-using Encryptions;
-using Decryption;
 using System;
 using System.Data;
 using System.Drawing;

@@ -4,11 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Data.SqlClient;
 using System.Web;
 using System.Data.Odbc;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
-using CrystalDecisions.Shared;
-using PelvalixResources;
-using Pelvalix;
 
 namespace CampaignsDLL
 {
@@ -16,7 +11,7 @@ namespace CampaignsDLL
     /// Only the static progress form is declared here; it is shared by every user of frmMain
     /// without an instance.
     /// </summary>
-    public class frmMain : Form
+    public partial class frmMain : Form
     {
         /// <summary>
         /// Created once when the class is first used and shared by all callers, so showing or

@@ -5,12 +5,10 @@ using System.Data.Odbc;
 using System.Windows.Forms;
 using System.Threading;
 using System.Text;
-using Encryptions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
-using Decryption;
 
 namespace CampaignsDLL
 {
@@ -31,7 +29,6 @@ namespace CampaignsDLL
         private OdbcConnection con2 = null;
         private OdbcTransaction Trans = null;
 
-        private Decryption.Decrypte dec = new Decryption.Decrypte();
         private System.ComponentModel.BackgroundWorker workerLoding;
 
         private System.Windows.Forms.DataGridView gridData;
@@ -380,7 +377,7 @@ namespace CampaignsDLL
                     // transaction even though nothing has been deleted yet.
                     if (
                          MessageBox.Show(Utility.GetTextLang("سيتم حذف كافة معلومات الحملة، هل تريد الاستمرار"), Utility.GetTextLang("الحملات"),
-                            MessageBoxButtons.YesNo, BradaVan.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) == DialogResult.No
+                            MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) == DialogResult.No
                     ) { rollback = true; return; }
                     // The reader has to be closed before the same command runs the delete.
                     reader.Close();
@@ -459,7 +456,7 @@ namespace CampaignsDLL
                     reader.Close();
                     if (
                          MessageBox.Show(Utility.GetTextLang("سيتم عمل ايقاف للحملة، هل تريد الاستمرار؟"), Utility.GetTextLang("الحملات"),
-                            MessageBoxButtons.YesNo, BradaVan.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) == DialogResult.No
+                            MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) == DialogResult.No
                     ) return;
 
                     // Only the date and time values are built into the SQL text. The code filter

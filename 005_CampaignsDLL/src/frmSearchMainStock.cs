@@ -8,11 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Data.SqlClient;
 using System.Web;
 using System.Data.Odbc;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
-using CrystalDecisions.Shared;
-using PelvalixResources;
-using Pelvalix;
 
 namespace CampaignsDLL
 {
@@ -23,7 +18,6 @@ namespace CampaignsDLL
             InitializeComponent();
         }
         OdbcConnection con = null;
-        Decryption.Decrypte dec = new Decryption.Decrypte();
         public string MainStock = "";
        
         /// <summary>

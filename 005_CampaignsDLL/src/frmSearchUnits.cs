@@ -8,11 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Data.SqlClient;
 using System.Web;
 using System.Data.Odbc;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
-using CrystalDecisions.Shared;
-using PelvalixResources;
-using Pelvalix;
 
 namespace CampaignsDLL
 {
@@ -25,7 +20,6 @@ namespace CampaignsDLL
         /// <summary>
         /// Not used by any code shown in this form.
         /// </summary>
-        Decryption.Decrypte dec = new Decryption.Decrypte();
         /// <summary>
         /// isDone is the caller's only sign of a real choice; it stays false when the dialog is
         /// cancelled or an empty unit is picked.

@@ -1,0 +1,9 @@
+namespace CampaignsDLL
+{
+    partial class frmMain
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}
