@@ -949,7 +949,7 @@ namespace CampaignsDLL
 
                 if (IsSameInGrid1 == 1)
                 {
-                    MessageBox.Show("يوجد أصناف عليها حملة فعالة لا يمكن الإستمرار");
+                    MessageBox.Show("الصنف مكرر في نفس الحملة لا يمكن الاستمرار");
                     return false;
                 }
             }

@@ -683,6 +683,11 @@ namespace CampaignsDLL
             OdbcCommand myCommand = new OdbcCommand();
             OdbcDataReader myReader = null;
 
+            if (con.State == ConnectionState.Closed)
+            {
+                con.Open();
+            }
+
             try
             {
                 string sqlCmd;

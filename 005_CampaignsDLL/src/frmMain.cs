@@ -362,7 +362,8 @@ namespace CampaignsDLL
             try
             {
                 OdbcCommand cmd = new OdbcCommand();
-                // The transaction is created from con, so con must already be open when this runs.
+                if (con.State == ConnectionState.Closed)
+                    con.Open();
                 Trans = con.BeginTransaction();
                 //delete from campTbl
                 string sql = "select * from campTbl where Code like ?";
@@ -394,7 +395,7 @@ namespace CampaignsDLL
                         rollback = true;
 
                     //delete from campItem
-                    sql = "delete from campItem where Code like ?";
+                    sql = "delete from campItem where CampaignCode like ?";
                     cmd.CommandText = sql;
                     cmd.Connection = con;
                     cmd.Transaction = Trans;
@@ -436,7 +437,8 @@ namespace CampaignsDLL
             OdbcDataReader reader2 = null;
             try
             {
-
+                if (con.State == ConnectionState.Closed)
+                    con.Open();
                 OdbcCommand cmd = new OdbcCommand();
                 string sql = "select * from campTbl where Code like ?";
                 cmd.CommandText = sql;
