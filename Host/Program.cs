@@ -60,7 +60,7 @@ namespace Host
 
         private static Type FindType(string className)
         {
-            string folder = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
             foreach (string file in Directory.GetFiles(folder, "*.dll"))
             {
                 Type type;
