@@ -139,6 +139,9 @@ namespace CyteRo {
         ParamStruct GetSessionStatus();
         ParamStruct GetTasks();
     }
+    // IArchiveInterface names a type of 009 (ArchivingIntegrationDll), which does not build yet:
+    // it is compiled once CyteRo.csproj references 009 and defines ARCHIVING_INTEGRATION.
+#if ARCHIVING_INTEGRATION
     interface IArchiveInterface {
         ArchivingIntegrationDll.ArchivingIntegration.FileSave
          ArchiveDocument(int arg1,
@@ -154,6 +157,7 @@ namespace CyteRo {
          bool arg11);
 
     }
+#endif
     public interface IContactUs {
         ParamStruct CallContactUs(string lang, string country, string defaultVendorList);
         ParamStruct UpgradeVersion(string haspCode, string userName, int userID, string productName, string release);

@@ -1,5 +1,3 @@
-using Encryptions;
-using Decryption;
 using System;
 using System.Data;
 using System.Drawing;
@@ -951,7 +949,7 @@ namespace CampaignsDLL
 
                 if (IsSameInGrid1 == 1)
                 {
-                    MessageBox.Show("يوجد أصناف عليها حملة فعالة لا يمكن الإستمرار");
+                    MessageBox.Show("الصنف مكرر في نفس الحملة لا يمكن الاستمرار");
                     return false;
                 }
             }

@@ -5,12 +5,10 @@ using System.Data.Odbc;
 using System.Windows.Forms;
 using System.Threading;
 using System.Text;
-using Encryptions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
-using Decryption;
 
 namespace CampaignsDLL
 {
@@ -31,7 +29,6 @@ namespace CampaignsDLL
         private OdbcConnection con2 = null;
         private OdbcTransaction Trans = null;
 
-        private Decryption.Decrypte dec = new Decryption.Decrypte();
         private System.ComponentModel.BackgroundWorker workerLoding;
 
         private System.Windows.Forms.DataGridView gridData;
@@ -365,7 +362,8 @@ namespace CampaignsDLL
             try
             {
                 OdbcCommand cmd = new OdbcCommand();
-                // The transaction is created from con, so con must already be open when this runs.
+                if (con.State == ConnectionState.Closed)
+                    con.Open();
                 Trans = con.BeginTransaction();
                 //delete from campTbl
                 string sql = "select * from campTbl where Code like ?";
@@ -380,7 +378,7 @@ namespace CampaignsDLL
                     // transaction even though nothing has been deleted yet.
                     if (
                          MessageBox.Show(Utility.GetTextLang("سيتم حذف كافة معلومات الحملة، هل تريد الاستمرار"), Utility.GetTextLang("الحملات"),
-                            MessageBoxButtons.YesNo, BradaVan.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) == DialogResult.No
+                            MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) == DialogResult.No
                     ) { rollback = true; return; }
                     // The reader has to be closed before the same command runs the delete.
                     reader.Close();
@@ -397,7 +395,7 @@ namespace CampaignsDLL
                         rollback = true;
 
                     //delete from campItem
-                    sql = "delete from campItem where Code like ?";
+                    sql = "delete from campItem where CampaignCode like ?";
                     cmd.CommandText = sql;
                     cmd.Connection = con;
                     cmd.Transaction = Trans;
@@ -439,7 +437,8 @@ namespace CampaignsDLL
             OdbcDataReader reader2 = null;
             try
             {
-
+                if (con.State == ConnectionState.Closed)
+                    con.Open();
                 OdbcCommand cmd = new OdbcCommand();
                 string sql = "select * from campTbl where Code like ?";
                 cmd.CommandText = sql;
@@ -459,7 +458,7 @@ namespace CampaignsDLL
                     reader.Close();
                     if (
                          MessageBox.Show(Utility.GetTextLang("سيتم عمل ايقاف للحملة، هل تريد الاستمرار؟"), Utility.GetTextLang("الحملات"),
-                            MessageBoxButtons.YesNo, BradaVan.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) == DialogResult.No
+                            MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) == DialogResult.No
                     ) return;
 
                     // Only the date and time values are built into the SQL text. The code filter

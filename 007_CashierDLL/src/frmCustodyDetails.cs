@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Data.OleDb;using System.Data.Odbc;using PelvalixPOSDAL;
+using System.Data.OleDb;using System.Data.Odbc;
 using System.Drawing.Printing;
 using System.Net.Mail;
 using SendEmailDLL;
@@ -909,7 +909,7 @@ namespace CashierDLL
                                  ",diff5=" + Difference[4].ToString() +
                                  ",tot_end_bal=" + TotalSales.ToString() +
                                  ",tdate='" + toDateTime.ToString("yyyy-MM-dd") +
-                                 "',t_time='" + toDateTime.ToString("hh:mm:ss") +
+                                 "',t_time='" + toDateTime.ToString("HH:mm:ss") +
                                  "',closed=1 where serial=" + Serial.ToString();
 
                 using (OleDbCommand comm = new OleDbCommand(Update, con))

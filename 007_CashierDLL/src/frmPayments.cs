@@ -734,8 +734,8 @@ namespace CashierDLL
                     return false;
                 }
               
-                // The rate comes from get_rate with comboCurr's text.
-                double rate = get_rate(comboCurr.Text);
+                // The rate comes from get_rate with the card currency.
+                double rate = get_rate(comboCardCurr.Text);
                 // double.Parse throws on an empty or non-numeric amount. The catch below reports
                 // it and returns false.
                 double inAmnt = double.Parse(txtCardAmount.Text);
@@ -1186,7 +1186,7 @@ namespace CashierDLL
                 // The cash actually kept, which is the invoice minus the non-cash methods. In the
                 // example above it is 100 - 60 = 40.
                 CashAmount = batchTotal-checkTotal;
-                DialogResult res=MessageBox.Show(s, "البيع بالتجزئة", MessageBoxButtons.YesNo, BradaVan.Question);
+                DialogResult res=MessageBox.Show(s, "البيع بالتجزئة", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 // Answering No leaves the form open, with isDone already holding the mask.
                 if (res == DialogResult.No) return;
                 this.Close();
@@ -1311,7 +1311,9 @@ namespace CashierDLL
             }
             if (string.IsNullOrEmpty(custCode)) return;
             custCode = Utility.adjustCode(custCode, 8);
-            txtCustomerCode.Text = custCode;
+            if (from == 1) txtCardCustomer.Text = custCode;
+            else if (from == 2) txtThemamCustomer.Text = custCode;
+            else txtCustomerCode.Text = custCode;
             String sqlString = "select com_name from customer where Code = ?";
             System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(sqlString, con);
             AddParam(cmd, custCode);

@@ -32,14 +32,20 @@ namespace Program.Tests
             return Path.Combine(folder, name);
         }
 
-        /// <summary>Runs the job while a timer closes every form it opens (message boxes too).</summary>
-        private static T ClosingForms<T>(Func<T> job)
+        /// <summary>
+        /// Runs the job while a timer closes every form it opens (message boxes too); seen, if
+        /// given, looks at each form before it is closed.
+        /// </summary>
+        private static T ClosingForms<T>(Func<T> job, Action<Form> seen = null)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                {
+                    seen?.Invoke(form);
                     form.Close();
+                }
             };
             timer.Start();
             try
@@ -284,24 +290,25 @@ namespace Program.Tests
         public void CallDashboardStartsTheDashboard()
         {
             string title = null;
-            ParamStruct ret = ClosingForms(() =>
-            {
-                System.Windows.Forms.Timer look = new System.Windows.Forms.Timer { Interval = 100 };
-                look.Tick += (s, e) => { Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(); if (f != null) title = f.Text; };
-                look.Start();
-                try { return new PelvalixTools().CallDashboard(folder, 1, 5, "127.0.0.1", "POS", "admin", ""); }
-                finally { look.Dispose(); }
-            });
+            ParamStruct ret = ClosingForms(() => new PelvalixTools().CallDashboard(folder, 1, 5, "127.0.0.1", "POS", "admin", ""),
+                form => title = title ?? form.Text);
             Assert.True(ret.success, ret.status);
             Assert.Equal("Dashboard 5", title);
         }
 
         [Fact]
-        public void CallCashierStartsTheCashier()
+        public void CallCashierStartsTheCashierWithTheStations()
         {
             PelvalixTools tools = new PelvalixTools();
-            ParamStruct ret = ClosingForms(() => tools.CallCashier("127.0.0.1", "POS", folder, 1, 0, 0, "0", ""));
+            tools.AddPosstatConfig(1, 0, "POS 1", "data", "pos", "127.0.0.1", 1, 0, "");
+            string[] stations = null;
+            ParamStruct ret = ClosingForms(() => tools.CallCashier("127.0.0.1", "POS", folder, 1, 0, 0, "", ""), form =>
+            {
+                if (form.GetType().Name == "frmLoginCahier")
+                    stations = ((ComboBox)form.Controls.Find("cmbPosStation", true).Single()).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+            });
             Assert.True(ret.success, ret.status);
+            Assert.Equal(new[] { "POS 1" }, stations);
         }
     }
 }
