@@ -118,6 +118,8 @@ namespace Program.Tests
             {
                 File.Delete(update);
                 File.Delete(active);
+                if (!Directory.EnumerateFileSystemEntries(Path.GetDirectoryName(active)).Any())
+                    Directory.Delete(Path.GetDirectoryName(active));
             }
         }
 
