@@ -628,7 +628,6 @@ namespace CampaignsDLL
             this.gridData2.AllowUserToDeleteRows = false;
             this.gridData2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.gridData2.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.gridData2.Visible = false;
             this.gridData2.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.gridData2_CellBeginEdit);
             this.gridData2.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gridData2_CellClick);
             this.gridData2.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gridData2_CellDoubleClick);
@@ -807,9 +806,7 @@ namespace CampaignsDLL
             // 
             // frmMain
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoScroll = true;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(1280, 845);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.txtCampCode);
@@ -860,7 +857,6 @@ namespace CampaignsDLL
             this.Controls.Add(this.btnSettings);
             this.Controls.Add(this.btnClose);
             this.Controls.Add(this.pnlButtons);
-            this.Font = new System.Drawing.Font("Tahoma", 9F);
             this.KeyPreview = true;
             this.Name = "frmMain";
             this.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
