@@ -368,6 +368,7 @@ namespace CampaignsDLL
             this.panel2.Location = new System.Drawing.Point(31, 182);
             this.panel2.Name = "panel2";
             this.panel2.Size = new System.Drawing.Size(950, 44);
+            this.panel2.TabIndex = 18;
             this.panel2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panel2.Visible = false;
             // 
@@ -384,7 +385,7 @@ namespace CampaignsDLL
             this.txtFromTotal.Location = new System.Drawing.Point(670, 10);
             this.txtFromTotal.Name = "txtFromTotal";
             this.txtFromTotal.Size = new System.Drawing.Size(110, 22);
-            this.txtFromTotal.TabIndex = 18;
+            this.txtFromTotal.TabIndex = 19;
             this.txtFromTotal.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFromTotal_KeyPress);
             this.txtFromTotal.TextChanged += new System.EventHandler(this.txtFromTotal_TextChanged);
             // 
@@ -401,7 +402,7 @@ namespace CampaignsDLL
             this.txtToTotal.Location = new System.Drawing.Point(390, 10);
             this.txtToTotal.Name = "txtToTotal";
             this.txtToTotal.Size = new System.Drawing.Size(110, 22);
-            this.txtToTotal.TabIndex = 19;
+            this.txtToTotal.TabIndex = 20;
             this.txtToTotal.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtToTotal_KeyPress);
             this.txtToTotal.Leave += new System.EventHandler(this.txtToTotal_Leave);
             this.txtToTotal.TextChanged += new System.EventHandler(this.txtToTotal_TextChanged);
@@ -419,7 +420,7 @@ namespace CampaignsDLL
             this.txtDiscountPerc.Location = new System.Drawing.Point(110, 10);
             this.txtDiscountPerc.Name = "txtDiscountPerc";
             this.txtDiscountPerc.Size = new System.Drawing.Size(110, 22);
-            this.txtDiscountPerc.TabIndex = 20;
+            this.txtDiscountPerc.TabIndex = 21;
             this.txtDiscountPerc.Leave += new System.EventHandler(this.txtDiscountPerc_Leave);
             this.txtDiscountPerc.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDiscountPerc_KeyPress);
             this.txtDiscountPerc.TextChanged += new System.EventHandler(this.txtDiscountPerc_TextChanged);
@@ -435,6 +436,7 @@ namespace CampaignsDLL
             this.panel1.Location = new System.Drawing.Point(31, 244);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(950, 48);
+            this.panel1.TabIndex = 22;
             this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panel1.Visible = false;
             // 
@@ -451,7 +453,7 @@ namespace CampaignsDLL
             this.Cond1.Location = new System.Drawing.Point(680, 12);
             this.Cond1.Name = "Cond1";
             this.Cond1.Size = new System.Drawing.Size(110, 24);
-            this.Cond1.TabIndex = 21;
+            this.Cond1.TabIndex = 23;
             this.Cond1.Text = "بدون شرط";
             this.Cond1.CheckedChanged += new System.EventHandler(this.Cond1_CheckedChanged);
             // 
@@ -460,7 +462,7 @@ namespace CampaignsDLL
             this.Cond2.Location = new System.Drawing.Point(540, 12);
             this.Cond2.Name = "Cond2";
             this.Cond2.Size = new System.Drawing.Size(130, 24);
-            this.Cond2.TabIndex = 22;
+            this.Cond2.TabIndex = 24;
             this.Cond2.Text = "عدد الأصناف";
             this.Cond2.CheckedChanged += new System.EventHandler(this.Cond2_CheckedChanged);
             // 
@@ -469,7 +471,7 @@ namespace CampaignsDLL
             this.txtCond2.Location = new System.Drawing.Point(460, 13);
             this.txtCond2.Name = "txtCond2";
             this.txtCond2.Size = new System.Drawing.Size(70, 22);
-            this.txtCond2.TabIndex = 23;
+            this.txtCond2.TabIndex = 25;
             this.txtCond2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtCond2_KeyPress);
             // 
             // Cond3
@@ -477,7 +479,7 @@ namespace CampaignsDLL
             this.Cond3.Location = new System.Drawing.Point(320, 12);
             this.Cond3.Name = "Cond3";
             this.Cond3.Size = new System.Drawing.Size(130, 24);
-            this.Cond3.TabIndex = 24;
+            this.Cond3.TabIndex = 26;
             this.Cond3.Text = "الكمية";
             this.Cond3.CheckedChanged += new System.EventHandler(this.Cond3_CheckedChanged);
             // 
@@ -486,7 +488,7 @@ namespace CampaignsDLL
             this.txtCond3.Location = new System.Drawing.Point(240, 13);
             this.txtCond3.Name = "txtCond3";
             this.txtCond3.Size = new System.Drawing.Size(70, 22);
-            this.txtCond3.TabIndex = 25;
+            this.txtCond3.TabIndex = 27;
             this.txtCond3.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtCond3_KeyPress);
             // 
             // lblGrid1Count
@@ -502,7 +504,7 @@ namespace CampaignsDLL
             this.btnAddItem1.Location = new System.Drawing.Point(1150, 256);
             this.btnAddItem1.Name = "btnAddItem1";
             this.btnAddItem1.Size = new System.Drawing.Size(120, 32);
-            this.btnAddItem1.TabIndex = 26;
+            this.btnAddItem1.TabIndex = 28;
             this.btnAddItem1.Text = "اضافة صنف";
             this.btnAddItem1.Click += new System.EventHandler(this.btnAddItems1_click);
             // 
@@ -511,7 +513,7 @@ namespace CampaignsDLL
             this.gridData.Location = new System.Drawing.Point(0, 295);
             this.gridData.Name = "gridData";
             this.gridData.Size = new System.Drawing.Size(1280, 400);
-            this.gridData.TabIndex = 27;
+            this.gridData.TabIndex = 29;
             this.gridData.AllowUserToAddRows = false;
             this.gridData.AllowUserToDeleteRows = false;
             this.gridData.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
@@ -545,6 +547,7 @@ namespace CampaignsDLL
             this.panel3.Location = new System.Drawing.Point(31, 525);
             this.panel3.Name = "panel3";
             this.panel3.Size = new System.Drawing.Size(950, 48);
+            this.panel3.TabIndex = 30;
             this.panel3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panel3.Visible = false;
             // 
@@ -561,7 +564,7 @@ namespace CampaignsDLL
             this.Cond4.Location = new System.Drawing.Point(680, 12);
             this.Cond4.Name = "Cond4";
             this.Cond4.Size = new System.Drawing.Size(110, 24);
-            this.Cond4.TabIndex = 28;
+            this.Cond4.TabIndex = 31;
             this.Cond4.Text = "بدون شرط";
             this.Cond4.CheckedChanged += new System.EventHandler(this.Cond4_CheckedChanged);
             // 
@@ -570,7 +573,7 @@ namespace CampaignsDLL
             this.Cond5.Location = new System.Drawing.Point(540, 12);
             this.Cond5.Name = "Cond5";
             this.Cond5.Size = new System.Drawing.Size(130, 24);
-            this.Cond5.TabIndex = 29;
+            this.Cond5.TabIndex = 32;
             this.Cond5.Text = "عدد الأصناف";
             this.Cond5.CheckedChanged += new System.EventHandler(this.Cond5_CheckedChanged);
             // 
@@ -579,7 +582,7 @@ namespace CampaignsDLL
             this.txtCond5.Location = new System.Drawing.Point(460, 13);
             this.txtCond5.Name = "txtCond5";
             this.txtCond5.Size = new System.Drawing.Size(70, 22);
-            this.txtCond5.TabIndex = 30;
+            this.txtCond5.TabIndex = 33;
             this.txtCond5.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtCond5_KeyPress);
             // 
             // Cond6
@@ -587,7 +590,7 @@ namespace CampaignsDLL
             this.Cond6.Location = new System.Drawing.Point(320, 12);
             this.Cond6.Name = "Cond6";
             this.Cond6.Size = new System.Drawing.Size(130, 24);
-            this.Cond6.TabIndex = 31;
+            this.Cond6.TabIndex = 34;
             this.Cond6.Text = "الكمية";
             this.Cond6.CheckedChanged += new System.EventHandler(this.Cond6_CheckedChanged);
             // 
@@ -596,7 +599,7 @@ namespace CampaignsDLL
             this.txtCond6.Location = new System.Drawing.Point(240, 13);
             this.txtCond6.Name = "txtCond6";
             this.txtCond6.Size = new System.Drawing.Size(70, 22);
-            this.txtCond6.TabIndex = 32;
+            this.txtCond6.TabIndex = 35;
             this.txtCond6.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtCond6_KeyPress);
             // 
             // lblGrid2Count
@@ -613,7 +616,7 @@ namespace CampaignsDLL
             this.btnAddItem2.Location = new System.Drawing.Point(1150, 545);
             this.btnAddItem2.Name = "btnAddItem2";
             this.btnAddItem2.Size = new System.Drawing.Size(120, 32);
-            this.btnAddItem2.TabIndex = 33;
+            this.btnAddItem2.TabIndex = 36;
             this.btnAddItem2.Text = "اضافة صنف";
             this.btnAddItem2.Visible = false;
             this.btnAddItem2.Click += new System.EventHandler(this.btnAddItems2_click);
@@ -623,7 +626,7 @@ namespace CampaignsDLL
             this.gridData2.Location = new System.Drawing.Point(0, 586);
             this.gridData2.Name = "gridData2";
             this.gridData2.Size = new System.Drawing.Size(1280, 194);
-            this.gridData2.TabIndex = 34;
+            this.gridData2.TabIndex = 37;
             this.gridData2.AllowUserToAddRows = false;
             this.gridData2.AllowUserToDeleteRows = false;
             this.gridData2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
@@ -647,7 +650,7 @@ namespace CampaignsDLL
             this.btnSave.Location = new System.Drawing.Point(1170, 795);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(100, 40);
-            this.btnSave.TabIndex = 35;
+            this.btnSave.TabIndex = 38;
             this.btnSave.Text = "&حفظ";
             this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnSave.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
@@ -660,7 +663,7 @@ namespace CampaignsDLL
             this.btnUpdatePrices.Location = new System.Drawing.Point(1065, 795);
             this.btnUpdatePrices.Name = "btnUpdatePrices";
             this.btnUpdatePrices.Size = new System.Drawing.Size(100, 40);
-            this.btnUpdatePrices.TabIndex = 36;
+            this.btnUpdatePrices.TabIndex = 39;
             this.btnUpdatePrices.Text = "&جديد";
             this.btnUpdatePrices.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnUpdatePrices.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
@@ -673,7 +676,7 @@ namespace CampaignsDLL
             this.btnDownload.Location = new System.Drawing.Point(960, 795);
             this.btnDownload.Name = "btnDownload";
             this.btnDownload.Size = new System.Drawing.Size(100, 40);
-            this.btnDownload.TabIndex = 37;
+            this.btnDownload.TabIndex = 40;
             this.btnDownload.Text = "&نسخ";
             this.btnDownload.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnDownload.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
@@ -686,7 +689,7 @@ namespace CampaignsDLL
             this.btnGetWeight.Location = new System.Drawing.Point(855, 795);
             this.btnGetWeight.Name = "btnGetWeight";
             this.btnGetWeight.Size = new System.Drawing.Size(100, 40);
-            this.btnGetWeight.TabIndex = 38;
+            this.btnGetWeight.TabIndex = 41;
             this.btnGetWeight.Text = "حذف";
             this.btnGetWeight.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnGetWeight.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
@@ -699,7 +702,7 @@ namespace CampaignsDLL
             this.btnStop.Location = new System.Drawing.Point(750, 795);
             this.btnStop.Name = "btnStop";
             this.btnStop.Size = new System.Drawing.Size(100, 40);
-            this.btnStop.TabIndex = 39;
+            this.btnStop.TabIndex = 42;
             this.btnStop.Text = "ايقاف";
             this.btnStop.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnStop.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
@@ -712,7 +715,7 @@ namespace CampaignsDLL
             this.btnPrevious.Location = new System.Drawing.Point(645, 795);
             this.btnPrevious.Name = "btnPrevious";
             this.btnPrevious.Size = new System.Drawing.Size(100, 40);
-            this.btnPrevious.TabIndex = 40;
+            this.btnPrevious.TabIndex = 43;
             this.btnPrevious.Text = "السابق";
             this.btnPrevious.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnPrevious.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
@@ -725,7 +728,7 @@ namespace CampaignsDLL
             this.btnNext.Location = new System.Drawing.Point(540, 795);
             this.btnNext.Name = "btnNext";
             this.btnNext.Size = new System.Drawing.Size(100, 40);
-            this.btnNext.TabIndex = 41;
+            this.btnNext.TabIndex = 44;
             this.btnNext.Text = "التالي";
             this.btnNext.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnNext.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
@@ -738,7 +741,7 @@ namespace CampaignsDLL
             this.btnSettings.Location = new System.Drawing.Point(435, 795);
             this.btnSettings.Name = "btnSettings";
             this.btnSettings.Size = new System.Drawing.Size(100, 40);
-            this.btnSettings.TabIndex = 42;
+            this.btnSettings.TabIndex = 45;
             this.btnSettings.Text = "الاعدادات";
             this.btnSettings.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnSettings.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
@@ -751,7 +754,7 @@ namespace CampaignsDLL
             this.btnClose.Location = new System.Drawing.Point(10, 795);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(100, 40);
-            this.btnClose.TabIndex = 43;
+            this.btnClose.TabIndex = 46;
             this.btnClose.Text = "&اغلاق";
             this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnClose.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
