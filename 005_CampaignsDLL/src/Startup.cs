@@ -12,9 +12,11 @@ namespace CampaignsDLL
             Utility.ServerName = serverName;
             Utility.DBName = dbName;
             Utility._system = (SystemCode)programId;
-            frmMain frm = new frmMain(campaignCode);
-            frm.ProgID = programId;
-            frm.ShowDialog();
+            using (frmMain frm = new frmMain(campaignCode))
+            {
+                frm.ProgID = programId;
+                frm.ShowDialog();
+            }
         }
     }
 }

@@ -80,11 +80,12 @@ namespace Program.Tests
         [Fact]
         public void SearchMainStock_WithoutDatabase_OpensEmptyAndPicksNothing()
         {
-            var form = new CampaignsDLL.frmSearchMainStock();
-            var timer = Every(() => true);
-            form.ShowDialog();
-            timer.Dispose();
-            Assert.Equal("", form.MainStock);
+            using (var form = new CampaignsDLL.frmSearchMainStock())
+            using (Every(() => true))
+            {
+                form.ShowDialog();
+                Assert.Equal("", form.MainStock);
+            }
         }
     }
 }
