@@ -8,6 +8,9 @@ using Xunit;
 
 namespace Program.Tests
 {
+    // Forms of tests running in parallel would share Application.OpenForms: every test class
+    // that opens forms belongs to this one collection, so they run one after the other.
+    [Collection("WinForms")]
     public class CampaignsTests
     {
         // Runs action once a second on this thread's message loop until it returns true (at most
@@ -66,7 +69,12 @@ namespace Program.Tests
                 box.Close();
                 return true;
             });
-            CampaignsDLL.Startup.StartApp("", 2, "localhost", "no_such_dsn");
+            // No database: no ODBC data source of that name, and no folder the POS database
+            // replacement could create one in.
+            string folder = Environment.GetEnvironmentVariable("POS_DB_FOLDER");
+            Environment.SetEnvironmentVariable("POS_DB_FOLDER", "/dev/null/no_database");
+            try { CampaignsDLL.Startup.StartApp("", 2, "localhost", "no_such_dsn"); }
+            finally { Environment.SetEnvironmentVariable("POS_DB_FOLDER", folder); }
             timer.Dispose();
 
             Assert.NotNull(manager);
