@@ -6,15 +6,12 @@ using Microsoft.Win32;
 
 
 
-using Telerik.WinControls.UI;
 
 using System.Runtime.Serialization.Json;
 using System.Net.Sockets;
 
-using AxDPV_ActiveXLib;
 
 
-using AxWMPLibOld;
 
 using System.IO.Compression;
 using System.Security.Policy;
@@ -32,10 +29,8 @@ using System.ServiceModel.Configuration;
 
 using System.Runtime.Serialization.Formatters;
 
-using BlueOceanMigration;
 
 using System.Data.Odbc;
-using DebenuPDFLibraryDLL1111;
 
 
 

@@ -1,0 +1,93 @@
+// Stand-in for Dynamsoft Dynamic .NET TWAIN (Dynamsoft.DotNet.TWAIN), a scanner SDK that no
+// registry serves and that drives TWAIN devices. It answers as the SDK does on a machine with no
+// scanner attached: no source, so selecting or opening one fails, capability queries return no
+// items, and nothing is acquired.
+using System.Windows.Forms;
+using Dynamsoft.DotNet.TWAIN.Enums;
+
+namespace Dynamsoft.DotNet.TWAIN.Enums
+{
+    public enum TWCapability
+    {
+        ICAP_XRESOLUTION = 0x1118,
+        ICAP_YRESOLUTION = 0x1119,
+    }
+
+    public enum TWCapType
+    {
+        TWTY_BOOL = 6,
+        TWTY_FIX32 = 7,
+    }
+}
+
+namespace Dynamsoft.DotNet.TWAIN
+{
+    public class DynamicDotNetTwain : Control
+    {
+        public DynamicDotNetTwain(string productKey)
+        {
+            ProductKey = productKey;
+            ErrorString = "";
+        }
+
+        public string ProductKey { get; private set; }
+
+        /// <summary>The last failure's text.</summary>
+        public string ErrorString { get; private set; }
+
+        public TWCapability Capability { get; set; }
+
+        public TWCapType CapType { get; set; }
+
+        /// <summary>The number of TWAIN sources: none is attached.</summary>
+        public short SourceCount
+        {
+            get { return 0; }
+        }
+
+        public string SourceNameItems(short index)
+        {
+            return "";
+        }
+
+        public bool SelectSourceByIndex(int index)
+        {
+            return Fail("There is no TWAIN source.");
+        }
+
+        public bool OpenSource()
+        {
+            return Fail("No TWAIN source is selected.");
+        }
+
+        public bool CloseSource()
+        {
+            return true;
+        }
+
+        /// <summary>Reads the capability: with no open source, nothing.</summary>
+        public bool CapGet()
+        {
+            CapNumItems = 0;
+            return Fail("No TWAIN source is open.");
+        }
+
+        public int CapNumItems { get; private set; }
+
+        public double GetCapItems(int index)
+        {
+            return 0;
+        }
+
+        public bool AcquireImage()
+        {
+            return Fail("No TWAIN source is open.");
+        }
+
+        private bool Fail(string error)
+        {
+            ErrorString = error;
+            return false;
+        }
+    }
+}
