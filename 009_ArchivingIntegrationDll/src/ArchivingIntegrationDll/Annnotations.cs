@@ -7,7 +7,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Telerik.WinControls.Data;
-using Telerik.WinControls.Localization;
 using Telerik.WinControls.UI;
 
 namespace ArchivingIntegrationDll

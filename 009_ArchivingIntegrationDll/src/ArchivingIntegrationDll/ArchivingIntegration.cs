@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using BusinessLayer;
 using ELNONO_DB_Classes;
-using Utilities;
 using System.Data;
 using ArchivingIntegrationDll.clacess_filesysem;
 using System.ServiceModel;

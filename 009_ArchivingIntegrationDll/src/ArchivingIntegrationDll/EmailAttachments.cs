@@ -2,10 +2,6 @@ namespace ArchivingIntegrationDll
 {
     using ArchivingIntegrationDll.clacess_filesysem;
     using BusinessLayer;
-    using ElnonoCFStorage;
-    using ElnonoInterFaceStorage;
-    using ElnonoLocalFileSysStorage;
-    using ElnonoServerCFStorage;
     using ELNONO_DB_Classes;
     using System;
     using System.ComponentModel;

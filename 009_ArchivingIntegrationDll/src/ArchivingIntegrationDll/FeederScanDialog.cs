@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ArchivingIntegrationDll.ImportAndExport;
-using ArchivingDll;
 
 namespace ArchivingIntegrationDll
 {

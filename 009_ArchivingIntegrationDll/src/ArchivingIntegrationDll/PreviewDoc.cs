@@ -9,10 +9,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using DebenuPDFLibraryDLL1111;
-using UsbGateDLL;
 using WMPLib;
 using ICSharpCode.SharpZipLib.Zip;
-using ISCO_DB_Classes;
+using ELNONO_DB_Classes;
 
 namespace ArchivingIntegrationDll
 {
@@ -24,7 +23,7 @@ namespace ArchivingIntegrationDll
         /// strings for files 
         /// </summary>
         private int PageRotation;
-        private ISCO_Connection _con;
+        private ELNONO_Connection _con;
         public ArchivingIntegrationDll.ImportAndExport.ImportDoc addattachPtr;
         private string Files = "Office PDF Image";
         private string CurrentQuality = "";
@@ -449,7 +448,7 @@ namespace ArchivingIntegrationDll
                     #region log
                     // Each view is logged in its own transaction, using the server's time. It is
                     // committed only when AddToLogFile reports success and rolled back otherwise.
-                    ISCO_Transaction trans = _con.BeginTransaction();
+                    ELNONO_Transaction trans = _con.BeginTransaction();
                     if (Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.عرض, Util.TransTypeAr.مرفق, AttachID, ""))
                         trans.Commit();
                     else
@@ -1314,7 +1313,7 @@ namespace ArchivingIntegrationDll
                     DocumentName = tsl_docname.Text;
                     lbl_DocTypeValue.Text = "ملف رئيسي";
                     #region log
-                    ISCO_Transaction trans = _con.BeginTransaction();
+                    ELNONO_Transaction trans = _con.BeginTransaction();
                     if (Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.عرض, Util.TransTypeAr.ملف_رئيسي, DocID, ""))
                         trans.Commit();
                     else
@@ -1944,7 +1943,7 @@ namespace ArchivingIntegrationDll
                     lbl_DocTypeValue.Text = "ملف رئيسي";
                     UpdateControls();
                     #region log
-                    ISCO_Transaction trans = _con.BeginTransaction();
+                    ELNONO_Transaction trans = _con.BeginTransaction();
                     if (Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.عرض, Util.TransTypeAr.ملف_رئيسي, DocID, ""))
                         trans.Commit();
                     else
@@ -2332,7 +2331,7 @@ namespace ArchivingIntegrationDll
                 {
                     lbl_DocTypeValue.Text = "مرفق";
 
-                    ISCO_Transaction trans = _con.BeginTransaction();
+                    ELNONO_Transaction trans = _con.BeginTransaction();
                     if (Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.عرض, Util.TransTypeAr.مرفق, DocID, "من الارشيف"))
                         trans.Commit();
                     else
@@ -2345,7 +2344,7 @@ namespace ArchivingIntegrationDll
                 else
                 {
                     lbl_DocTypeValue.Text = "ملف رئيسي";
-                    ISCO_Transaction trans = _con.BeginTransaction();
+                    ELNONO_Transaction trans = _con.BeginTransaction();
                     if (Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.عرض, Util.TransTypeAr.ملف_رئيسي, DocID, "من الارشيف"))
                         trans.Commit();
                     else
@@ -3149,7 +3148,7 @@ namespace ArchivingIntegrationDll
                             ArchiveMessageBox.Show("تمت طباعة الوثيقة بنجاح");
                         }
 
-                        ISCO_Transaction trans = _con.BeginTransaction();
+                        ELNONO_Transaction trans = _con.BeginTransaction();
                         if (Util.AddToLogFile(_con, trans,
                              Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.طباعة,
                              PrintTranstype, PrintID, Properties.Settings.Default.PrinterName))
@@ -3695,7 +3694,7 @@ namespace ArchivingIntegrationDll
                         ArchiveMessageBox.Show("تم حفظ الوثيقة بنجاح");
                         // The save is logged after the success message, and with its own
                         // transaction, so a failed log does not undo the saved file.
-                        ISCO_Transaction trans = _con.BeginTransaction();
+                        ELNONO_Transaction trans = _con.BeginTransaction();
                         if (Util.AddToLogFile(_con, trans,
                              Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.حفظ_بإسم,
                              PrintTranstype, PrintID, "نسخة Pdf"))
@@ -3730,7 +3729,7 @@ namespace ArchivingIntegrationDll
                         else
                         {
                             Originalcopy(dr);
-                            ISCO_Transaction trans = _con.BeginTransaction();
+                            ELNONO_Transaction trans = _con.BeginTransaction();
                             if (Util.AddToLogFile(_con, trans,
                                  Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.حفظ_بإسم,
                                  PrintTranstype, PrintID, "نسخة اصلية"))

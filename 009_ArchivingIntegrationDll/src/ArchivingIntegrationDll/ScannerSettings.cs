@@ -5,16 +5,12 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
-using ArchivingLayersDLL;
 using DebenuPDFLibraryDLL1111;
 using Dynamsoft.DotNet.TWAIN;
 using Dynamsoft.DotNet.TWAIN.Enums;
 using ArchivingIntegrationDll.Properties;
 using ElnonoUsbGateServerDLL;
 using ELNONO_DB_Classes;
-using ELNONO_Search;
-using LogSystemDLL;
-using Search;
 
 
 

@@ -10,11 +10,10 @@ using System.Net.Mail;
 using System.Net.Mime;
 using System.Windows.Forms;
 using BusinessLayer;
-using ISCO_DB_Classes;
+using ELNONO_DB_Classes;
 using ISCO_Search;
 using Telerik.WinControls.UI;
 using ArchivingIntegrationDll.clacess_filesysem;
-using ProgrammingLib;
 using Microsoft.Office.Core;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
@@ -55,7 +54,7 @@ namespace ArchivingIntegrationDll
         /// Opened once in SendEmail_Load. Every later database call on this form, including those
         /// on the background worker, uses this one connection.
         /// </summary>
-        ISCO_Connection _con;
+        ELNONO_Connection _con;
         ArrayList Arr_ToEmails = new ArrayList();
         ArrayList Arr_CCEmails = new ArrayList();
         ArrayList Arr_BCCEmails = new ArrayList();
@@ -642,7 +641,7 @@ namespace ArchivingIntegrationDll
             bool save = true;
             // Every business object below is given this transaction through its trans field, so
             // all inserts are committed or rolled back together.
-            ISCO_Transaction _trans = _con.BeginTransaction();
+            ELNONO_Transaction _trans = _con.BeginTransaction();
             try
             {
                 SentEmails sentemail = new SentEmails(_con, Util.Debug, Util.UserId);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using ElnonoUsbGateInterface;
 using System.IO;
 using System.Data.SqlTypes;
 using Telerik.WinControls;

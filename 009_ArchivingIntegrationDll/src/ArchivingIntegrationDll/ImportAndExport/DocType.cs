@@ -60,7 +60,9 @@ namespace ArchivingIntegrationDll.ImportAndExport
         /// beside an existing document.
         /// </summary>
         Document,   //Entire Pdf or image file
-        Attachment  //pdf or image as attachment.
+        Attachment, //pdf or image as attachment.
+        NewDoc = Document, AddNewInCurrentTree = Document, Doc = Document, Main = Document, // other names of Document
+        Scan = 2, scan = Scan // scanning: never assigned
     }
 
 }

@@ -9,15 +9,10 @@ using System.ServiceModel;
 using System.Windows.Forms;
 using ArchivingIntegrationDll.clacess_filesysem;
 using Telerik.WinControls.UI;
-using ArchivingIntegrationDll.FrmFilePreview;
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 using ICSharpCode.SharpZipLib.Zip;
-using NReco.VideoConverter;
 using System.Diagnostics;
-using MessagesLanguagesDLL;
-using ArchivingIntegrationDll.TWAIN;
-using ArchivingIntegrationDll.ScanningEngine;
 
 namespace ArchivingIntegrationDll.ImportAndExport
 {

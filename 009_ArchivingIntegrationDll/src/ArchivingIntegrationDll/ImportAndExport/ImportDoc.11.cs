@@ -5,32 +5,21 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using ArchivingIntegrationDll.Scanning;
 using ELNONO_DB_Classes;
-using ImageProcessor.Effect;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Diagnostics;
 using System.IO.Compression;
 
-using iTextSharp.text;
-using iTextSharp.text.pdf;
-using iTextSharp.text.pdf.parser;
 
 
 using System.IO;
 using System.Windows.Forms;
 using BusinessLayer;
 using Telerik.WinControls.UI;
-using Telerik.WinControls.Primitives;
 using Telerik.WinControls.UI.Docking;
-using ELNONO_System_Layouts;
 using ELNONO_ProgrammingLib;
 using Telerik.WinControls;
-using ELNONO_Queries;
-using ArchivingLayersDLL;
-using ELNONO_GeneralUtilites;
-using Extensions;
 using Telerik.WinControls.Data;
 using System.Linq;
-using Msg = MessagesLanguagesDLL.HardCoded;
 
 
 namespace ArchivingIntegrationDll.ImportAndExport
@@ -694,7 +683,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
         public static DateTime ConvertToSeverDateTimeFormate(DateTime dtime)
         {
             string date = ELNONO_ProgrammingLib.ELNONO_ProgrammingLib.ConvertToSqlDate(dtime);
-            return DateTime.ParseExact(date, dateFormat, null);
+            return DateTime.ParseExact(date, dateFormat, null, System.Globalization.DateTimeStyles.None);
         }
 
         public static bool CheckConvertDatetime(DateTime dtime)

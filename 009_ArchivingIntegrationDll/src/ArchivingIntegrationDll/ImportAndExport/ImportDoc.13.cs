@@ -4,18 +4,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Archiving.DAL;
 using System.Data.SqlClient;
-using ArchivingIntegrationDll.APIs;
-using ArchivingExport;
-using PhotoCaptureAndProcessing;
 using System.IO;
 using AxDPVActiveXLib;
 using Telerik.WinControls.UI;
-using PhotoCaptureAndProcessing.UserControls;
-using Archiving_Custom_Layers;
 using System.Runtime.Serialization.Formatters.Binary;
-using Archiving.DAL.AuditTrail;
 
 
 

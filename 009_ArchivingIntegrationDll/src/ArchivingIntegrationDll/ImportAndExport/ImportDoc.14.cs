@@ -1,117 +1,18 @@
-using ISCO_DB_Classes;
+using ELNONO_DB_Classes;
 using System;
 using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using ArchivingIntegrationDll.Commen;
 using System.Collections.Generic;
 using Telerik.WinControls.UI;
-using MessagesLanguagesDLL.BusinessClasses;
 using ArchivingIntegrationDll.Properties;
 
 namespace ArchivingIntegrationDll.ImportAndExport
 {
     internal partial class ImportDoc : Form
     {
-        private bool DocChnagedFlag;
-        private ISCO_Connection _con;
-        private DocTypes DocType;
-        private FileAttType FileType;
-        public Telerik.WinControls.UI.GridViewCommandColumn GetSugested;
-        private DialogResult resultFiles;
-        private DialogResult resultImages;
-        private string File_name;
-        private string extension;
-        private string OriginalFilePath;
-        private string inputFolder;
-        private string outputFolder;
-        private string scanFolder;
-        private string FilePath;
-        private NewVersionMode ExchangeType;
-        private insertMode InsertMode;
-        private int Attach_Flag;
-        private int File_Count;
-        private int folderId;
-        private int flageisclearing;
-        private int isFile;
-        private int First_TIme_Append;
-        private IList<string> pathes;
-        private IList<string> formPathes;
-        private IList<string> finalFormPathes;
-        private int mood;
-        private ArrayList FieldID;
-        private ArrayList FieldName;
-        private ArrayList ValueType;
-        private ArrayList FieldType;
-        private ArrayList Required;
-        private ArrayList FieldMaxSize;
-        private ArrayList FieldStatus;
-        private ArrayList HighligtedFlag;
-        private ArrayList AddedFieldID;
-        private ArrayList DrawnFieldID;
-        private ArrayList PageID;
-        private ArrayList XCoordinate;
-        private ArrayList YCoordinate;
-        private ArrayList FieldWidth;
-        private ArrayList FieldHeight;
-        private ArrayList classData;
-
-        private Hashtable FieldsValuesIDsFrmDB;
-        private DataTable dt;
-        private DataTable dtKeyword;
-        private Hashtable FieldsValues;
-        private ArrayList Keywords;
-        private ArrayList KeywordsID;
-        private DataTable dtTime;
-        private Hashtable OCRFieldsValues;
-
-        public bool AddPagesMode;
-        private TimeConverter convert_time;
-        private bool ExchangeMood;
-        private int Append_Flag_Ready;
-        private int AppendStartPage;
-        private bool status;
-        private int scanMode;
-        private int documentPagesCount;
-        private string AvdPath;
-        private string PdfPath;
-        private string OrgPath;
-        private OpenFileDialog Dialog_Files;
-        private OpenFileDialog Dialog_Images;
-        private ToolStripMenuItem tsmi_Save;
-        private ToolStripMenuItem tsmi_attaches;
-        private AxDPVActiveXLib.AxDPVActiveX debenuPDFViewer;
-        private ToolStripMenuItem tsmi_Office;
-        private ToolStripMenuItem tsmi_PDFDoc;
-        private ToolStripMenuItem tsmi_Images;
-        private ToolStripMenuItem tsmi_CustomDoc;
-        private ToolStripSeparator tss_AddDoc2;
-        public RadGridView rgv_addField;
-        private GroupBox gbx_NewVersion;
-        private RadioButton rbtn_DeletePage;
-        private RadioButton rbtn_AddPages;
-        private RadioButton rbtn_ChangeDoc;
-        private ToolStripMenuItem tsmi_ViewCustom;
-        private ToolStripMenuItem tsmi_Media;
-        private Button btn_prevclass;
-        private Button btn_nextclass;
-        private ToolStrip ts_Scanner;
-        private string Temp_PDFFile;
-        private int counter;
-        public DataTable dt_Attaches;
-        private DebenuPDFLibraryDLL1111.PDFLibrary PDFDoc;
-        private string FinalPDFName;
-        private string OldPDFPath;
-        private string PdfFiles;
-        private IscoUsbGateServerDLL.Initiator USBinit;
-        private string scannedImagesPath;
-        private ArrayList FileNames;
-        private string AttachPDFName;
-        private ArrayList IsNewAttach;
-        private ArrayList IsNewVersionAttach;
-
         #region Toolstrip events
 
         #region Insert New Document - Attachment

@@ -15,12 +15,9 @@ using ELNONO_DB_Classes;
 using ICSharpCode.SharpZipLib.GZip;
 
 using System.Data.SqlClient;
-using NReco.VideoConverter;
-using ArchivingIntegrationDll.OtherComponents.Operations.ConvertMediaFilesOperations;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
 
-using DocumentOperations = ArchivingIntegrationDll.OtherComponents.Operations.DocumentOperations;
 
 
 namespace ArchivingIntegrationDll.ImportAndExport

@@ -3,20 +3,11 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using AxDPVActiveXLib;
-using ISCO_DB_Classes;
+using ELNONO_DB_Classes;
 using ISCO_Search;
-using ISCO_Search.A_Search;
-using ISCO_UsbGate;
-using Misys;
-using NReco.VideoConverter;
-using ScanAndIndexDocs;
-using Util_ISCO;
 using ArchivingIntegrationDll;
 using ArchivingIntegrationDll.ServiceReference1;
-using Interop.WMPLib;
 using Telerik.WinControls.UI;
-using MDB_Classes;
-using Util_ISCO.Properties;
 namespace ArchivingIntegrationDll.ImportAndExport
 {
     internal partial class ImportDoc : Form

@@ -3,8 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Collections;
 using Telerik.WinControls.UI;
-using ISCO_DB_Classes;
-using ArchivingIntegrationDll.Controls;
+using ELNONO_DB_Classes;
 using ArchivingIntegrationDll.clacess_filesysem;
 using System.IO;
 
@@ -182,7 +181,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                 {
                     // Every business object below is given this transaction, so a rollback undoes
                     // the keywords, extensions, values, files and attachments together.
-                    ISCO_Transaction trans = _con.BeginTransaction();
+                    ELNONO_Transaction trans = _con.BeginTransaction();
                     bool flage = true;
 
                     // for main file

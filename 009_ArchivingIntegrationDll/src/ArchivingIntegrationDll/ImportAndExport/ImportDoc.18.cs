@@ -1,7 +1,5 @@
-using ArchivingIntegrationDll.BusinessLayer;
 using DebenuPDFLibraryDLL1111;
 using ELNONO_DB_Classes;
-using MessagesLanguagesDLL;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -1260,5 +1260,6 @@ namespace ArchivingIntegrationDll.ImportAndExport
         }
 
         private System.Windows.Forms.ToolTip toolTipCal;
+        private AxWMPLib.AxWindowsMediaPlayer WM_Player;
     }
 }

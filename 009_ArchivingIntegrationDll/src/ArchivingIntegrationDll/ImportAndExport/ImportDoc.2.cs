@@ -8,14 +8,10 @@ using System.IO;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Forms;
-using ArchivingIntegrationDll.Classess;
 using ArchivingIntegrationDll.clacess_filesysem;
-using ArchivingIntegrationDll.Controls;
-using ArchivingIntegrationDll.usercontrols;
 using BusinessLayer;
 using System.IO.Compression;
 using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.Export;
 using Telerik.WinControls.UI.Localization;
 
 namespace ArchivingIntegrationDll.ImportAndExport

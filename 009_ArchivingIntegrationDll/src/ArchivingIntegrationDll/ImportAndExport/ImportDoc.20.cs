@@ -11,11 +11,8 @@ using System.ServiceModel;
 using BusinessLayer;
 using ELNONO_DB_Classes;
 using System.Diagnostics;
-using LogSystemDLL;
 using ArchivingIntegrationDll.Scanning;
-using ImportMemory;
 using ArchivingIntegrationDll.clacess_filesysem;
-using MessagesLanguagesDLL;
 
 
 namespace ArchivingIntegrationDll.ImportAndExport

@@ -3,20 +3,12 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using ArchivingIntegrationDll.clacess_filesysem;
-using ArchiveBusinessLayer;
 using BusinessLayer;
-using DynamicDotNetTWAIN;
-using DynamicDotNetTWAINTypeLibrary;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Zip;
-using IscoSecurity;
-using ISCO_DB_Classes;
-using IscoUsbGateServerDLL;
-using MessagesLanguagesDLL;
-using NReco.VideoConverter;
+using ELNONO_DB_Classes;
+using ElnonoUsbGateServerDLL;
 using Telerik.WinControls.UI;
-using WebCam.Video.AForge;
-using WebCam_Capture;
 using ArchivingIntegrationDll.ImportAndExport;
 
 namespace ArchivingIntegrationDll.ImportAndExport

@@ -13,11 +13,7 @@ using System.ServiceModel.Channels;
 using ELNONO_DB_Classes;
 using ArchivingIntegrationDll.clacess_filesysem;
 using BusinessLayer;
-using LogSystemDLL;
 using ArchivingIntegrationDll.Properties;
-using MessagesLanguagesDLL;
-using LogSystem;
-using NReco.VideoConverter;
 
 
 namespace ArchivingIntegrationDll.ImportAndExport

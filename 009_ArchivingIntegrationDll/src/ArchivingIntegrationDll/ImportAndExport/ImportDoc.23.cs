@@ -4,11 +4,8 @@ using System.Data;
 using System.Collections;
 using Telerik.WinControls;
 using System.Windows.Forms;
-using ArchiveMessages;
 using ArchivingIntegrationDll.clacess_filesysem;
-using ArchivingIntegrationDll.Entities;
 using BusinessLayer;
-using ArchivingIntegrationDll.clacess;
 
 namespace ArchivingIntegrationDll.ImportAndExport
 {

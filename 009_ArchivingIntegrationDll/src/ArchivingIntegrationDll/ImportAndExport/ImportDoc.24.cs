@@ -1,10 +1,8 @@
 using ELNONO_DB_Classes;
-using NReco.VideoConverter;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Localization;
-using MessagesLanguagesDLL.integrationMessageBox;
 using System.Drawing;
 using System.Security.Cryptography;
 using System.Windows.Forms;

@@ -7,8 +7,6 @@ using System.Data;
 using ELNONO_DB_Classes;
 using BusinessLayer;
 using ArchivingIntegrationDll.ImportAndExport;
-using LanguageResourceManager;
-using ArchivingIntegration;
 using ArchivingIntegrationDll.clacess_filesysem;
 using System.IO;
 using AxDPVActiveXLib;

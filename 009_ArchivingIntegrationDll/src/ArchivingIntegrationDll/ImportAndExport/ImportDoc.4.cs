@@ -4,12 +4,9 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BusinessLayer;
-using ISCO_DB_Classes;
-using ISCO_ProgrammingLib;
+using ELNONO_DB_Classes;
 using Telerik.WinControls.UI;
 using ArchivingIntegrationDll.clacess_filesysem;
-using ArchivingLayersDLL;
-using UtiltiyClasses;
 
 
 namespace ArchivingIntegrationDll.ImportAndExport

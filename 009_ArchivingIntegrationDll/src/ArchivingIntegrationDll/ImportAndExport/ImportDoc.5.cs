@@ -8,7 +8,6 @@ using System.IO;
 using System.Net.Mail;
 using System.Windows.Forms;
 
-using ArchivingIntegration.Importing;
 
 using BusinessLayer;
 
@@ -21,9 +20,7 @@ using ElnonoUsbGateServerDLL;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
-using NReco.VideoConverter;
 
-using ArchiveMessages;
 
 
 namespace ArchivingIntegrationDll.ImportAndExport

@@ -2,15 +2,12 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
-using ArchivingLayersDLL;
-using IscoUsbGateServerDLL;
+using ElnonoUsbGateServerDLL;
 using Telerik.WinControls.UI;
 using System.Collections;
-using DynamicDotNetTWAIN;
 using Point = System.Drawing.Point;
 using ICSharpCode.SharpZipLib.Zip;
-using NReco.VideoConverter;
-using ISCO_DB_Classes;
+using ELNONO_DB_Classes;
 
 namespace ArchivingIntegrationDll.ImportAndExport
 {

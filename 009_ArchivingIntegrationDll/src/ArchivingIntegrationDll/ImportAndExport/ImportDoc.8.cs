@@ -8,7 +8,6 @@ using System.Data.OleDb;
 using ELNONO_DB_Classes;
 using Telerik.WinControls;
 using System.Diagnostics;
-using DynamicDotNetTWAIN;
 using System.Runtime.InteropServices;
 using Telerik.WinControls.UI;
 using RotateFlipType = System.Drawing.RotateFlipType;
@@ -17,8 +16,6 @@ using System.Xml.Serialization;
 using ICSharpCode.SharpZipLib.GZip;
 using System.Data;
 using System.Drawing.Imaging;
-using ELNONO_SEARCH;
-using NReco.VideoConverter;
 using ArchivingIntegrationDll.clacess_filesysem;
 
 namespace ArchivingIntegrationDll.ImportAndExport

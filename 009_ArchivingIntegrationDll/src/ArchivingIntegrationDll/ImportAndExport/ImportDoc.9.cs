@@ -1,16 +1,3 @@
-using ArchivingBLL;
-using ArchivingBLL.ORG_DB;
-using ArchivingBLL.OrgDescription;
-using ArchivingBLL.Registartion;
-using ArchivingBLL.UserProfile;
-using ArchivingIntegrationDll.BLL;
-using ArchivingIntegrationDll.ImportAndExport.ImportInnerClasses;
-using ArchivingIntegrationDll.NewArchiving.BarcodeTrailer;
-using ArchivingIntegrationDll.NewArchiving.BLL;
-using ArchivingIntegrationDll.NewArchiving.BLL.BarcodeReader;
-using ArchivingIntegrationDll.NewArchiving.BLL.DictionaryLoaders;
-using ArchivingIntegrationDll.NewArchiving.Infos;
-using ArchivingIntegrationDll.NewArchiving.Views;
 using ArchivingIntegrationDll.Properties;
 using System.Windows.Forms;
 using Telerik.WinControls;

@@ -8,26 +8,15 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections;
 using System.Security.AccessControl;
-using ArchivingIntegrationDll.CommonClasses;
-using ArchivingIntegrationDll.DAL.Entities;
-using ArchivingIntegrationDll.DataBase;
-using ArchivingIntegrationDll.LayerOp;
-using ISCO_DB_Classes;
-using LogSystemDLL;
-using LogSystemDLL.Classes;
+using ELNONO_DB_Classes;
 using MessageBox = System.Windows.Forms.MessageBox;
 using TextBox = System.Windows.Forms.TextBox;
 using Screen = System.Windows.Forms.Screen;
-using ArchivingIntegrationDll.CommonClasses.SettingsFile;
 using CultureInfo = System.Globalization.CultureInfo;
 using Point = System.Drawing.Point;
 using Timer = System.Windows.Forms.Timer;
-using Exceptions = ArchivingIntegrationDll.DAL.Entities.Exceptions;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Data;
-using MessagesLanguagesDLL.BLL;
-using MessagesLanguagesDLL.DAL.Entities;
-using ArchivingIntegrationDll.ManageUsers;
 
 namespace ArchivingIntegrationDll.ImportAndExport
 {
@@ -42,7 +31,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
         public int current_Index = 0;
 
         // this is for connection to Database
-        private ISCO_Connection _con;
+        private ELNONO_Connection _con;
         private DocTypes DocType;
         private DocTypes AttachDoctype;
         
@@ -214,7 +203,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
         /// A connection kept apart from _con for use by the background worker. This keeps the
         /// worker off the connection the UI thread is using.
         /// </summary>
-        private ISCO_Connection _WorkerCon;
+        private ELNONO_Connection _WorkerCon;
 
         #region Controls
 
@@ -245,7 +234,6 @@ namespace ArchivingIntegrationDll.ImportAndExport
         /// controls from those events rather than from DoWork.
         /// </summary>
         private System.ComponentModel.BackgroundWorker backgroundWorker1;
-        private System.Windows.Forms.ToolTip toolTipCal;
         private Telerik.WinControls.UI.Docking.RadDock radDock1;
         private Telerik.WinControls.UI.Docking.ToolWindow toolWindow1;
         private Telerik.WinControls.UI.Docking.ToolTabStrip toolTabStrip1;

@@ -7,8 +7,6 @@ using ELNONO_DB_Classes;
 using BusinessLayer;
 using System.Data.SqlClient;
 using ICSharpCode.SharpZipLib.Zip;
-using NReco.VideoConverter;
-using MessagesLanguagesDLL.integrationMessageBox;
 using System.ServiceModel;
 
 using System.Security.Authentication;

@@ -1,0 +1,32 @@
+using System.Data;
+using ELNONO_DB_Classes;
+
+namespace BusinessLayer
+{
+    /// <summary>The archive database's HistoryFiles: its stored procedures and its row.</summary>
+    public partial class HistoryFiles : BusinessBase
+    {
+        public HistoryFiles(ELNONO_Connection con, bool debug, int userId) : base(con, debug, userId)
+        {
+        }
+
+        public enum StoreProcedures
+        {
+            GetByID,
+            GetData,
+            GetHistoryFileByID,
+            GetHistoryFileInfobyID,
+            HistoryFile_Select
+        }
+
+        public static DataTable GetData(ELNONO_Connection con, StoreProcedures sp, bool debug, ELNONO_Transaction trans, int userId, params object[] values)
+        {
+            return Run(con, sp.ToString(), null, debug, trans, userId, values);
+        }
+
+        public static DataTable GetData(ELNONO_Connection con, StoreProcedures sp, string whereText, bool debug, ELNONO_Transaction trans, int userId, params object[] values)
+        {
+            return Run(con, sp.ToString(), whereText, debug, trans, userId, values);
+        }
+    }
+}

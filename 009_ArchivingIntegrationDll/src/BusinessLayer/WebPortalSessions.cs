@@ -1,0 +1,14 @@
+using System.Data;
+using ELNONO_DB_Classes;
+
+namespace BusinessLayer
+{
+    /// <summary>The archive database's WebPortalSessions: its stored procedures and its row.</summary>
+    public partial class WebPortalSessions : BusinessBase
+    {
+        public WebPortalSessions(ELNONO_Connection con, bool debug, int userId) : base(con, debug, userId)
+        {
+        }
+
+    }
+}
