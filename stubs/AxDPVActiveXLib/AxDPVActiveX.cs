@@ -61,6 +61,11 @@ namespace AxDPVActiveXLib
         public int Zoom
         {
             get { return zoom; }
+            set
+            {
+                zoom = Math.Max(25, Math.Min(400, value));
+                Invalidate();
+            }
         }
 
         /// <summary>Opens a PDF file at its first page; the previous one stays loaded in the library.</summary>

@@ -22,6 +22,15 @@ namespace Dynamsoft.DotNet.TWAIN.Enums
 
 namespace Dynamsoft.DotNet.TWAIN
 {
+    /// <summary>A TWAIN failure (the stand-in raises none: with no source, calls answer false).</summary>
+    public class TwainException : System.Exception
+    {
+        public TwainException(string message)
+            : base(message)
+        {
+        }
+    }
+
     public class DynamicDotNetTwain : Control
     {
         public DynamicDotNetTwain(string productKey)
