@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using BusinessLayer;
+using Files = BusinessLayer.Files;
 using ELNONO_DB_Classes;
 using System.Data;
 using ArchivingIntegrationDll.clacess_filesysem;

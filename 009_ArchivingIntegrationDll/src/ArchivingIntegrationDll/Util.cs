@@ -61,7 +61,6 @@ namespace ArchivingIntegrationDll
         public static int selectedFolder_Id;
         public static int selectedScanningFolder_Id;
 
-        public static bool IsConvertMediaFiles;
 
         /// <summary>Counter put between a file name and its extension when the name is taken.</summary>
         public static int FileNameCountInFolder;
@@ -113,7 +112,8 @@ namespace ArchivingIntegrationDll
             OnlyConvertVideoAlways = 4,
             DeleteVideoAlways = 5,
             DeleteVideoDependsOnpercentage = 6,
-            DeleteAudioAlways = 7
+            DeleteAudioAlways = 7,
+            ConvertMediaFiles = 8
         }
 
         /// <summary>Ids of the company settings rows.</summary>
@@ -186,7 +186,7 @@ namespace ArchivingIntegrationDll
 
         /// <summary>Writes one row of the archive log (who did what to which row, when).</summary>
         public static bool AddToLogFile(ELNONO_Connection con, ELNONO_Transaction trans, int userId, DateTime time,
-            OperationAr operation, TransTypeAr transType, int rowId, string details)
+            OperationAr operation, TransTypeAr transType, int rowId, string details = "")
         {
             try
             {
@@ -209,6 +209,13 @@ namespace ArchivingIntegrationDll
                 AddExtolog(e);
                 return false;
             }
+        }
+
+        /// <summary>Whether audio and video files are converted (the ConvertMediaFiles setting; no row: no).</summary>
+        public static bool IsConvertMediaFiles(ELNONO_Connection con, ELNONO_Transaction trans = null)
+        {
+            DataTable dt = BusinessLayer.AppSettings.GetData(con, BusinessLayer.AppSettings.StoreProcedures.GetBool_AppsettingsInfo, Debug, trans, UserId, (int)AppSettings.ConvertMediaFiles);
+            return dt.Rows.Count > 0 && Convert.ToBoolean(dt.Rows[0][0].ToString());
         }
 
         /// <summary>Marks a file (MainFile or Attachment) as waiting for its media conversion.</summary>

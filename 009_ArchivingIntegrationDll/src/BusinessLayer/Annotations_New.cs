@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using ELNONO_DB_Classes;
 
@@ -9,6 +10,14 @@ namespace BusinessLayer
         public Annotations_New(ELNONO_Connection con, bool debug, int userId) : base(con, debug, userId)
         {
         }
+
+        public string Annotaiontext { get; set; }
+
+        public DateTime Entrydate { get; set; }
+
+        public int Entryuserid { get; set; }
+
+        public int Fileid { get; set; }
 
         public enum StoreProcedures
         {

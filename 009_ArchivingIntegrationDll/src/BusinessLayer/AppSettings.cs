@@ -51,6 +51,12 @@ namespace BusinessLayer
     public static partial class AppSettings
     {
         /// <summary>How ImportDoc inserts: a new document or an edit (insertMode's values).</summary>
+        /// <summary>Ids of the setting types (AppSettings_SelectByAppSettingTyprID).</summary>
+        public enum enAppSettingTypesIDs
+        {
+            UnifiedDocumentsFolderAddress = 1
+        }
+
         public enum enInsertModeType
         {
             Insert,

@@ -29,6 +29,38 @@ namespace BusinessLayer
             _userId = userId;
         }
 
+        /// <summary>An entity loaded from its row (the row with this key), in the transaction given.</summary>
+        protected BusinessBase(int id, ELNONO_Connection con, bool debug, int userId, ELNONO_Transaction trans)
+            : this(con, debug, userId)
+        {
+            this.trans = trans;
+            PropertyInfo key = KeyProperty();
+            key.SetValue(this, id, null);
+            using (SqlCommand cmd = con.CreateCommand("SELECT * FROM [" + TableName + "] WHERE [" + key.Name + "] = @" + key.Name + ";", trans))
+            {
+                cmd.Parameters.AddWithValue("@" + key.Name, id);
+                using (SqlDataReader reader = cmd.ExecuteReader())
+                {
+                    if (!reader.Read())
+                        return;
+                    foreach (PropertyInfo p in Columns())
+                    {
+                        int i;
+                        try
+                        {
+                            i = reader.GetOrdinal(p.Name);
+                        }
+                        catch (IndexOutOfRangeException)
+                        {
+                            continue;
+                        }
+                        if (!reader.IsDBNull(i))
+                            p.SetValue(this, Convert.ChangeType(reader.GetValue(i), p.PropertyType), null);
+                    }
+                }
+            }
+        }
+
         /// <summary>
         /// Runs the stored procedure and returns its first result set. The values fill the
         /// procedure's parameters in order (missing ones are NULL); whereText, when given, filters
@@ -64,12 +96,16 @@ namespace BusinessLayer
             }
         }
 
-        /// <summary>The name of the key property: Id, ID or the first one ending in Id.</summary>
+        /// <summary>The key column (an identity): Id unless the class names another.</summary>
+        protected virtual string KeyName
+        {
+            get { return "Id"; }
+        }
+
+        /// <summary>The key property, or null when the class has none (its rows are only inserted).</summary>
         private PropertyInfo KeyProperty()
         {
-            PropertyInfo[] props = Columns();
-            return props.FirstOrDefault(p => p.Name == "Id") ?? props.FirstOrDefault(p => p.Name == "ID")
-                ?? props.FirstOrDefault(p => p.Name.EndsWith("id", StringComparison.OrdinalIgnoreCase));
+            return Columns().FirstOrDefault(p => p.Name == KeyName);
         }
 
         private PropertyInfo[] Columns()
@@ -133,6 +169,8 @@ namespace BusinessLayer
             try
             {
                 PropertyInfo key = KeyProperty();
+                if (key == null)
+                    return false;
                 using (SqlCommand cmd = _con.CreateCommand("DELETE FROM [" + TableName + "] WHERE [" + key.Name + "] = @" + key.Name + ";", trans))
                 {
                     cmd.Parameters.AddWithValue("@" + key.Name, key.GetValue(this, null));

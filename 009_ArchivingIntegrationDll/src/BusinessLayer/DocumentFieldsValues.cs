@@ -10,6 +10,20 @@ namespace BusinessLayer
         {
         }
 
+        public DocumentFieldsValues(int id, ELNONO_Connection con, bool debug, int userId, ELNONO_Transaction trans) : base(id, con, debug, userId, trans)
+        {
+        }
+
+        public int Id { get; set; }
+
+        public int Classid { get; set; }
+
+        public int Documentid { get; set; }
+
+        public int Fieldid { get; set; }
+
+        public int Valueid { get; set; }
+
         public enum StoreProcedures
         {
             Edit_DocumentFieldsValues,

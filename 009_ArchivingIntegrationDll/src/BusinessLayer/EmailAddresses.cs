@@ -10,6 +10,10 @@ namespace BusinessLayer
         {
         }
 
+        public int Id { get; set; }
+
+        public string Emailaddress { get; set; }
+
         public enum StoreProcedures
         {
             sp_GetData

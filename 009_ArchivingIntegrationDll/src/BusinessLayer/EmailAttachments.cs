@@ -10,5 +10,13 @@ namespace BusinessLayer
         {
         }
 
+        public int Fileid { get; set; }
+
+        public string Outfilename { get; set; }
+
+        public int Sentemailid { get; set; }
+
+        public string Type { get; set; }
+
     }
 }

@@ -10,5 +10,11 @@ namespace BusinessLayer
         {
         }
 
+        public int Receiversaddresses { get; set; }
+
+        public int Sentemailid { get; set; }
+
+        public string Type { get; set; }
+
     }
 }

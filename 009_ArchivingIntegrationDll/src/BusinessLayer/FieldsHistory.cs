@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using ELNONO_DB_Classes;
 
@@ -9,6 +10,20 @@ namespace BusinessLayer
         public FieldsHistory(ELNONO_Connection con, bool debug, int userId) : base(con, debug, userId)
         {
         }
+
+        public int Documentfieldvalueid { get; set; }
+
+        public int Documentid { get; set; }
+
+        public int Fieldid { get; set; }
+
+        public int Fieldvalueid { get; set; }
+
+        public DateTime Modificationdate { get; set; }
+
+        public int Userid { get; set; }
+
+        public int Versionnumber { get; set; }
 
         public enum StoreProcedures
         {

@@ -10,6 +10,10 @@ namespace BusinessLayer
         {
         }
 
+        public int Id { get; set; }
+
+        public string Value { get; set; }
+
         public enum StoreProcedures
         {
             Check_Field_Value,

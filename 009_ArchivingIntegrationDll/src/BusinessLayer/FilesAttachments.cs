@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using ELNONO_DB_Classes;
 
@@ -9,6 +10,38 @@ namespace BusinessLayer
         public FilesAttachments(ELNONO_Connection con, bool debug, int userId) : base(con, debug, userId)
         {
         }
+
+        public FilesAttachments(int id, ELNONO_Connection con, bool debug, int userId, ELNONO_Transaction trans) : base(id, con, debug, userId, trans)
+        {
+        }
+
+        public int Id { get; set; }
+
+        public int Attachext { get; set; }
+
+        public int Attachid { get; set; }
+
+        public string Attachname { get; set; }
+
+        public byte[] Avdversion { get; set; }
+
+        public bool Deleted { get; set; }
+
+        public string Doctype { get; set; }
+
+        public DateTime Entrydate { get; set; }
+
+        public int Entryuserid { get; set; }
+
+        public int Fileid { get; set; }
+
+        public DateTime Modifydate { get; set; }
+
+        public int Modifyuserid { get; set; }
+
+        public byte[] Originalversion { get; set; }
+
+        public byte[] Pdfversion { get; set; }
 
         public enum StoreProcedures
         {

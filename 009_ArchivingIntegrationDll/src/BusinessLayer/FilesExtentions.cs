@@ -10,6 +10,8 @@ namespace BusinessLayer
         {
         }
 
+        public string Extention { get; set; }
+
         public enum StoreProcedures
         {
             DoesExtentionExist,

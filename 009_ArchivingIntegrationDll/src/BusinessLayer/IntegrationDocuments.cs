@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using ELNONO_DB_Classes;
 
@@ -9,6 +10,20 @@ namespace BusinessLayer
         public IntegrationDocuments(ELNONO_Connection con, bool debug, int userId) : base(con, debug, userId)
         {
         }
+
+        public int Archivingtpuserid { get; set; }
+
+        public DateTime Entrydate { get; set; }
+
+        public int Fileid { get; set; }
+
+        public string Masterkey { get; set; }
+
+        public string Subkey { get; set; }
+
+        public int Taskid { get; set; }
+
+        public int Thirdpartyappuserid { get; set; }
 
         public enum StoreProcedures
         {

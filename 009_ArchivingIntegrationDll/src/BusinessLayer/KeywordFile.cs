@@ -10,6 +10,16 @@ namespace BusinessLayer
         {
         }
 
+        public KeywordFile(int id, ELNONO_Connection con, bool debug, int userId, ELNONO_Transaction trans) : base(id, con, debug, userId, trans)
+        {
+        }
+
+        public int Id { get; set; }
+
+        public int Fileid { get; set; }
+
+        public int Keywordid { get; set; }
+
         public enum StoreProcedures
         {
             Check_Document,

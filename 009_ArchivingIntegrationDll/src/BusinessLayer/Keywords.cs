@@ -10,6 +10,10 @@ namespace BusinessLayer
         {
         }
 
+        public int Id { get; set; }
+
+        public string Keyword { get; set; }
+
         public enum StoreProcedures
         {
             Check_Keyword,

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using ELNONO_DB_Classes;
 
@@ -9,6 +10,18 @@ namespace BusinessLayer
         public SentEmails(ELNONO_Connection con, bool debug, int userId) : base(con, debug, userId)
         {
         }
+
+        public int Id { get; set; }
+
+        public string Content { get; set; }
+
+        public int Senderemailid { get; set; }
+
+        public DateTime Sentdate { get; set; }
+
+        public string Subject { get; set; }
+
+        public int Userid { get; set; }
 
     }
 }

@@ -10,5 +10,19 @@ namespace BusinessLayer
         {
         }
 
+        public bool Canemail { get; set; }
+
+        public bool Canprint { get; set; }
+
+        public bool Cansave { get; set; }
+
+        public int Fileid { get; set; }
+
+        public bool Isused { get; set; }
+
+        public string Sessionkey { get; set; }
+
+        public int Userid { get; set; }
+
     }
 }

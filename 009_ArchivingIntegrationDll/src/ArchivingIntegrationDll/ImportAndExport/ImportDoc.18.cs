@@ -767,7 +767,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
             // The first dt_Attaches column is used as the row ID.
             int selRowId = int.Parse(this.dt_Attaches.Rows[RowIndex][0].ToString());
             ELNONO_Transaction transaction = _con.BeginTransaction();
-            FilesAttachments f = new FilesAttachments(selRowId, _con, true, Util.UserId, transaction);
+            BusinessLayer.FilesAttachments f = new BusinessLayer.FilesAttachments(selRowId, _con, true, Util.UserId, transaction);
             f.Deleted = false;
             // A failed save rolls back and returns, so the flag and success message come only
             // after a commit.

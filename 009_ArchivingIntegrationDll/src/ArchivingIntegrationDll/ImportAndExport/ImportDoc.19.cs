@@ -670,6 +670,17 @@ namespace ArchivingIntegrationDll.ImportAndExport
         }
 
         /// <summary>
+        /// The editor chosen in EditorRequired is set up for its field: a date field's editor
+        /// edits the date only.
+        /// </summary>
+        private void rgv_addField_CellEditorInitialized(object sender, GridViewCellEventArgs e)
+        {
+            RadDateTimeEditor dateEditor = e.ActiveEditor as RadDateTimeEditor;
+            if (dateEditor != null)
+                ((RadDateTimeEditorElement)dateEditor.EditorElement).Format = DateTimePickerFormat.Short;
+        }
+
+        /// <summary>
         /// Marks a required field by appending " *" to its cell text. A null value throws on
         /// ToString and the error is shown.
         /// </summary>

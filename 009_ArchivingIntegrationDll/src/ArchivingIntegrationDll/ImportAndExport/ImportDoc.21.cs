@@ -49,7 +49,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
         else
         {
           int fkFileId = Convert.ToInt32(dt.Rows[0]["FileID"].ToString());
-          DataTable dt1 = Files.GetData(_con, Files.StoreProcedures.GetFileDataForView, Util.Debug, null, Util.UserId, fkFileId);
+          DataTable dt1 = BusinessLayer.Files.GetData(_con, BusinessLayer.Files.StoreProcedures.GetFileDataForView, Util.Debug, null, Util.UserId, fkFileId);
           if (dt1.Rows.Count > 0)
           {
             doctypes = dt1.Rows[0]["DocType"].ToString();

@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class ArchivingTests
+    {
+        private const string Entry = "ArchivingIntegrationDll.ArchivingIntegration";
+
+        /// <summary>Runs the body in a new empty folder as the current directory (the part reads Connection\ there).</summary>
+        private static void InTempFolder(Action<string> body)
+        {
+            string old = Directory.GetCurrentDirectory();
+            string dir = Path.Combine(Path.GetTempPath(), "archiving-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Directory.SetCurrentDirectory(dir);
+            try
+            {
+                body(dir);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(old);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void OpenConnectionSettingsShowsTheConnectionForm()
+        {
+            InTempFolder(dir =>
+            {
+                Host.Program.Call(Entry, "OpenConnectionSettings", new string[0]);
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "UsersOptions");
+                Assert.NotNull(form);
+                try
+                {
+                    Assert.True(form.Visible);
+                    Assert.Equal(RightToLeft.Yes, form.RightToLeft);
+                    // first run: the form creates the Connection folder with its two files
+                    Assert.True(File.Exists(Path.Combine(dir, "Connection", "ConnectionString1.txt")));
+                }
+                finally
+                {
+                    form.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void LoginWithNoServerReachableFailsAndLogs()
+        {
+            InTempFolder(dir =>
+            {
+                // connection settings as the settings form writes them, pointing at a closed port here
+                Assembly part = Assembly.Load("ArchivingIntegrationDll");
+                MethodInfo encrypt = part.GetType("ArchivingIntegrationDll.Util").GetMethod("Encrypt");
+                Directory.CreateDirectory(Path.Combine(dir, "Connection"));
+                File.WriteAllText(Path.Combine(dir, "Connection", "ConnectionString1.txt"), "Server=127.0.0.1,1;DataBase=Archive;");
+                File.WriteAllText(Path.Combine(dir, "Connection", "ConnectionString2.txt"),
+                    (string)encrypt.Invoke(null, new object[] { "UID=sa;Password=none;", true }));
+
+                // the error path asks whether to change the settings and shows the error: answer by closing
+                int closed = 0;
+                Timer timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        closed++;
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                object result;
+                try
+                {
+                    result = Host.Program.Call(Entry, "Login", new[] { "user", "secret" });
+                }
+                finally
+                {
+                    timer.Stop();
+                }
+
+                Assert.Equal(false, result);
+                Assert.True(closed > 0);
+                Assert.Contains("SqlException", File.ReadAllText(Path.Combine(dir, "IntegrationLog.txt")));
+                Assert.Equal(false, Host.Program.Call(Entry, "GetSessionState", new string[0]));
+            });
+        }
+    }
+}
