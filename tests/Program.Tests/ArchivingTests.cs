@@ -9,8 +9,6 @@ namespace Program.Tests
 {
     public class ArchivingTests
     {
-        private const string Entry = "ArchivingIntegrationDll.ArchivingIntegration";
-
         /// <summary>Runs the body in a new empty folder as the current directory (the part reads Connection\ there).</summary>
         private static void InTempFolder(Action<string> body)
         {
@@ -34,7 +32,7 @@ namespace Program.Tests
         {
             InTempFolder(dir =>
             {
-                Host.Program.Call(Entry, "OpenConnectionSettings", new string[0]);
+                new ArchivingIntegrationDll.ArchivingIntegration().OpenConnectionSettings();
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "UsersOptions");
                 Assert.NotNull(form);
                 try
@@ -57,7 +55,7 @@ namespace Program.Tests
             InTempFolder(dir =>
             {
                 // connection settings as the settings form writes them, pointing at a closed port here
-                Assembly part = Assembly.Load("ArchivingIntegrationDll");
+                Assembly part = typeof(ArchivingIntegrationDll.ArchivingIntegration).Assembly;
                 MethodInfo encrypt = part.GetType("ArchivingIntegrationDll.Util").GetMethod("Encrypt");
                 Directory.CreateDirectory(Path.Combine(dir, "Connection"));
                 File.WriteAllText(Path.Combine(dir, "Connection", "ConnectionString1.txt"), "Server=127.0.0.1,1;DataBase=Archive;");
@@ -76,20 +74,21 @@ namespace Program.Tests
                     }
                 };
                 timer.Start();
-                object result;
+                ArchivingIntegrationDll.ArchivingIntegration archiving = new ArchivingIntegrationDll.ArchivingIntegration();
+                bool result;
                 try
                 {
-                    result = Host.Program.Call(Entry, "Login", new[] { "user", "secret" });
+                    result = archiving.Login("user", "secret");
                 }
                 finally
                 {
                     timer.Stop();
                 }
 
-                Assert.Equal(false, result);
+                Assert.False(result);
                 Assert.True(closed > 0);
                 Assert.Contains("SqlException", File.ReadAllText(Path.Combine(dir, "IntegrationLog.txt")));
-                Assert.Equal(false, Host.Program.Call(Entry, "GetSessionState", new string[0]));
+                Assert.False(archiving.GetSessionState());
             });
         }
     }
