@@ -25,7 +25,7 @@ namespace DebenuPDFLibraryDLL1111
         private readonly Dictionary<int, int> selectedPages = new Dictionary<int, int>();
         private readonly Dictionary<string, List<string>> fileLists = new Dictionary<string, List<string>>();
         private readonly Dictionary<int, XImage> images = new Dictionary<int, XImage>();
-        private readonly Dictionary<string, PrinterSettings> customPrinters = new Dictionary<string, PrinterSettings>();
+        private readonly Dictionary<string, CustomPrinter> customPrinters = new Dictionary<string, CustomPrinter>();
         private readonly Dictionary<int, int> printerStatus = new Dictionary<int, int>();
         private int lastDocumentID;
         private int lastImageID;
@@ -403,8 +403,32 @@ namespace DebenuPDFLibraryDLL1111
         public string NewCustomPrinter(string originalPrinterName)
         {
             string name = string.Format("QPL{0}:{1}", customPrinters.Count + 1, originalPrinterName);
-            customPrinters[name] = new PrinterSettings { PrinterName = originalPrinterName };
+            customPrinters[name] = new CustomPrinter { PrinterName = originalPrinterName };
             return name;
+        }
+
+        /// <summary>A printer with the settings SetupCustomPrinter gave it.</summary>
+        private class CustomPrinter
+        {
+            public string PrinterName;
+            public short Copies = 1;
+            public int Resolution;
+            public bool? Color;
+            public Duplex Duplex = Duplex.Default;
+            public bool? Landscape;
+
+            /// <summary>The printer's settings; throws when the printer cannot be reached.</summary>
+            public PrinterSettings ToSettings()
+            {
+                PrinterSettings settings = new PrinterSettings { PrinterName = PrinterName, Copies = Copies, Duplex = Duplex };
+                if (Resolution > 0)
+                    settings.DefaultPageSettings.PrinterResolution = new PrinterResolution { Kind = PrinterResolutionKind.Custom, X = Resolution, Y = Resolution };
+                if (Color.HasValue)
+                    settings.DefaultPageSettings.Color = Color.Value;
+                if (Landscape.HasValue)
+                    settings.DefaultPageSettings.Landscape = Landscape.Value;
+                return settings;
+            }
         }
 
         /// <summary>
@@ -414,25 +438,25 @@ namespace DebenuPDFLibraryDLL1111
         /// </summary>
         public int SetupCustomPrinter(string customPrinterName, int setting, int nValue)
         {
-            PrinterSettings settings;
-            if (!customPrinters.TryGetValue(customPrinterName, out settings))
+            CustomPrinter printer;
+            if (!customPrinters.TryGetValue(customPrinterName, out printer))
                 return Fail(8);
             switch (setting)
             {
                 case 4:
-                    settings.Copies = (short)Math.Max(1, nValue);
+                    printer.Copies = (short)Math.Max(1, nValue);
                     break;
                 case 5:
-                    settings.DefaultPageSettings.PrinterResolution = new PrinterResolution { Kind = PrinterResolutionKind.Custom, X = nValue, Y = nValue };
+                    printer.Resolution = nValue;
                     break;
                 case 6:
-                    settings.DefaultPageSettings.Color = nValue == 2;
+                    printer.Color = nValue == 2;
                     break;
                 case 7:
-                    settings.Duplex = nValue == 2 ? Duplex.Vertical : nValue == 3 ? Duplex.Horizontal : Duplex.Simplex;
+                    printer.Duplex = nValue == 2 ? Duplex.Vertical : nValue == 3 ? Duplex.Horizontal : Duplex.Simplex;
                     break;
                 case 11:
-                    settings.DefaultPageSettings.Landscape = nValue == 2;
+                    printer.Landscape = nValue == 2;
                     break;
                 default:
                     return Fail(8);
@@ -489,11 +513,19 @@ namespace DebenuPDFLibraryDLL1111
             PdfDocument doc = Selected;
             if (doc == null || doc.PageCount == 0)
                 return Fail(3);
+            CustomPrinter printer;
+            if (!customPrinters.TryGetValue(printerName ?? "", out printer))
+                printer = new CustomPrinter { PrinterName = printerName };
             PrinterSettings settings;
-            if (!customPrinters.TryGetValue(printerName ?? "", out settings))
-                settings = new PrinterSettings { PrinterName = printerName };
-            if (!settings.IsValid)
+            try
             {
+                settings = printer.ToSettings();
+                if (!settings.IsValid)
+                    throw new InvalidPrinterException(settings);
+            }
+            catch (Exception)
+            {
+                // No such printer, or no printing system to ask.
                 printerStatus[306] = 1;
                 return Fail(9);
             }

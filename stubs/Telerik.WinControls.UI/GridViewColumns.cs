@@ -396,6 +396,7 @@ namespace Telerik.WinControls.UI
         protected override void RemoveItem(int index)
         {
             GridViewDataColumn item = this[index];
+            owner.LeaveCurrentCell();
             owner.Grid.Columns.Remove(item.Inner);
             item.OwnerTemplateInternal = null;
             base.RemoveItem(index);
@@ -409,6 +410,7 @@ namespace Telerik.WinControls.UI
 
         protected override void ClearItems()
         {
+            owner.LeaveCurrentCell();
             owner.Grid.Columns.Clear();
             foreach (GridViewDataColumn item in this)
                 item.OwnerTemplateInternal = null;
@@ -535,6 +537,15 @@ namespace Telerik.WinControls.UI
         {
             get { return Grid.RowHeadersVisible; }
             set { Grid.RowHeadersVisible = value; }
+        }
+
+        /// <summary>No cell is current any more (before columns or rows go).</summary>
+        internal void LeaveCurrentCell()
+        {
+            if (Grid.IsCurrentCellInEditMode)
+                Grid.EndEdit();
+            if (Grid.CurrentCell != null)
+                Grid.CurrentCell = null;
         }
 
         private void SortDescriptorsChanged(object sender, NotifyCollectionChangedEventArgs e)

@@ -53,8 +53,22 @@ namespace Telerik.WinControls.UI
                     hasPendingValue = true;
                 }
                 else
+                {
                     SetControlValue(value);
+                    NotifyDirty();
+                }
             }
+        }
+
+        /// <summary>Tells the grid that the editing control's value changed, so that it is kept.</summary>
+        private void NotifyDirty()
+        {
+            IDataGridViewEditingControl editing = control as IDataGridViewEditingControl;
+            if (editing == null)
+                return;
+            editing.EditingControlValueChanged = true;
+            if (editing.EditingControlDataGridView != null)
+                editing.EditingControlDataGridView.NotifyCurrentCellDirty(true);
         }
 
         public bool IsModified
@@ -89,6 +103,7 @@ namespace Telerik.WinControls.UI
             {
                 SetControlValue(pendingValue);
                 hasPendingValue = false;
+                NotifyDirty();
             }
         }
 
@@ -633,13 +648,25 @@ namespace Telerik.WinControls.UI
             get
             {
                 GridHost host = DataGridView as GridHost;
-                Type editor = host == null ? null : host.Owner.PendingEditorType;
+                Type editor = host == null ? null : host.Owner.PendingEditorType(this);
                 if (editor == typeof(RadDropDownListEditor))
                     return typeof(GridComboEditingControl);
                 if (editor == typeof(RadDateTimeEditor))
                     return typeof(GridDateTimeEditingControl);
                 return base.EditType;
             }
+        }
+
+        /// <summary>
+        /// A column of no set type keeps the edited text as it is (not parsed back to the type of
+        /// the value the cell held before).
+        /// </summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+            System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+        {
+            if (ValueType == null || ValueType == typeof(object))
+                return formattedValue;
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
         }
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)

@@ -494,6 +494,8 @@ namespace Telerik.WinControls.UI
         {
             if (Grid.IsCurrentCellInEditMode)
                 Grid.CancelEdit();
+            // Leaving no current cell first: the grid would move it onto the removed rows.
+            owner.MasterTemplate.LeaveCurrentCell();
             if (Grid.NewRowIndex >= 0)
             {
                 for (int i = Count - 1; i >= 0; i--)

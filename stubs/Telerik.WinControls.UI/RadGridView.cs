@@ -232,6 +232,14 @@ namespace Telerik.WinControls.UI
         }
 
         internal RadGridView Owner { get; private set; }
+
+        /// <summary>Every edit starts here: the editor is chosen before the cell names its control.</summary>
+        public override bool BeginEdit(bool selectAll)
+        {
+            if (!IsCurrentCellInEditMode && CurrentCell != null)
+                Owner.PrepareEditor();
+            return base.BeginEdit(selectAll);
+        }
     }
 
     public class RadGridView : RadControl
@@ -239,6 +247,8 @@ namespace Telerik.WinControls.UI
         private readonly GridHost grid;
         private readonly ConditionalWeakTable<DataGridViewRow, GridViewRowInfo> rows = new ConditionalWeakTable<DataGridViewRow, GridViewRowInfo>();
         private BaseInputEditor activeEditor;
+        private BaseInputEditor preparedEditor;
+        private Point preparedFor = new Point(-1, -1);
         private GridDataCellElement lastCurrentCell;
         private int addingRowIndex = -1;
         private bool validating;
@@ -328,10 +338,31 @@ namespace Telerik.WinControls.UI
             get { return grid; }
         }
 
-        /// <summary>The editor type EditorRequired chose for the edit that is starting.</summary>
-        internal Type PendingEditorType
+        /// <summary>The editor type EditorRequired chose for an edit of this cell that is starting.</summary>
+        internal Type PendingEditorType(DataGridViewCell cell)
         {
-            get { return activeEditor == null ? null : activeEditor.GetType(); }
+            if (preparedEditor != null && preparedFor == new Point(cell.ColumnIndex, cell.RowIndex))
+                return preparedEditor.GetType();
+            return activeEditor != null && grid.CurrentCell != null && grid.CurrentCell.RowIndex == cell.RowIndex
+                && grid.CurrentCell.ColumnIndex == cell.ColumnIndex ? activeEditor.GetType() : null;
+        }
+
+        /// <summary>Asks EditorRequired which editor the current cell's edit takes (text cells only).</summary>
+        internal void PrepareEditor()
+        {
+            DataGridViewCell cell = grid.CurrentCell;
+            preparedEditor = null;
+            preparedFor = new Point(-1, -1);
+            if (cell == null || !(ColumnOf(cell.ColumnIndex) is GridViewTextBoxColumn))
+                return;
+            EditorRequiredEventArgs required = new EditorRequiredEventArgs(typeof(RadTextBoxEditor));
+            if (EditorRequired != null)
+                EditorRequired(this, required);
+            BaseInputEditor editor = required.Editor as BaseInputEditor;
+            if (editor == null && required.EditorType != null && typeof(BaseInputEditor).IsAssignableFrom(required.EditorType))
+                editor = (BaseInputEditor)Activator.CreateInstance(required.EditorType);
+            preparedEditor = editor ?? new RadTextBoxEditor();
+            preparedFor = new Point(cell.ColumnIndex, cell.RowIndex);
         }
 
         public GridViewTemplate MasterTemplate { get; private set; }
@@ -653,15 +684,12 @@ namespace Telerik.WinControls.UI
             activeEditor = null;
             if (column is GridViewTextBoxColumn)
             {
-                EditorRequiredEventArgs required = new EditorRequiredEventArgs(typeof(RadTextBoxEditor));
-                if (EditorRequired != null)
-                    EditorRequired(this, required);
-                activeEditor = required.Editor as BaseInputEditor;
-                if (activeEditor == null && required.EditorType != null && typeof(BaseInputEditor).IsAssignableFrom(required.EditorType))
-                    activeEditor = (BaseInputEditor)Activator.CreateInstance(required.EditorType);
-                if (activeEditor == null)
-                    activeEditor = new RadTextBoxEditor();
+                if (preparedFor != new Point(e.ColumnIndex, e.RowIndex))
+                    PrepareEditor();
+                activeEditor = preparedEditor;
             }
+            preparedEditor = null;
+            preparedFor = new Point(-1, -1);
             GridViewCellCancelEventArgs args = new GridViewCellCancelEventArgs(row, column, activeEditor);
             if (CellBeginEdit != null)
                 CellBeginEdit(this, args);
@@ -677,6 +705,13 @@ namespace Telerik.WinControls.UI
             DataGridViewCell cell = grid.CurrentCell;
             if (activeEditor == null || cell == null)
                 return;
+            // An editor whose control the grid did not make (it chose the control first) gives
+            // way to the text editor.
+            bool fits = activeEditor is RadDropDownListEditor ? e.Control is ComboBox
+                : activeEditor is RadDateTimeEditor ? e.Control is DateTimePicker
+                : e.Control is TextBox;
+            if (!fits && e.Control is TextBox)
+                activeEditor = new RadTextBoxEditor();
             activeEditor.Attach(e.Control, cell.Value);
             Raise(CellEditorInitialized, cell.RowIndex, cell.ColumnIndex);
         }
