@@ -694,10 +694,11 @@ namespace ArchivingIntegrationDll
                     return false;
                 }
                 Directory.CreateDirectory(scanFolder);
-                dynamicDotNetTwain.SelectSourceByIndex(scannerSourceIndex);
-                dynamicDotNetTwain.OpenSource();
+                if (!dynamicDotNetTwain.SelectSourceByIndex(scannerSourceIndex) || !dynamicDotNetTwain.OpenSource())
+                    return false;
+                bool acquired = dynamicDotNetTwain.AcquireImage();
                 dynamicDotNetTwain.CloseSource();
-                return Directory.GetFiles(scanFolder).Length > 0;
+                return acquired && Directory.GetFiles(scanFolder).Length > 0;
             }
             catch (Exception e)
             {
