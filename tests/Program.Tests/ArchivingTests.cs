@@ -27,6 +27,31 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>Closes every open form (message boxes included) from a timer while the body runs; returns how many.</summary>
+        private static int ClosingDialogs(Action body)
+        {
+            int closed = 0;
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    closed++;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                body();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return closed;
+        }
+
         [Fact]
         public void OpenConnectionSettingsShowsTheConnectionForm()
         {
@@ -62,34 +87,27 @@ namespace Program.Tests
                 File.WriteAllText(Path.Combine(dir, "Connection", "ConnectionString2.txt"),
                     (string)encrypt.Invoke(null, new object[] { "UID=sa;Password=none;", true }));
 
-                // the error path asks whether to change the settings and shows the error: answer by closing
-                int closed = 0;
-                Timer timer = new Timer { Interval = 300 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        closed++;
-                        f.Close();
-                    }
-                };
-                timer.Start();
+                // the error path shows the error (and may ask whether to change the settings): close it
                 ArchivingIntegrationDll.ArchivingIntegration archiving = new ArchivingIntegrationDll.ArchivingIntegration();
-                bool result;
-                try
-                {
-                    result = archiving.Login("user", "secret");
-                }
-                finally
-                {
-                    timer.Stop();
-                }
+                bool result = true;
+                int closed = ClosingDialogs(() => result = archiving.Login("user", "secret"));
 
                 Assert.False(result);
                 Assert.True(closed > 0);
                 Assert.Contains("SqlException", File.ReadAllText(Path.Combine(dir, "IntegrationLog.txt")));
                 Assert.False(archiving.GetSessionState());
             });
+        }
+
+        [Fact]
+        public void CallsWithoutASessionAreRefused()
+        {
+            ArchivingIntegrationDll.ArchivingIntegration archiving = new ArchivingIntegrationDll.ArchivingIntegration();
+            System.Data.DataTable tasks = null;
+            int closed = ClosingDialogs(() => tasks = archiving.GetTasks());
+            Assert.Equal(1, closed);
+            Assert.Equal(0, tasks.Columns.Count);
+            Assert.False(archiving.GetSessionState());
         }
     }
 }
