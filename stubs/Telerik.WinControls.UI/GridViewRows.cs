@@ -54,7 +54,7 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>The row's position in the grid, or -1 when it is in none.</summary>
-        public int Index
+        public virtual int Index
         {
             get { return Inner == null || Inner.DataGridView == null ? -1 : Inner.Index; }
         }
@@ -171,6 +171,12 @@ namespace Telerik.WinControls.UI
         internal GridViewNewRowInfo(RadGridView grid, DataGridViewRow inner)
             : base(grid, inner)
         {
+        }
+
+        /// <summary>The new row is not among the grid's rows: -1.</summary>
+        public override int Index
+        {
+            get { return -1; }
         }
     }
 
@@ -464,7 +470,7 @@ namespace Telerik.WinControls.UI
             if (Grid.Columns.Count == 0)
                 throw new InvalidOperationException("The grid has no columns to add a row to.");
             object[] cells = (values ?? new object[0]).Take(Grid.Columns.Count).ToArray();
-            Grid.Rows.Insert(index, cells);
+            owner.AddFromCode(index, 1, () => Grid.Rows.Insert(index, cells));
             return owner.RowOf(Grid.Rows[index]);
         }
 
@@ -479,7 +485,7 @@ namespace Telerik.WinControls.UI
                 return row.OwnValues.TryGetValue(c.Name, out value) ? value : null;
             }).ToArray();
             int index = Count;
-            Grid.Rows.Insert(index, values);
+            owner.AddFromCode(index, 1, () => Grid.Rows.Insert(index, values));
             row.Inner = Grid.Rows[index];
             row.OwnValues.Clear();
             owner.Remember(row);
@@ -503,6 +509,7 @@ namespace Telerik.WinControls.UI
             }
             else
                 Grid.Rows.Clear();
+            owner.ForgetRows();
         }
 
         public void RemoveAt(int index)
@@ -544,7 +551,7 @@ namespace Telerik.WinControls.UI
                 Grid.EndEdit();
             DataGridViewRow row = Grid.Rows[oldIndex];
             Grid.Rows.RemoveAt(oldIndex);
-            Grid.Rows.Insert(newIndex, row);
+            owner.AddFromCode(newIndex, 1, () => Grid.Rows.Insert(newIndex, row));
         }
 
         public IEnumerator<GridViewRowInfo> GetEnumerator()

@@ -250,7 +250,7 @@ namespace Telerik.WinControls.UI
         private BaseInputEditor preparedEditor;
         private Point preparedFor = new Point(-1, -1);
         private GridDataCellElement lastCurrentCell;
-        private int addingRowIndex = -1;
+        private readonly HashSet<DataGridViewRow> knownRows = new HashSet<DataGridViewRow>();
         private bool validating;
 
         public event GridViewCellEventHandler CellClick;
@@ -309,15 +309,7 @@ namespace Telerik.WinControls.UI
                     SelectionChanged(this, e);
             };
             grid.CurrentCellDirtyStateChanged += GridCurrentCellDirtyStateChanged;
-            grid.UserAddedRow += (s, e) => addingRowIndex = e.Row.Index - 1;
-            grid.CancelRowEdit += (s, e) => addingRowIndex = -1;
-            grid.RowsRemoved += (s, e) =>
-            {
-                if (addingRowIndex >= e.RowIndex)
-                    addingRowIndex = -1;
-            };
-            grid.RowValidating += GridRowValidating;
-            grid.RowValidated += GridRowValidated;
+            grid.Leave += (s, e) => CommitUserRows(null);
             grid.UserDeletingRow += GridUserDeletingRow;
             grid.UserDeletedRow += (s, e) =>
             {
@@ -561,7 +553,13 @@ namespace Telerik.WinControls.UI
         internal GridViewRowInfo RowOf(DataGridViewRow row)
         {
             GridViewRowInfo info;
-            if (!rows.TryGetValue(row, out info))
+            if (rows.TryGetValue(row, out info) && info is GridViewNewRowInfo && !row.IsNewRow)
+            {
+                // The user typed into the new row: it is a row of the grid now.
+                rows.Remove(row);
+                info = null;
+            }
+            if (info == null)
             {
                 info = row.IsNewRow ? new GridViewNewRowInfo(this, row) : (GridViewRowInfo)new GridViewDataRowInfo(this, row);
                 rows.Add(row, info);
@@ -663,7 +661,8 @@ namespace Telerik.WinControls.UI
 
         private void Raise(GridViewCellEventHandler handler, int rowIndex, int columnIndex)
         {
-            if (handler != null)
+            // Cells only (the row headers are no column of the grid's).
+            if (handler != null && columnIndex >= 0)
                 handler(this, new GridViewCellEventArgs(RowAt(rowIndex), ColumnOf(columnIndex), activeEditor));
         }
 
@@ -759,6 +758,7 @@ namespace Telerik.WinControls.UI
 
         private void GridCurrentCellChanged(object sender, EventArgs e)
         {
+            CommitUserRows(grid.CurrentCell == null ? null : grid.CurrentCell.OwningRow);
             GridDataCellElement now = CellAt(grid.CurrentCell);
             GridDataCellElement before = lastCurrentCell;
             lastCurrentCell = now;
@@ -785,24 +785,76 @@ namespace Telerik.WinControls.UI
                 ValueChanged(this, EventArgs.Empty);
         }
 
-        private void GridRowValidating(object sender, DataGridViewCellCancelEventArgs e)
+        /// <summary>Adds rows from code (they are no rows the user is adding); returns the first's index.</summary>
+        internal void AddFromCode(int index, int count, Action add)
         {
-            if (e.RowIndex != addingRowIndex || UserAddingRow == null)
-                return;
-            if (grid.IsCurrentCellInEditMode)
-                grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            GridViewRowCancelEventArgs args = new GridViewRowCancelEventArgs(RowAt(e.RowIndex));
-            UserAddingRow(this, args);
-            e.Cancel = args.Cancel;
+            add();
+            for (int i = index; i < index + count && i < grid.Rows.Count; i++)
+                knownRows.Add(grid.Rows[i]);
         }
 
-        private void GridRowValidated(object sender, DataGridViewCellEventArgs e)
+        internal void ForgetRows()
         {
-            if (e.RowIndex != addingRowIndex)
+            knownRows.RemoveWhere(r => r.DataGridView != grid);
+        }
+
+        /// <summary>
+        /// The rows the user typed into the new row (rows the grid holds that the code did not add
+        /// and that were not taken yet), except the one the user is still in (Staying): each is
+        /// offered to UserAddingRow, which may refuse it (it stays and becomes current again),
+        /// else UserAddedRow follows. A row left empty is dropped.
+        /// </summary>
+        private void CommitUserRows(DataGridViewRow staying)
+        {
+            List<DataGridViewRow> added = grid.Rows.Cast<DataGridViewRow>()
+                .Where(r => !r.IsNewRow && r != staying && !knownRows.Contains(r)).ToList();
+            foreach (DataGridViewRow row in added)
+                CommitUserRow(row, staying != null);
+        }
+
+        private void CommitUserRow(DataGridViewRow row, bool moveBack)
+        {
+            if (row.Cells.Cast<DataGridViewCell>().All(c => c.Value == null || c.Value is DBNull || "".Equals(c.Value)
+                || Equals(c.Value, c.DefaultNewRowValue) || Equals(c.Value, false)))
+            {
+                // Left untouched: nothing is added.
+                knownRows.Add(row);
+                AfterEvent(() =>
+                {
+                    if (row.DataGridView == grid && !row.IsNewRow)
+                        grid.Rows.Remove(row);
+                    knownRows.Remove(row);
+                });
                 return;
-            addingRowIndex = -1;
+            }
+            GridViewRowCancelEventArgs args = new GridViewRowCancelEventArgs(RowOf(row));
+            if (UserAddingRow != null)
+                UserAddingRow(this, args);
+            if (args.Cancel)
+            {
+                if (moveBack)
+                {
+                    int column = grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : FirstVisibleColumn();
+                    AfterEvent(() =>
+                    {
+                        if (row.DataGridView == grid && column >= 0)
+                            grid.CurrentCell = row.Cells[column];
+                    });
+                }
+                return;
+            }
+            knownRows.Add(row);
             if (UserAddedRow != null)
-                UserAddedRow(this, new GridViewRowEventArgs(RowAt(e.RowIndex)));
+                UserAddedRow(this, new GridViewRowEventArgs(RowOf(row)));
+        }
+
+        /// <summary>Runs once the grid's event is over (at once when the grid has no window yet).</summary>
+        private void AfterEvent(Action action)
+        {
+            if (IsHandleCreated)
+                BeginInvoke(action);
+            else
+                action();
         }
 
         private void GridUserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
