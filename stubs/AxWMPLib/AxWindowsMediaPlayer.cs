@@ -1,7 +1,7 @@
 // Stand-in for the Windows Media Player ActiveX control (AxWMPLib.AxWindowsMediaPlayer), a host
 // program that no registry serves. It is a plain control that keeps what its callers read and set:
-// the URL (setting it makes a one-item playlist and the current media, as the player does),
-// the playlist and the controls' play state. It plays nothing; it shows the media's name.
+// the URL (setting it makes a one-item playlist and the current media, as the player does)
+// and the playlist. It plays nothing; it shows the media's name.
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -66,11 +66,6 @@ namespace AxWMPLib
         public IWMPPlaylist currentPlaylist
         {
             get { return playlist; }
-        }
-
-        public WMPPlayState playState
-        {
-            get { return controls.playState; }
         }
 
         /// <summary>Closes the current media: stopped, nothing open.</summary>

@@ -27,15 +27,5 @@ namespace DebenuPDFLibraryDLL1111
             RegisterForShutdown(instanceID);
             return instanceID;
         }
-
-        internal void ReleaseLibrary(int instanceID)
-        {
-            shutDownList.RemoveAll(id => id == instanceID);
-        }
-
-        internal int InstanceCount
-        {
-            get { return shutDownList.Count; }
-        }
     }
 }

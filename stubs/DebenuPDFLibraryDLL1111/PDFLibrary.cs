@@ -23,7 +23,6 @@ namespace DebenuPDFLibraryDLL1111
         private readonly int instanceID;
         private readonly Dictionary<int, PdfDocument> documents = new Dictionary<int, PdfDocument>();
         private readonly Dictionary<int, int> selectedPages = new Dictionary<int, int>();
-        private readonly Dictionary<string, List<string>> fileLists = new Dictionary<string, List<string>>();
         private readonly Dictionary<int, XImage> images = new Dictionary<int, XImage>();
         private readonly Dictionary<string, CustomPrinter> customPrinters = new Dictionary<string, CustomPrinter>();
         private readonly Dictionary<int, int> printerStatus = new Dictionary<int, int>();
@@ -31,30 +30,12 @@ namespace DebenuPDFLibraryDLL1111
         private int lastImageID;
         private int selectedImage;
         private int selectedDocument;
-        private int lastError;
 
         public PDFLibrary(string dllFileName)
         {
             dll = new DLL(dllFileName);
             instanceID = dll.CreateLibrary();
             selectedDocument = NewDocument();
-        }
-
-        /// <summary>The library was created (there is no native DLL to miss).</summary>
-        public bool LibraryLoaded()
-        {
-            return instanceID > 0;
-        }
-
-        public int LastErrorCode()
-        {
-            return lastError;
-        }
-
-        private int Fail(int error)
-        {
-            lastError = error;
-            return 0;
         }
 
         private PdfDocument Selected
@@ -95,20 +76,12 @@ namespace DebenuPDFLibraryDLL1111
                     ? PdfReader.Open(stream, PdfDocumentOpenMode.Modify)
                     : PdfReader.Open(stream, password, PdfDocumentOpenMode.Modify);
                 Add(doc);
-                lastError = 0;
                 return 1;
-            }
-            catch (FileNotFoundException)
-            {
-                return Fail(1);
-            }
-            catch (DirectoryNotFoundException)
-            {
-                return Fail(1);
             }
             catch (Exception)
             {
-                return Fail(2);
+                // Missing, unreadable or not a PDF.
+                return 0;
             }
         }
 
@@ -120,14 +93,9 @@ namespace DebenuPDFLibraryDLL1111
         public int SelectDocument(int documentID)
         {
             if (!documents.ContainsKey(documentID))
-                return Fail(3);
+                return 0;
             selectedDocument = documentID;
             return 1;
-        }
-
-        public int DocumentCount()
-        {
-            return documents.Count;
         }
 
         /// <summary>
@@ -138,7 +106,7 @@ namespace DebenuPDFLibraryDLL1111
         {
             PdfDocument doc;
             if (!documents.TryGetValue(documentID, out doc))
-                return Fail(3);
+                return 0;
             documents.Remove(documentID);
             selectedPages.Remove(documentID);
             doc.Dispose();
@@ -153,7 +121,7 @@ namespace DebenuPDFLibraryDLL1111
         {
             PdfDocument doc = Selected;
             if (doc == null)
-                return Fail(3);
+                return 0;
             try
             {
                 if (doc.PageCount == 0)
@@ -163,7 +131,7 @@ namespace DebenuPDFLibraryDLL1111
             }
             catch (Exception)
             {
-                return Fail(4);
+                return 0;
             }
         }
 
@@ -180,12 +148,12 @@ namespace DebenuPDFLibraryDLL1111
         {
             PdfDocument doc = Selected;
             if (doc == null || pageNumber < 1 || pageNumber > doc.PageCount)
-                return Fail(5);
+                return 0;
             selectedPages[selectedDocument] = pageNumber;
             return 1;
         }
 
-        public int SelectedPage()
+        private int SelectedPage()
         {
             int page;
             return selectedPages.TryGetValue(selectedDocument, out page) ? page : 0;
@@ -213,7 +181,7 @@ namespace DebenuPDFLibraryDLL1111
         {
             PdfPage page = CurrentPage;
             if (page == null || pageRotation % 90 != 0)
-                return Fail(5);
+                return 0;
             page.Rotate = ((pageRotation % 360) + 360) % 360;
             return 1;
         }
@@ -223,7 +191,7 @@ namespace DebenuPDFLibraryDLL1111
         {
             PdfDocument doc = Selected;
             if (doc == null || startPage < 1 || pageCount < 1 || startPage > doc.PageCount)
-                return Fail(5);
+                return 0;
             int last = Math.Min(doc.PageCount, startPage + pageCount - 1);
             for (int p = last; p >= startPage; p--)
                 doc.Pages.RemoveAt(p - 1);
@@ -237,7 +205,7 @@ namespace DebenuPDFLibraryDLL1111
             PdfDocument doc = Selected;
             int page = SelectedPage();
             if (doc == null || page < 1 || newPosition < 1 || newPosition > doc.PageCount)
-                return Fail(5);
+                return 0;
             doc.Pages.MovePage(page - 1, newPosition - 1);
             selectedPages[selectedDocument] = newPosition;
             return 1;
@@ -248,7 +216,7 @@ namespace DebenuPDFLibraryDLL1111
         {
             PdfDocument first, second;
             if (!documents.TryGetValue(firstDocumentID, out first) || !documents.TryGetValue(secondDocumentID, out second))
-                return Fail(3);
+                return 0;
             using (PdfDocument source = Reopen(second))
             {
                 foreach (PdfPage page in source.Pages)
@@ -268,46 +236,6 @@ namespace DebenuPDFLibraryDLL1111
             return PdfReader.Open(stream, PdfDocumentOpenMode.Import);
         }
 
-        public int ClearFileList(string listName)
-        {
-            fileLists.Remove(listName);
-            return 1;
-        }
-
-        /// <summary>Adds a file to a named list for MergeFileList; returns the list's length.</summary>
-        public int AddToFileList(string listName, string fileName)
-        {
-            List<string> list;
-            if (!fileLists.TryGetValue(listName, out list))
-                fileLists[listName] = list = new List<string>();
-            list.Add(fileName);
-            return list.Count;
-        }
-
-        /// <summary>Writes the files of a named list, one after the other, to OutputFileName.</summary>
-        public int MergeFileList(string listName, string outputFileName)
-        {
-            List<string> list;
-            if (!fileLists.TryGetValue(listName, out list) || list.Count == 0)
-                return Fail(6);
-            try
-            {
-                using (PdfDocument output = new PdfDocument())
-                {
-                    foreach (string file in list)
-                        using (PdfDocument input = PdfReader.Open(file, PdfDocumentOpenMode.Import))
-                            foreach (PdfPage page in input.Pages)
-                                output.AddPage(page);
-                    output.Save(outputFileName);
-                }
-                return 1;
-            }
-            catch (Exception)
-            {
-                return Fail(2);
-            }
-        }
-
         // ---- pages from images ----
 
         /// <summary>Loads an image file (JPEG, PNG, BMP, ...); returns its id, selected, or 0.</summary>
@@ -322,14 +250,14 @@ namespace DebenuPDFLibraryDLL1111
             }
             catch (Exception)
             {
-                return Fail(7);
+                return 0;
             }
         }
 
         public int SelectImage(int imageID)
         {
             if (!images.ContainsKey(imageID))
-                return Fail(7);
+                return 0;
             selectedImage = imageID;
             return 1;
         }
@@ -363,7 +291,7 @@ namespace DebenuPDFLibraryDLL1111
         {
             PdfPage page = CurrentPage;
             if (page == null || width <= 0 || height <= 0)
-                return Fail(5);
+                return 0;
             page.Width = XUnit.FromPoint(width);
             page.Height = XUnit.FromPoint(height);
             return 1;
@@ -378,7 +306,7 @@ namespace DebenuPDFLibraryDLL1111
             XImage image;
             PdfPage page = CurrentPage;
             if (page == null || !images.TryGetValue(selectedImage, out image))
-                return Fail(7);
+                return 0;
             using (XGraphics gfx = XGraphics.FromPdfPage(page))
                 gfx.DrawImage(image, left, page.Height.Point - top, width, height);
             return 1;
@@ -440,7 +368,7 @@ namespace DebenuPDFLibraryDLL1111
         {
             CustomPrinter printer;
             if (!customPrinters.TryGetValue(customPrinterName, out printer))
-                return Fail(8);
+                return 0;
             switch (setting)
             {
                 case 4:
@@ -459,7 +387,7 @@ namespace DebenuPDFLibraryDLL1111
                     printer.Landscape = nValue == 2;
                     break;
                 default:
-                    return Fail(8);
+                    return 0;
             }
             return 1;
         }
@@ -512,7 +440,7 @@ namespace DebenuPDFLibraryDLL1111
             printerStatus.Clear();
             PdfDocument doc = Selected;
             if (doc == null || doc.PageCount == 0)
-                return Fail(3);
+                return 0;
             CustomPrinter printer;
             if (!customPrinters.TryGetValue(printerName ?? "", out printer))
                 printer = new CustomPrinter { PrinterName = printerName };
@@ -527,7 +455,7 @@ namespace DebenuPDFLibraryDLL1111
             {
                 // No such printer, or no printing system to ask.
                 printerStatus[306] = 1;
-                return Fail(9);
+                return 0;
             }
             startPage = Math.Max(1, startPage);
             endPage = endPage < startPage ? doc.PageCount : Math.Min(endPage, doc.PageCount);
@@ -558,7 +486,7 @@ namespace DebenuPDFLibraryDLL1111
             {
                 printerStatus[305] = 0;
                 printerStatus[310] = 1;
-                return Fail(10);
+                return 0;
             }
         }
 

@@ -9,7 +9,6 @@ namespace Dynamsoft.DotNet.TWAIN.Enums
 {
     public enum TWCapability
     {
-        ICAP_XRESOLUTION = 0x1118,
         ICAP_YRESOLUTION = 0x1119,
     }
 
@@ -35,14 +34,7 @@ namespace Dynamsoft.DotNet.TWAIN
     {
         public DynamicDotNetTwain(string productKey)
         {
-            ProductKey = productKey;
-            ErrorString = "";
         }
-
-        public string ProductKey { get; private set; }
-
-        /// <summary>The last failure's text.</summary>
-        public string ErrorString { get; private set; }
 
         public TWCapability Capability { get; set; }
 
@@ -61,12 +53,12 @@ namespace Dynamsoft.DotNet.TWAIN
 
         public bool SelectSourceByIndex(int index)
         {
-            return Fail("There is no TWAIN source.");
+            return false;
         }
 
         public bool OpenSource()
         {
-            return Fail("No TWAIN source is selected.");
+            return false;
         }
 
         public bool CloseSource()
@@ -78,7 +70,7 @@ namespace Dynamsoft.DotNet.TWAIN
         public bool CapGet()
         {
             CapNumItems = 0;
-            return Fail("No TWAIN source is open.");
+            return false;
         }
 
         public int CapNumItems { get; private set; }
@@ -90,12 +82,6 @@ namespace Dynamsoft.DotNet.TWAIN
 
         public bool AcquireImage()
         {
-            return Fail("No TWAIN source is open.");
-        }
-
-        private bool Fail(string error)
-        {
-            ErrorString = error;
             return false;
         }
     }

@@ -9,9 +9,7 @@ namespace Microsoft.Office.Interop.Word
 {
     public enum WdSaveFormat
     {
-        wdFormatDocument = 0,
         wdFormatPDF = 17,
-        wdFormatXPS = 18,
     }
 
     public enum WdSaveOptions

@@ -15,26 +15,18 @@ namespace Telerik.WinControls.UI.Docking
     public enum DockState
     {
         Docked,
-        TabbedDocument,
         Hidden,
-        AutoHide,
         Floating,
     }
 
     public enum AutoHidePosition
     {
-        Left,
-        Top,
         Right,
-        Bottom,
-        Auto,
     }
 
     public enum SplitPanelSizeMode
     {
         Auto,
-        Absolute,
-        Relative,
         Fill,
     }
 
@@ -44,8 +36,7 @@ namespace Telerik.WinControls.UI.Docking
         None = 0,
         Close = 1,
         AutoHide = 2,
-        SystemMenu = 4,
-        All = Close | AutoHide | SystemMenu,
+        All = Close | AutoHide,
     }
 
     /// <summary>A panel's size in its dock; changing it lays the dock out again.</summary>
@@ -146,7 +137,7 @@ namespace Telerik.WinControls.UI.Docking
 
         public string Caption { get; set; }
 
-        public DockState DockState
+        internal DockState DockState
         {
             get { return dockState; }
         }
@@ -155,7 +146,7 @@ namespace Telerik.WinControls.UI.Docking
 
         public ToolStripCaptionButtons ToolCaptionButtons { get; set; }
 
-        public ToolTabStrip TabStrip
+        internal ToolTabStrip TabStrip
         {
             get { return Parent as ToolTabStrip; }
         }
@@ -217,7 +208,7 @@ namespace Telerik.WinControls.UI.Docking
         public AutoHidePosition AutoHidePosition { get; set; }
 
         /// <summary>The tool windows of the strip, in order.</summary>
-        public IList<ToolWindow> ToolWindows
+        internal IList<ToolWindow> ToolWindows
         {
             get { return Controls.OfType<ToolWindow>().ToList(); }
         }
@@ -232,7 +223,7 @@ namespace Telerik.WinControls.UI.Docking
             }
         }
 
-        public ToolWindow ActiveWindow
+        internal ToolWindow ActiveWindow
         {
             get
             {
@@ -314,12 +305,6 @@ namespace Telerik.WinControls.UI.Docking
         }
 
         public int SplitterWidth { get; set; }
-
-        /// <summary>Every tool window in the dock's strips.</summary>
-        public IEnumerable<ToolWindow> DockWindows
-        {
-            get { return Controls.OfType<ToolTabStrip>().SelectMany(s => s.ToolWindows); }
-        }
 
         protected override void OnLayout(LayoutEventArgs e)
         {

@@ -39,12 +39,6 @@ namespace Telerik.WinControls.UI
             set { textBox.Text = value; }
         }
 
-        public bool ReadOnly
-        {
-            get { return textBox.ReadOnly; }
-            set { textBox.ReadOnly = value; }
-        }
-
         public void Clear()
         {
             textBox.Clear();
@@ -63,17 +57,10 @@ namespace Telerik.WinControls.UI
     {
         private readonly NumericUpDown numericUpDown = new NumericUpDown();
 
-        public event EventHandler ValueChanged;
-
         public RadSpinEditor()
         {
             HostedControl = numericUpDown;
             Size = new System.Drawing.Size(100, numericUpDown.PreferredHeight);
-            numericUpDown.ValueChanged += (s, e) =>
-            {
-                if (ValueChanged != null)
-                    ValueChanged(this, e);
-            };
             numericUpDown.TextChanged += (s, e) => OnTextChanged(e);
         }
 
@@ -83,40 +70,16 @@ namespace Telerik.WinControls.UI
             set { numericUpDown.Value = Math.Max(numericUpDown.Minimum, Math.Min(numericUpDown.Maximum, value)); }
         }
 
-        public decimal Minimum
-        {
-            get { return numericUpDown.Minimum; }
-            set { numericUpDown.Minimum = value; }
-        }
-
         public decimal Maximum
         {
             get { return numericUpDown.Maximum; }
             set { numericUpDown.Maximum = value; }
         }
 
-        public decimal Step
-        {
-            get { return numericUpDown.Increment; }
-            set { numericUpDown.Increment = value; }
-        }
-
-        public int DecimalPlaces
-        {
-            get { return numericUpDown.DecimalPlaces; }
-            set { numericUpDown.DecimalPlaces = value; }
-        }
-
         public override string Text
         {
             get { return numericUpDown.Text; }
             set { numericUpDown.Text = value; }
-        }
-
-        public bool ReadOnly
-        {
-            get { return numericUpDown.ReadOnly; }
-            set { numericUpDown.ReadOnly = value; }
         }
     }
 }

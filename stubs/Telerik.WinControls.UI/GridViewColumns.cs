@@ -49,11 +49,6 @@ namespace Telerik.WinControls.UI
 
         internal GridViewTemplate OwnerTemplateInternal { get; set; }
 
-        public GridViewTemplate OwnerTemplate
-        {
-            get { return OwnerTemplateInternal; }
-        }
-
         public string Name
         {
             get { return Inner.Name; }
@@ -67,7 +62,7 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>The bound field's name (the column's name when none was given).</summary>
-        public string FieldName
+        internal string FieldName
         {
             get { return string.IsNullOrEmpty(Inner.DataPropertyName) ? Name : Inner.DataPropertyName; }
             set { Inner.DataPropertyName = value; }
@@ -84,12 +79,6 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        public int MinWidth
-        {
-            get { return Inner.MinimumWidth; }
-            set { Inner.MinimumWidth = Math.Max(2, value); }
-        }
-
         public bool IsVisible
         {
             get { return Inner.Visible; }
@@ -102,26 +91,16 @@ namespace Telerik.WinControls.UI
             set { Inner.ReadOnly = value; }
         }
 
-        public bool AllowSort
+        internal bool AllowSort
         {
             get { return Inner.SortMode != DataGridViewColumnSortMode.NotSortable; }
             set { Inner.SortMode = value ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable; }
-        }
-
-        public bool AllowResize
-        {
-            get { return Inner.Resizable != DataGridViewTriState.False; }
-            set { Inner.Resizable = value ? DataGridViewTriState.True : DataGridViewTriState.False; }
         }
 
         public ContentAlignment TextAlignment { get; set; }
 
         /// <summary>Whether the column offers the expression editor; the stand-in offers none.</summary>
         public bool EnableExpressionEditor { get; set; }
-
-        public bool WrapText { get; set; }
-
-        public object Tag { get; set; }
 
         /// <summary>The column's position in its template, or -1.</summary>
         public int Index
@@ -191,12 +170,6 @@ namespace Telerik.WinControls.UI
         {
         }
 
-        public Type DataType
-        {
-            get { return Inner.ValueType; }
-            set { Inner.ValueType = value; }
-        }
-
         /// <summary>The name the column is saved under in a layout file.</summary>
         internal abstract string Kind { get; }
 
@@ -232,18 +205,6 @@ namespace Telerik.WinControls.UI
             FieldName = fieldName;
         }
 
-        public GridViewTextBoxColumn(string uniqueName, string fieldName)
-            : this(fieldName)
-        {
-            Name = uniqueName;
-        }
-
-        public int MaxLength
-        {
-            get { return ((DataGridViewTextBoxColumn)Inner).MaxInputLength; }
-            set { ((DataGridViewTextBoxColumn)Inner).MaxInputLength = value <= 0 ? 32767 : value; }
-        }
-
         internal override string Kind
         {
             get { return "TextBox"; }
@@ -256,13 +217,6 @@ namespace Telerik.WinControls.UI
             : base(new DataGridViewCheckBoxColumn())
         {
             Inner.ValueType = typeof(bool);
-        }
-
-        public GridViewCheckBoxColumn(string fieldName)
-            : this()
-        {
-            Name = fieldName;
-            HeaderText = fieldName;
         }
 
         internal override string Kind
@@ -281,13 +235,6 @@ namespace Telerik.WinControls.UI
             Inner.SortMode = DataGridViewColumnSortMode.NotSortable;
         }
 
-        public GridViewImageColumn(string fieldName)
-            : this()
-        {
-            Name = fieldName;
-            HeaderText = fieldName;
-        }
-
         internal override string Kind
         {
             get { return "Image"; }
@@ -301,26 +248,6 @@ namespace Telerik.WinControls.UI
             : base(new DataGridViewButtonColumn())
         {
             Inner.SortMode = DataGridViewColumnSortMode.NotSortable;
-        }
-
-        public GridViewCommandColumn(string fieldName)
-            : this()
-        {
-            Name = fieldName;
-            HeaderText = fieldName;
-        }
-
-        /// <summary>Every button shows DefaultText instead of the cell's value.</summary>
-        public bool UseDefaultText
-        {
-            get { return ((DataGridViewButtonColumn)Inner).UseColumnTextForButtonValue; }
-            set { ((DataGridViewButtonColumn)Inner).UseColumnTextForButtonValue = value; }
-        }
-
-        public string DefaultText
-        {
-            get { return ((DataGridViewButtonColumn)Inner).Text; }
-            set { ((DataGridViewButtonColumn)Inner).Text = value; }
         }
 
         internal override string Kind
@@ -352,35 +279,10 @@ namespace Telerik.WinControls.UI
             return column;
         }
 
-        public GridViewDataColumn Add(string name, string headerText, string fieldName)
-        {
-            GridViewTextBoxColumn column = new GridViewTextBoxColumn(name, fieldName);
-            column.HeaderText = headerText;
-            Add(column);
-            return column;
-        }
-
         public void AddRange(params GridViewDataColumn[] columns)
         {
             foreach (GridViewDataColumn column in columns)
                 Add(column);
-        }
-
-        public bool Contains(string name)
-        {
-            return this[name] != null;
-        }
-
-        public int IndexOf(string name)
-        {
-            GridViewDataColumn column = this[name];
-            return column == null ? -1 : IndexOf(column);
-        }
-
-        public bool Remove(string name)
-        {
-            GridViewDataColumn column = this[name];
-            return column != null && Remove(column);
         }
 
         protected override void InsertItem(int index, GridViewDataColumn item)
@@ -448,11 +350,6 @@ namespace Telerik.WinControls.UI
 
         public SortDescriptorCollection SortDescriptors { get; private set; }
 
-        public GridViewRowCollection Rows
-        {
-            get { return owner.Rows; }
-        }
-
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode
         {
             get { return autoSizeColumnsMode; }
@@ -489,18 +386,6 @@ namespace Telerik.WinControls.UI
             set { Grid.AllowUserToOrderColumns = value; }
         }
 
-        public bool AllowRowResize
-        {
-            get { return Grid.AllowUserToResizeRows; }
-            set { Grid.AllowUserToResizeRows = value; }
-        }
-
-        public bool ReadOnly
-        {
-            get { return Grid.ReadOnly; }
-            set { Grid.ReadOnly = value; }
-        }
-
         /// <summary>Where the new row is offered; the hosted grid offers it at the bottom.</summary>
         public SystemRowPosition AddNewRowPosition { get; set; }
 
@@ -527,18 +412,6 @@ namespace Telerik.WinControls.UI
 
         public bool AllowRowReorder { get; set; }
 
-        public bool ShowColumnHeaders
-        {
-            get { return Grid.ColumnHeadersVisible; }
-            set { Grid.ColumnHeadersVisible = value; }
-        }
-
-        public bool ShowRowHeaderColumn
-        {
-            get { return Grid.RowHeadersVisible; }
-            set { Grid.RowHeadersVisible = value; }
-        }
-
         /// <summary>No cell is current any more (before columns or rows go).</summary>
         internal void LeaveCurrentCell()
         {
@@ -562,11 +435,6 @@ namespace Telerik.WinControls.UI
             ViewTemplate = template;
         }
 
-        public GridViewTemplate ViewTemplate { get; private set; }
-
-        public GridViewRowCollection Rows
-        {
-            get { return ViewTemplate.Rows; }
-        }
+        internal GridViewTemplate ViewTemplate { get; private set; }
     }
 }

@@ -17,13 +17,6 @@ namespace Telerik.WinControls.UI
 
     public interface IInputEditor : IValueEditor
     {
-        void BeginEdit();
-
-        bool EndEdit();
-
-        bool Validate();
-
-        bool IsModified { get; }
     }
 
     public abstract class BaseInputEditor : IInputEditor
@@ -69,25 +62,6 @@ namespace Telerik.WinControls.UI
             editing.EditingControlValueChanged = true;
             if (editing.EditingControlDataGridView != null)
                 editing.EditingControlDataGridView.NotifyCurrentCellDirty(true);
-        }
-
-        public bool IsModified
-        {
-            get { return !Equals(Convert.ToString(Value, CultureInfo.CurrentCulture), Convert.ToString(originalValue, CultureInfo.CurrentCulture)); }
-        }
-
-        public virtual void BeginEdit()
-        {
-        }
-
-        public virtual bool EndEdit()
-        {
-            return true;
-        }
-
-        public virtual bool Validate()
-        {
-            return true;
         }
 
         protected abstract object GetControlValue();
@@ -137,27 +111,23 @@ namespace Telerik.WinControls.UI
     public class RadEditorElement : RadItem
     {
         private readonly KeyEventHandler keyDown;
-        private readonly KeyEventHandler keyUp;
         private readonly KeyPressEventHandler keyPress;
 
         public RadEditorElement()
         {
             keyDown = (s, e) => OnKeyDown(e);
-            keyUp = (s, e) => OnKeyUp(e);
             keyPress = (s, e) => OnKeyPress(e);
         }
 
         internal void AttachKeys(Control control)
         {
             control.KeyDown += keyDown;
-            control.KeyUp += keyUp;
             control.KeyPress += keyPress;
         }
 
         internal void DetachKeys(Control control)
         {
             control.KeyDown -= keyDown;
-            control.KeyUp -= keyUp;
             control.KeyPress -= keyPress;
         }
     }
@@ -204,21 +174,6 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        public int MaxLength
-        {
-            get { return textBox == null ? 32767 : textBox.MaxLength; }
-            set
-            {
-                if (textBox != null)
-                    textBox.MaxLength = value;
-            }
-        }
-
-        public void SelectAll()
-        {
-            if (textBox != null)
-                textBox.SelectAll();
-        }
     }
 
     public class RadTextBoxEditorElement : RadEditorElement
@@ -228,7 +183,7 @@ namespace Telerik.WinControls.UI
             Children.Add(new RadTextBoxItem());
         }
 
-        public RadTextBoxItem TextBoxItem
+        internal RadTextBoxItem TextBoxItem
         {
             get { return (RadTextBoxItem)Children[0]; }
         }
@@ -299,49 +254,9 @@ namespace Telerik.WinControls.UI
             get { return items; }
         }
 
-        public RadDropDownStyle DropDownStyle
-        {
-            get { return comboBox != null && comboBox.DropDownStyle == ComboBoxStyle.DropDown ? RadDropDownStyle.DropDown : RadDropDownStyle.DropDownList; }
-            set
-            {
-                if (comboBox != null)
-                    comboBox.DropDownStyle = value == RadDropDownStyle.DropDown ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
-            }
-        }
-
-        public int SelectedIndex
-        {
-            get { return comboBox == null ? -1 : comboBox.SelectedIndex; }
-            set
-            {
-                if (comboBox != null)
-                    comboBox.SelectedIndex = value;
-            }
-        }
-
-        public RadListDataItem SelectedItem
+        internal RadListDataItem SelectedItem
         {
             get { return comboBox == null ? null : comboBox.SelectedItem as RadListDataItem; }
-        }
-
-        public object SelectedValue
-        {
-            get
-            {
-                RadListDataItem item = SelectedItem;
-                return item == null ? null : item.Value ?? item.Text;
-            }
-        }
-
-        public override string Text
-        {
-            get { return comboBox == null ? base.Text : comboBox.Text; }
-            set
-            {
-                base.Text = value;
-                if (comboBox != null)
-                    SelectText(comboBox, value);
-            }
         }
 
         internal static void SelectText(ComboBox box, string value)
@@ -382,7 +297,8 @@ namespace Telerik.WinControls.UI
         /// <summary>The selected item's value (its text), or the typed text.</summary>
         protected override object GetControlValue()
         {
-            return element.SelectedItem != null ? element.SelectedValue : Control.Text;
+            RadListDataItem item = element.SelectedItem;
+            return item != null ? item.Value ?? item.Text : Control.Text;
         }
 
         protected override void SetControlValue(object value)
@@ -407,36 +323,6 @@ namespace Telerik.WinControls.UI
             {
                 if (picker != null)
                     picker.Format = value;
-            }
-        }
-
-        public string CustomFormat
-        {
-            get { return picker == null ? null : picker.CustomFormat; }
-            set
-            {
-                if (picker != null)
-                    picker.CustomFormat = value;
-            }
-        }
-
-        public DateTime MinDate
-        {
-            get { return picker == null ? DateTimePicker.MinimumDateTime : picker.MinDate; }
-            set
-            {
-                if (picker != null)
-                    picker.MinDate = value;
-            }
-        }
-
-        public DateTime MaxDate
-        {
-            get { return picker == null ? DateTimePicker.MaximumDateTime : picker.MaxDate; }
-            set
-            {
-                if (picker != null)
-                    picker.MaxDate = value;
             }
         }
     }

@@ -43,16 +43,6 @@ namespace Telerik.WinControls.UI
 
         public GridViewCellInfoCollection Cells { get; private set; }
 
-        public GridViewTemplate ViewTemplate
-        {
-            get { return Grid.MasterTemplate; }
-        }
-
-        public GridViewInfo ViewInfo
-        {
-            get { return Grid.MasterView; }
-        }
-
         /// <summary>The row's position in the grid, or -1 when it is in none.</summary>
         public virtual int Index
         {
@@ -79,26 +69,6 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        public bool IsVisible
-        {
-            get { return Inner == null || Inner.Visible; }
-            set
-            {
-                if (Inner != null)
-                    Inner.Visible = value;
-            }
-        }
-
-        public int Height
-        {
-            get { return Inner == null ? 24 : Inner.Height; }
-            set
-            {
-                if (Inner != null)
-                    Inner.Height = value;
-            }
-        }
-
         /// <summary>The least height of the row.</summary>
         public int MinHeight
         {
@@ -109,8 +79,6 @@ namespace Telerik.WinControls.UI
                     Inner.MinimumHeight = Math.Max(2, value);
             }
         }
-
-        public object Tag { get; set; }
 
         /// <summary>Scrolls the grid to show the row.</summary>
         public void EnsureVisible()
@@ -189,11 +157,6 @@ namespace Telerik.WinControls.UI
             this.row = row;
         }
 
-        public int Count
-        {
-            get { return row.Grid.Columns.Count; }
-        }
-
         public GridViewCellInfo this[int index]
         {
             get
@@ -258,26 +221,6 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        public object Tag
-        {
-            get { return InnerCell == null ? null : InnerCell.Tag; }
-            set
-            {
-                if (InnerCell != null)
-                    InnerCell.Tag = value;
-            }
-        }
-
-        public string ToolTipText
-        {
-            get { return InnerCell == null ? "" : InnerCell.ToolTipText; }
-            set
-            {
-                if (InnerCell != null)
-                    InnerCell.ToolTipText = value;
-            }
-        }
-
         public GridViewCellStyle Style
         {
             get { return new GridViewCellStyle(InnerCell); }
@@ -290,14 +233,6 @@ namespace Telerik.WinControls.UI
                 cell.DataGridView.FirstDisplayedScrollingRowIndex = cell.RowIndex;
         }
 
-        public void BeginEdit()
-        {
-            DataGridViewCell cell = InnerCell;
-            if (cell == null)
-                return;
-            cell.DataGridView.CurrentCell = cell;
-            cell.DataGridView.BeginEdit(true);
-        }
     }
 
     /// <summary>A cell's own look; its fill colours the hosted grid's cell.</summary>
@@ -347,26 +282,6 @@ namespace Telerik.WinControls.UI
             set { state.GradientStyle = value; }
         }
 
-        public Color ForeColor
-        {
-            get { return cell == null ? Color.Empty : cell.Style.ForeColor; }
-            set
-            {
-                if (cell != null)
-                    cell.Style.ForeColor = value;
-            }
-        }
-
-        public Font Font
-        {
-            get { return cell == null ? null : cell.Style.Font; }
-            set
-            {
-                if (cell != null)
-                    cell.Style.Font = value;
-            }
-        }
-
         /// <summary>Back to the grid's look.</summary>
         public void Reset()
         {
@@ -403,11 +318,6 @@ namespace Telerik.WinControls.UI
             set { RowInfo.SetValue(ColumnInfo, value); }
         }
 
-        public override string Text
-        {
-            get { return Convert.ToString(Value); }
-            set { Value = value; }
-        }
     }
 
     public class GridDataCellElement : GridCellElement
@@ -421,11 +331,6 @@ namespace Telerik.WinControls.UI
         public IInputEditor Editor
         {
             get { return RowInfo.Grid.IsInEditMode && RowInfo.Grid.CurrentCellIs(RowInfo, ColumnInfo) ? RowInfo.Grid.ActiveEditor : null; }
-        }
-
-        public bool IsCurrent
-        {
-            get { return RowInfo.Grid.CurrentCellIs(RowInfo, ColumnInfo); }
         }
     }
 
@@ -465,7 +370,7 @@ namespace Telerik.WinControls.UI
             return Insert(Count, values);
         }
 
-        public GridViewRowInfo Insert(int index, params object[] values)
+        private GridViewRowInfo Insert(int index, params object[] values)
         {
             if (Grid.Columns.Count == 0)
                 throw new InvalidOperationException("The grid has no columns to add a row to.");
@@ -491,11 +396,6 @@ namespace Telerik.WinControls.UI
             owner.Remember(row);
         }
 
-        public GridViewRowInfo AddNew()
-        {
-            return Add(new object[0]);
-        }
-
         public void Clear()
         {
             if (Grid.IsCurrentCellInEditMode)
@@ -512,13 +412,6 @@ namespace Telerik.WinControls.UI
             owner.ForgetRows();
         }
 
-        public void RemoveAt(int index)
-        {
-            if (index < 0 || index >= Count)
-                throw new ArgumentOutOfRangeException("index", index, "There is no row at this index.");
-            Grid.Rows.RemoveAt(index);
-        }
-
         public bool Remove(GridViewRowInfo row)
         {
             int index = IndexOf(row);
@@ -528,14 +421,9 @@ namespace Telerik.WinControls.UI
             return true;
         }
 
-        public int IndexOf(GridViewRowInfo row)
+        internal int IndexOf(GridViewRowInfo row)
         {
             return row == null || row.Inner == null || row.Inner.DataGridView != Grid ? -1 : row.Inner.Index;
-        }
-
-        public bool Contains(GridViewRowInfo row)
-        {
-            return IndexOf(row) >= 0;
         }
 
         /// <summary>Moves the row at OldIndex to NewIndex.</summary>

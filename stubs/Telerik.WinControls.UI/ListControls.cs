@@ -52,10 +52,6 @@ namespace Telerik.WinControls.UI
         /// <summary>The item's value; its text when none was given.</summary>
         public object Value { get; set; }
 
-        public object Tag { get; set; }
-
-        public bool Enabled { get; set; } = true;
-
         public System.Drawing.ContentAlignment TextAlignment { get; set; }
 
         public override string ToString()
@@ -74,12 +70,6 @@ namespace Telerik.WinControls.UI
             RadListDataItem item = new RadListDataItem(text);
             Add(item);
             return item;
-        }
-
-        public void AddRange(params RadListDataItem[] items)
-        {
-            foreach (RadListDataItem item in items)
-                Add(item);
         }
 
         private void OnChanged()
@@ -147,10 +137,6 @@ namespace Telerik.WinControls.UI
             set { owner.RightToLeft = value ? System.Windows.Forms.RightToLeft.Yes : System.Windows.Forms.RightToLeft.No; }
         }
 
-        public RadListDataItemCollection Items
-        {
-            get { return owner.Items; }
-        }
     }
 
     public class RadDropDownList : RadControl
@@ -160,8 +146,6 @@ namespace Telerik.WinControls.UI
         private RadDropDownStyle dropDownStyle = RadDropDownStyle.DropDown;
 
         public event PositionChangedEventHandler SelectedIndexChanged;
-
-        public event EventHandler SelectedValueChanged;
 
         public RadDropDownList()
         {
@@ -174,15 +158,8 @@ namespace Telerik.WinControls.UI
             {
                 if (SelectedIndexChanged != null)
                     SelectedIndexChanged(this, new PositionChangedEventArgs(comboBox.SelectedIndex));
-                if (SelectedValueChanged != null)
-                    SelectedValueChanged(this, EventArgs.Empty);
             };
             comboBox.TextChanged += (s, e) => OnTextChanged(e);
-        }
-
-        public RadDropDownListElement DropDownListElement
-        {
-            get { return (RadDropDownListElement)RootElement.Children[0]; }
         }
 
         public RadListDataItemCollection Items
@@ -211,35 +188,10 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        public RadListDataItem SelectedItem
-        {
-            get { return comboBox.SelectedItem as RadListDataItem; }
-            set { comboBox.SelectedItem = value; }
-        }
-
-        /// <summary>The selected item's value (its text when it has none).</summary>
-        public object SelectedValue
-        {
-            get
-            {
-                RadListDataItem item = SelectedItem;
-                return item == null ? null : item.Value ?? item.Text;
-            }
-        }
-
         public override string Text
         {
             get { return comboBox.Text; }
             set { comboBox.Text = value; }
-        }
-
-        /// <summary>The item with this text, or null.</summary>
-        public RadListDataItem FindItemExact(string text, bool caseSensitive)
-        {
-            foreach (RadListDataItem item in items)
-                if (string.Equals(item.Text, text, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase))
-                    return item;
-            return null;
         }
     }
 }

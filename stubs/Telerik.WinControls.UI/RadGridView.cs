@@ -42,11 +42,6 @@ namespace Telerik.WinControls.UI
         }
 
         public IInputEditor ActiveEditor { get; private set; }
-
-        public object Value
-        {
-            get { return Row == null || Column == null ? null : Row.GetValue(Column); }
-        }
     }
 
     public delegate void GridViewCellEventHandler(object sender, GridViewCellEventArgs e);
@@ -81,12 +76,11 @@ namespace Telerik.WinControls.UI
 
     public class CellValidatingEventArgs : CancelEventArgs
     {
-        public CellValidatingEventArgs(GridViewRowInfo row, GridViewColumn column, object value, object oldValue, IInputEditor editor)
+        public CellValidatingEventArgs(GridViewRowInfo row, GridViewColumn column, object value, IInputEditor editor)
         {
             Row = row;
             Column = column;
             Value = value;
-            OldValue = oldValue;
             ActiveEditor = editor;
         }
 
@@ -106,8 +100,6 @@ namespace Telerik.WinControls.UI
 
         /// <summary>The value the cell is about to take.</summary>
         public object Value { get; private set; }
-
-        public object OldValue { get; private set; }
 
         /// <summary>The editor when the cell is being edited; otherwise the cell's value holder.</summary>
         public IInputEditor ActiveEditor { get; private set; }
@@ -168,10 +160,6 @@ namespace Telerik.WinControls.UI
 
         public GridViewRowInfo[] Rows { get; private set; }
 
-        public GridViewRowInfo Row
-        {
-            get { return Rows.Length == 0 ? null : Rows[0]; }
-        }
     }
 
     public delegate void GridViewRowEventHandler(object sender, GridViewRowEventArgs e);
@@ -197,24 +185,19 @@ namespace Telerik.WinControls.UI
 
         /// <summary>The editor to make: RadTextBoxEditor, RadDropDownListEditor or RadDateTimeEditor.</summary>
         public Type EditorType { get; set; }
-
-        /// <summary>An editor made by the handler (used instead of EditorType).</summary>
-        public IInputEditor Editor { get; set; }
     }
 
     public delegate void EditorRequiredEventHandler(object sender, EditorRequiredEventArgs e);
 
     public class ValueChangingEventArgs : CancelEventArgs
     {
-        public ValueChangingEventArgs(object newValue, object oldValue)
+        public ValueChangingEventArgs(object newValue)
         {
             NewValue = newValue;
-            OldValue = oldValue;
         }
 
         public object NewValue { get; private set; }
 
-        public object OldValue { get; private set; }
     }
 
     public delegate void ValueChangingEventHandler(object sender, ValueChangingEventArgs e);
@@ -254,7 +237,6 @@ namespace Telerik.WinControls.UI
         private bool validating;
 
         public event GridViewCellEventHandler CellClick;
-        public event GridViewCellEventHandler CellDoubleClick;
         public event GridViewCellEventHandler CellValueChanged;
         public event GridViewCellCancelEventHandler CellBeginEdit;
         public event GridViewCellEventHandler CellEditorInitialized;
@@ -269,7 +251,6 @@ namespace Telerik.WinControls.UI
         public event GridViewRowEventHandler UserDeletedRow;
         public event EditorRequiredEventHandler EditorRequired;
         public event ValueChangingEventHandler ValueChanging;
-        public event EventHandler ValueChanged;
         public event CommandCellClickEventHandler CommandCellClick;
         public event CellMouseMoveEventHandler CellMouseMove;
 
@@ -290,7 +271,6 @@ namespace Telerik.WinControls.UI
             Size = new Size(240, 150);
 
             grid.CellClick += (s, e) => Raise(CellClick, e.RowIndex, e.ColumnIndex);
-            grid.CellDoubleClick += (s, e) => Raise(CellDoubleClick, e.RowIndex, e.ColumnIndex);
             grid.CellValueChanged += (s, e) =>
             {
                 if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
@@ -350,8 +330,8 @@ namespace Telerik.WinControls.UI
             EditorRequiredEventArgs required = new EditorRequiredEventArgs(typeof(RadTextBoxEditor));
             if (EditorRequired != null)
                 EditorRequired(this, required);
-            BaseInputEditor editor = required.Editor as BaseInputEditor;
-            if (editor == null && required.EditorType != null && typeof(BaseInputEditor).IsAssignableFrom(required.EditorType))
+            BaseInputEditor editor = null;
+            if (required.EditorType != null && typeof(BaseInputEditor).IsAssignableFrom(required.EditorType))
                 editor = (BaseInputEditor)Activator.CreateInstance(required.EditorType);
             preparedEditor = editor ?? new RadTextBoxEditor();
             preparedFor = new Point(cell.ColumnIndex, cell.RowIndex);
@@ -367,11 +347,6 @@ namespace Telerik.WinControls.UI
         }
 
         public GridViewRowCollection Rows { get; private set; }
-
-        public SortDescriptorCollection SortDescriptors
-        {
-            get { return MasterTemplate.SortDescriptors; }
-        }
 
         public int RowCount
         {
@@ -390,12 +365,6 @@ namespace Telerik.WinControls.UI
             set { MasterTemplate.AllowDeleteRow = value; }
         }
 
-        public bool AllowEditRow
-        {
-            get { return !grid.ReadOnly; }
-            set { grid.ReadOnly = !value; }
-        }
-
         public bool ReadOnly
         {
             get { return grid.ReadOnly; }
@@ -404,27 +373,7 @@ namespace Telerik.WinControls.UI
 
         public bool ShowGroupPanel { get; set; }
 
-        public bool EnableGrouping
-        {
-            get { return MasterTemplate.EnableGrouping; }
-            set { MasterTemplate.EnableGrouping = value; }
-        }
-
-        public bool EnableSorting
-        {
-            get { return MasterTemplate.EnableSorting; }
-            set { MasterTemplate.EnableSorting = value; }
-        }
-
-        public bool EnableFiltering { get; set; }
-
         public bool EnableExpressionEditor { get; set; }
-
-        public bool MultiSelect
-        {
-            get { return grid.MultiSelect; }
-            set { grid.MultiSelect = value; }
-        }
 
         public bool IsInEditMode
         {
@@ -506,12 +455,6 @@ namespace Telerik.WinControls.UI
             if (!validating && grid.IsCurrentCellInEditMode)
                 grid.EndEdit();
             return cancelled;
-        }
-
-        public void BestFitColumns()
-        {
-            foreach (GridViewDataColumn column in Columns)
-                column.BestFit();
         }
 
         /// <summary>Writes the columns (kind, name, header, width, shown, read only) as XML.</summary>
@@ -608,7 +551,7 @@ namespace Telerik.WinControls.UI
         /// <summary>Sorts the rows by the template's sort descriptors.</summary>
         internal void ApplySort()
         {
-            List<KeyValuePair<GridViewColumn, ListSortDirection>> keys = SortDescriptors
+            List<KeyValuePair<GridViewColumn, ListSortDirection>> keys = MasterTemplate.SortDescriptors
                 .Select(d => new KeyValuePair<GridViewColumn, ListSortDirection>(Columns[d.PropertyName], d.Direction))
                 .Where(k => k.Key != null)
                 .ToList();
@@ -728,7 +671,6 @@ namespace Telerik.WinControls.UI
             if (CellValidating == null || e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
             GridViewRowInfo row = RowAt(e.RowIndex);
-            object oldValue = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             IInputEditor editor = activeEditor;
             if (editor == null)
             {
@@ -736,7 +678,7 @@ namespace Telerik.WinControls.UI
                 holder.Value = e.FormattedValue;
                 editor = holder;
             }
-            CellValidatingEventArgs args = new CellValidatingEventArgs(row, ColumnOf(e.ColumnIndex), e.FormattedValue, oldValue, editor);
+            CellValidatingEventArgs args = new CellValidatingEventArgs(row, ColumnOf(e.ColumnIndex), e.FormattedValue, editor);
             validating = true;
             try
             {
@@ -772,7 +714,7 @@ namespace Telerik.WinControls.UI
             DataGridViewCell cell = grid.CurrentCell;
             if (!grid.IsCurrentCellDirty || cell == null || !(cell is DataGridViewCheckBoxCell))
                 return;
-            ValueChangingEventArgs args = new ValueChangingEventArgs(cell.EditedFormattedValue, cell.Value);
+            ValueChangingEventArgs args = new ValueChangingEventArgs(cell.EditedFormattedValue);
             if (ValueChanging != null)
                 ValueChanging(this, args);
             if (args.Cancel)
@@ -781,8 +723,6 @@ namespace Telerik.WinControls.UI
                 return;
             }
             grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            if (ValueChanged != null)
-                ValueChanged(this, EventArgs.Empty);
         }
 
         /// <summary>Adds rows from code (they are no rows the user is adding); returns the first's index.</summary>

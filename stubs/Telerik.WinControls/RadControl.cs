@@ -20,29 +20,16 @@ namespace Telerik.WinControls
     public enum RadFitToSizeMode
     {
         FitToParentBounds,
-        FitToParentContent,
-        FitToParentPadding,
     }
 
     public enum RadAutoSizeMode
     {
         Auto,
-        FitToAvailableSize,
-        WrapAroundChildren,
-    }
-
-    public enum ElementVisibility
-    {
-        Visible,
-        Hidden,
-        Collapsed,
     }
 
     public enum GradientStyles
     {
         Solid,
-        Linear,
-        Radial,
     }
 
     /// <summary>An element of a control's tree: the properties the designers set, kept.</summary>
@@ -52,15 +39,12 @@ namespace Telerik.WinControls
 
         public RadElement()
         {
-            Children = new RadElementCollection(this);
-            Enabled = true;
+            Children = new RadElementCollection();
             AccessibleName = "";
             AccessibleDescription = "";
             ToolTipText = "";
             KeyTip = "";
         }
-
-        public RadElement Parent { get; internal set; }
 
         public RadElementCollection Children { get; private set; }
 
@@ -71,8 +55,6 @@ namespace Telerik.WinControls
         }
 
         public Padding Margin { get; set; }
-
-        public Padding Padding { get; set; }
 
         public ContentAlignment Alignment { get; set; }
 
@@ -88,11 +70,7 @@ namespace Telerik.WinControls
 
         public bool StretchVertically { get; set; }
 
-        public bool StretchHorizontally { get; set; }
-
         public Size MinSize { get; set; }
-
-        public Size MaxSize { get; set; }
 
         public string ToolTipText { get; set; }
 
@@ -103,40 +81,18 @@ namespace Telerik.WinControls
         public RadAutoSizeMode AutoSizeMode { get; set; }
 
         public virtual bool RightToLeft { get; set; }
-
-        public ElementVisibility Visibility { get; set; }
-
-        public virtual bool Enabled { get; set; }
-
-        public object Tag { get; set; }
     }
 
     public class RadElementCollection : Collection<RadElement>
     {
-        private readonly RadElement owner;
-
-        public RadElementCollection(RadElement owner)
-        {
-            this.owner = owner;
-        }
-
-        protected override void InsertItem(int index, RadElement item)
-        {
-            item.Parent = owner;
-            base.InsertItem(index, item);
-        }
     }
 
-    /// <summary>An element that takes keys and clicks; its control raises them through it.</summary>
+    /// <summary>An element that takes keys; its control raises them through it.</summary>
     public class RadItem : RadElement
     {
         public event KeyEventHandler KeyDown;
 
-        public event KeyEventHandler KeyUp;
-
         public event KeyPressEventHandler KeyPress;
-
-        public event EventHandler Click;
 
         protected internal virtual void OnKeyDown(KeyEventArgs e)
         {
@@ -144,22 +100,10 @@ namespace Telerik.WinControls
                 KeyDown(this, e);
         }
 
-        protected internal virtual void OnKeyUp(KeyEventArgs e)
-        {
-            if (KeyUp != null)
-                KeyUp(this, e);
-        }
-
         protected internal virtual void OnKeyPress(KeyPressEventArgs e)
         {
             if (KeyPress != null)
                 KeyPress(this, e);
-        }
-
-        protected internal virtual void OnClick(EventArgs e)
-        {
-            if (Click != null)
-                Click(this, e);
         }
     }
 
@@ -211,7 +155,6 @@ namespace Telerik.WinControls
                 hosted = value;
                 hosted.Dock = DockStyle.Fill;
                 hosted.KeyDown += (s, e) => OnKeyDown(e);
-                hosted.KeyUp += (s, e) => OnKeyUp(e);
                 hosted.KeyPress += (s, e) => OnKeyPress(e);
                 hosted.Click += (s, e) => OnClick(e);
                 hosted.DoubleClick += (s, e) => OnDoubleClick(e);
@@ -219,12 +162,6 @@ namespace Telerik.WinControls
                 hosted.MouseUp += (s, e) => OnMouseUp(e);
                 Controls.Add(hosted);
             }
-        }
-
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            base.OnEnabledChanged(e);
-            RootElement.Enabled = Enabled;
         }
 
         protected override void OnGotFocus(EventArgs e)
