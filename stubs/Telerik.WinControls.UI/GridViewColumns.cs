@@ -158,7 +158,16 @@ namespace Telerik.WinControls.UI
             DataGridView grid = Inner.DataGridView;
             if (grid == null)
                 return;
-            int fit = Inner.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+            Font font = grid.ColumnHeadersDefaultCellStyle.Font ?? grid.Font;
+            int fit = TextRenderer.MeasureText(HeaderText ?? "", font).Width + 24;
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                object value = row.Cells[Inner.Index].FormattedValue;
+                if (value is Image)
+                    fit = Math.Max(fit, ((Image)value).Width + 8);
+                else if (value != null)
+                    fit = Math.Max(fit, TextRenderer.MeasureText(value.ToString(), grid.Font).Width + 12);
+            }
             Width = fit;
         }
     }
