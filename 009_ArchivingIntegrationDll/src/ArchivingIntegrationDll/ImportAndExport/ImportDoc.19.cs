@@ -5,40 +5,21 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using ELNONO_Programming_Library.Programming;
-using afm_DynamicDotNetTWAIN;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Drawing.Imaging;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
-using Telerik.WinControls.UI.Commands;
 using Telerik.WinControls.UI.Localization;
-using Telerik.WinControls.Paint;
-using Telerik.WinControls.Primitives;
-using Telerik.WinControls.Keyboard;
-using Telerik.WinControls.Cursors;
-using Telerik.WinControls.Layouts;
-using ArchivingIntegrationDll.Classes;
-using ArchivingIntegrationDll.SystemForms;
 using ArchivingIntegrationDll.Scanning;
-using ArchivingIntegrationDll.Search;
 using BusinessLayer;
-using DataLayer;
-using ArchivingIntegrationDll.Integration;
-using Telerik.WinControls.Commands;
-using Telerik.WinControls.UI.TimeLine;
 using AxDPVActiveXLib;
 using SizeF = System.Drawing.SizeF;
 using Size = System.Drawing.Size;
 using Rectangle = System.Drawing.Rectangle;
 using System.ServiceModel;
 using System.Media;
-using NReco.VideoConverter;
 using AxWMPLib;
 using WMPLib;
-using MessagesLanguages;
-using LogSystem;
-using ElnonoUsbGateServer;
 
 namespace ArchivingIntegrationDll.ImportAndExport
 {
@@ -686,6 +667,17 @@ namespace ArchivingIntegrationDll.ImportAndExport
                     e.EditorType = typeof(RadDropDownListEditor);
                 }
             }
+        }
+
+        /// <summary>
+        /// The editor chosen in EditorRequired is set up for its field: a date field's editor
+        /// edits the date only.
+        /// </summary>
+        private void rgv_addField_CellEditorInitialized(object sender, GridViewCellEventArgs e)
+        {
+            RadDateTimeEditor dateEditor = e.ActiveEditor as RadDateTimeEditor;
+            if (dateEditor != null)
+                ((RadDateTimeEditorElement)dateEditor.EditorElement).Format = DateTimePickerFormat.Short;
         }
 
         /// <summary>

@@ -3,20 +3,12 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using ArchivingIntegrationDll.clacess_filesysem;
-using ArchiveBusinessLayer;
 using BusinessLayer;
-using DynamicDotNetTWAIN;
-using DynamicDotNetTWAINTypeLibrary;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Zip;
-using IscoSecurity;
-using ISCO_DB_Classes;
-using IscoUsbGateServerDLL;
-using MessagesLanguagesDLL;
-using NReco.VideoConverter;
+using ELNONO_DB_Classes;
+using ElnonoUsbGateServerDLL;
 using Telerik.WinControls.UI;
-using WebCam.Video.AForge;
-using WebCam_Capture;
 using ArchivingIntegrationDll.ImportAndExport;
 
 namespace ArchivingIntegrationDll.ImportAndExport
@@ -57,7 +49,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
         else
         {
           int fkFileId = Convert.ToInt32(dt.Rows[0]["FileID"].ToString());
-          DataTable dt1 = Files.GetData(_con, Files.StoreProcedures.GetFileDataForView, Util.Debug, null, Util.UserId, fkFileId);
+          DataTable dt1 = BusinessLayer.Files.GetData(_con, BusinessLayer.Files.StoreProcedures.GetFileDataForView, Util.Debug, null, Util.UserId, fkFileId);
           if (dt1.Rows.Count > 0)
           {
             doctypes = dt1.Rows[0]["DocType"].ToString();
