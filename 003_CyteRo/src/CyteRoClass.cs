@@ -1,3 +1,4 @@
+extern alias archiving;
 using CashierDLL;
 using DashBoardDLL;
 using Newtonsoft.Json;
@@ -139,11 +140,8 @@ namespace CyteRo {
         ParamStruct GetSessionStatus();
         ParamStruct GetTasks();
     }
-    // IArchiveInterface names a type of 009 (ArchivingIntegrationDll), which does not build yet:
-    // it is compiled once CyteRo.csproj references 009 and defines ARCHIVING_INTEGRATION.
-#if ARCHIVING_INTEGRATION
     interface IArchiveInterface {
-        ArchivingIntegrationDll.ArchivingIntegration.FileSave
+        archiving::ArchivingIntegrationDll.ArchivingIntegration.FileSave
          ArchiveDocument(int arg1,
          int arg2,
          string arg3,
@@ -157,7 +155,6 @@ namespace CyteRo {
          bool arg11);
 
     }
-#endif
     public interface IContactUs {
         ParamStruct CallContactUs(string lang, string country, string defaultVendorList);
         ParamStruct UpgradeVersion(string haspCode, string userName, int userID, string productName, string release);
