@@ -62,7 +62,112 @@ namespace Program.Tests
             Assert.Equal(new[] { "الكل", "Main store" }, stores);
         }
 
+        [Fact]
+        public void SaveNewCampaignWithItemsInBothGrids()
+        {
+            Fill(CampaignRows);
+            RunManager("", form =>
+            {
+                Get<TextBox>(form, "txtCampName").Text = "Summer";
+                Get<RadioButton>(form, "radioButton2").Checked = true;
+                Get<RadioButton>(form, "Cond1").Checked = true;
+                // the rows as the item lookup leaves them (an item by code in the first grid, the
+                // box unit of the same item in the second), each with a 20% discount
+                PutItem(Get<DataGridView>(form, "gridData"), "00000101", "Apple", "Piece", 0, 2.5);
+                PutItem(Get<DataGridView>(form, "gridData2"), "00000101", "Apple", "Box", 1, 24);
+                Get<Button>(form, "btnSave").PerformClick();
+            });
+            var head = Rows("select Name, Type, StopDate from camptbl where Code = 'T0000005'");
+            Assert.True(head.Count == 1, "not saved: " + string.Join(" | ", messages));
+            Assert.Equal("Summer", head[0][0]);
+            var items = Rows("select ItemCode, Unit, OriginalUnitPrice, GridID from campitem where CampaignCode = 'T0000005' order by GridID");
+            Assert.Equal(2, items.Count);
+            Assert.Equal(new object[] { "00000101", 0, 2.5, 0 }, items[0]);
+            Assert.Equal(new object[] { "00000101", 1, 24.0, 1 }, items[1]);
+            Assert.Contains("تمت العملية بنجاح", messages);
+        }
+
+        [Fact]
+        public void OpenCampaignLoadsItBack()
+        {
+            Fill(CampaignRows);
+            string name = null, item = null, unit = null;
+            RunManager("T0000004", form =>
+            {
+                name = Get<TextBox>(form, "txtCampName").Text;
+                DataGridView grid = Get<DataGridView>(form, "gridData");
+                item = grid.Rows[0].Cells["Name"].FormattedValue.ToString();
+                unit = grid.Rows[0].Cells["Unit"].FormattedValue.ToString();
+            });
+            Assert.Equal("Old", name);
+            Assert.Equal("Pear", item);
+            Assert.Equal("Piece", unit);
+        }
+
+        [Fact]
+        public void BrowsePreviousAndNextCampaign()
+        {
+            Fill(CampaignRows);
+            Fill("insert into camptbl (id, Code, Name, StartDate, EndDate, TimeType, FromTime, ToTime, StopDate, StopTime, StopUserID, Type, PriceClass, Store) " +
+                 "values (2, 'T0000003', 'Older', '2019-01-01', '2019-01-31', 0, '00:00:00', '23:59:59', '1990-01-01', '00:00:00', -1, 0, 1, 0)");
+            var seen = new List<string>();
+            RunManager("", form =>
+            {
+                TextBox code = Get<TextBox>(form, "txtCampCode"), name = Get<TextBox>(form, "txtCampName");
+                Get<Button>(form, "btnPrevious").PerformClick();
+                seen.Add(code.Text + " " + name.Text);
+                Get<Button>(form, "btnPrevious").PerformClick();
+                seen.Add(code.Text + " " + name.Text);
+                Get<Button>(form, "btnNext").PerformClick();
+                seen.Add(code.Text + " " + name.Text);
+            });
+            Assert.Equal(new[] { "T0000004 Old", "T0000003 Older", "T0000004 Old" }, seen);
+        }
+
+        [Fact]
+        public void StopCampaign()
+        {
+            Fill(CampaignRows);
+            RunManager("", form =>
+            {
+                Get<Button>(form, "btnPrevious").PerformClick();
+                Get<Button>(form, "btnStop").PerformClick();
+            });
+            Assert.Equal(DateTime.Today, Rows("select StopDate from camptbl where Code = 'T0000004'")[0][0]);
+        }
+
+        [Fact]
+        public void DeleteCampaign()
+        {
+            Fill(CampaignRows);
+            RunManager("", form =>
+            {
+                Get<Button>(form, "btnPrevious").PerformClick();
+                Get<Button>(form, "btnGetWeight").PerformClick();
+            });
+            Assert.Empty(Rows("select * from camptbl where Code = 'T0000004'"));
+            Assert.Empty(Rows("select * from campitem where CampaignCode = 'T0000004'"));
+        }
+
         // ---- helpers ----
+
+        /// <summary>Fills the first row of a campaign grid with an item, quantity 1, 20% off.</summary>
+        private static void PutItem(DataGridView grid, string code, string name, string unit, int unitId, double price)
+        {
+            var row = ((System.Data.DataTable)grid.DataSource).Rows[0];
+            row["Code"] = code;
+            row["Name"] = name;
+            row["Unit"] = unit;
+            row["UnitID"] = unitId;
+            row["Price"] = price;
+            row["OrgPrice"] = price;
+            row["Qnty"] = 1.0;
+            row["QntyPrice"] = price;
+            row["DiscountAmount"] = price * 0.2;
+            row["DiscountPerc"] = 20.0;
+            row["QntyPriceCamp"] = price * 0.8;
+            row["Notes"] = "";
+        }
 
         /// <summary>Creates the database as the replacement does and runs the statements on it.</summary>
         private void Fill(params string[] statements)
@@ -109,30 +214,34 @@ namespace Program.Tests
 
         private void RunForm(string formName, Action<Form> act, Action start)
         {
-            var timer = new Timer { Interval = 200 };
-            bool started = false, done = false;
-            Exception failure = null;
-            timer.Tick += (s, e) =>
+            // one timer answers the message boxes (also while act waits in one), the other acts
+            var boxes = new Timer { Interval = 100 };
+            boxes.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
                 {
                     messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                     box.DialogResult = DialogResult.Yes;
-                    box.Close();
                 }
-                if (started) return;
+            };
+            var timer = new Timer { Interval = 200 };
+            bool done = false;
+            Exception failure = null;
+            timer.Tick += (s, e) =>
+            {
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == formName);
                 if (form == null) return;
-                started = true;
+                timer.Stop();
                 try { act(form); }
                 catch (Exception x) { failure = x; }
                 done = true;
                 foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToArray())
                     f.Close();
             };
+            boxes.Start();
             timer.Start();
             try { start(); }
-            finally { timer.Dispose(); }
+            finally { timer.Dispose(); boxes.Dispose(); }
             if (failure != null) throw new Exception("in " + formName + ": " + failure.Message + " (messages: " + string.Join(" | ", messages) + ")", failure);
             Assert.True(done, formName + " did not open (messages: " + string.Join(" | ", messages) + ")");
         }
