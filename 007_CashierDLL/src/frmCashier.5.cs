@@ -701,7 +701,7 @@ namespace CashierDLL
                             MessageBox.Show("مساق المعلومات في اعدادات نقطة البيع المختارة غير موجود");
                             return false;
                         }
-                        CashierStore = int.Parse(dr["Store"].ToString());
+                        CashierStore = int.Parse(dr[13].ToString());
                         allowItemDiscount = int.Parse(dr[46].ToString());
                         MaxDiscount = double.Parse(dr[51].ToString());
                         vch_book = dr[35].ToString();
@@ -727,7 +727,8 @@ namespace CashierDLL
                         Drawer = int.Parse(dr["Drawer"].ToString());
                         Printbatch = int.Parse(dr["Printer"].ToString());
                         DefaultColors = int.Parse(dr[12].ToString());
-                        DefaultFontStyle = int.Parse(dr[13].ToString());
+                        // Column 13 is the store (read above); the font style follows the size.
+                        DefaultFontStyle = int.Parse(dr[15].ToString());
                         DefaultFontSize = int.Parse(dr[14].ToString());
                         SalesManMandatory = int.Parse(dr[54].ToString());
                     }
