@@ -27,6 +27,8 @@ namespace CashierDLL
             btnDefine.Text = Utility.GetTextLang("تعريف صنف");
             frmCashier cashier = frmCashier.OpenCashier;
             btnDefine.Visible = cashier != null && cashier.CanDefineStockFromBarCode;
+            if (!btnDefine.Visible)
+                btnCancel.Left = (ClientSize.Width - btnCancel.Width) / 2;
             pnlButtons.BackColor = Color.FromArgb(69, 97, 157);
             btnCancel.BackColor = Color.FromArgb(69, 97, 157);
             btnCancel.ForeColor = Color.White;

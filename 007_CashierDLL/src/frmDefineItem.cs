@@ -125,7 +125,7 @@ namespace CashierDLL
         /// <summary>Fills the fields from an existing item; an unknown id leaves a new item.</summary>
         private void LoadStock(string stockID)
         {
-            using (OleDbCommand cmd = new OleDbCommand("select StockID,Name,\"Unit 1\",UPrice1,Curr,\"B.Price\" from stock where StockID=?", con))
+            using (OleDbCommand cmd = new OleDbCommand("select StockID,Name,\"Unit 1\",UPrice1,SP_Curr1,\"B.Price\" from stock where StockID=?", con))
             {
                 cmd.Parameters.AddWithValue("@stock", stockID);
                 OleDbDataReader dr = cmd.ExecuteReader();
@@ -183,9 +183,9 @@ namespace CashierDLL
         }
 
         /// <summary>
-        /// A new item gets the one unit given here in all six unit slots' counts (1) and prices,
-        /// no item discount, and lastUpdatedate 0, so the download from the server is not held
-        /// back by it.
+        /// A new item gets the one unit given here, with count 1 and this price and currency for
+        /// every price class, no item discount, and lastUpdatedate 0, so the download from the
+        /// server is not held back by it. An existing item changes its first price class.
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
@@ -237,14 +237,15 @@ namespace CashierDLL
                 {
                     Execute("insert into stock (StockID,Name,Father,Type,Discontinued,\"Unit 1\",\"Unit 2\",\"Unit 3\",\"Unit 4\",\"Unit 5\",\"Unit 6\"," +
                         "Count1,Count2,Count3,Count4,Count5,Count6,SalePrice1,SalePrice2,SalePrice3,SalePrice4,SalePrice5,SalePrice6," +
-                        "UPrice1,UPrice2,UPrice3,UPrice4,UPrice5,UPrice6,Curr,\"B.Price\",haveDiscount,excludedDiscount,calibrated,\"has expiry\"," +
+                        "UPrice1,UPrice2,UPrice3,UPrice4,UPrice5,UPrice6,SP_Curr1,SP_Curr2,SP_Curr3,SP_Curr4,SP_Curr5,SP_Curr6,\"B.Price\",haveDiscount,excludedDiscount,\"has expiry\"," +
                         "QntyType,PosPoints,PosPointsr,lastUpdatedate) values (?,?,'',0,0,?,'','','','',''," +
-                        "1,1,1,1,1,1,?,?,?,?,?,?,?,?,?,?,?,?,?,?,0,0,0,0,0,0,0,0)",
-                        transaction, stockID, name, unit, price, price, price, price, price, price, price, price, price, price, price, price, curr, purPrice);
+                        "1,1,1,1,1,1,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,0,0,0,0,0,0,0)",
+                        transaction, stockID, name, unit, price, price, price, price, price, price, price, price, price, price, price, price,
+                        curr, curr, curr, curr, curr, curr, purPrice);
                 }
                 else
                 {
-                    Execute("update stock set Name=?,\"Unit 1\"=?,SalePrice1=?,UPrice1=?,Curr=?,\"B.Price\"=? where StockID=?",
+                    Execute("update stock set Name=?,\"Unit 1\"=?,SalePrice1=?,UPrice1=?,SP_Curr1=?,\"B.Price\"=? where StockID=?",
                         transaction, name, unit, price, price, curr, purPrice, stockID);
                 }
                 if (Execute("update units set Barcode=?,price=?,Curr=? where Code=? and PelvalixUnit=0 and num=0", transaction, barcode, price, curr, stockID) <= 0

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace CashierDLL
 {
     /// <summary>
-    /// One item's details: code, name, main stock, currency, discount and expiry flags, and each
-    /// of its units with its count, price and barcode.
+    /// One item's details: code, name, main stock, currency (of the first price class), discount,
+    /// and each of its units with its count, price and barcode.
     /// </summary>
     public partial class frmItemDetails : Form
     {
@@ -69,7 +69,7 @@ namespace CashierDLL
                     txtStockID.Text = dr["StockID"].ToString().Trim();
                     txtName.Text = dr["Name"].ToString().Trim();
                     txtFather.Text = dr["Father"].ToString().Trim();
-                    txtCurr.Text = dr["Curr"].ToString().Trim();
+                    txtCurr.Text = dr["SP_Curr1"].ToString().Trim();
                     int excluded = 0;
                     int.TryParse(dr["excludedDiscount"].ToString(), out excluded);
                     txtDiscount.Text = excluded == 1 ? Utility.GetTextLang("مستثنى من الخصم") : dr["haveDiscount"].ToString();

@@ -50,6 +50,8 @@ namespace CashierDLL
                 int cb = (Convert.ToInt32(Utility.Colors[1]) >> 16) & 0xFF;
                 pnlTotals.BackColor = Color.FromArgb(cl, cg, cb);
             }
+            // The labels stand on the totals panel and take its colour.
+            lblTotal.BackColor = lblDiscount.BackColor = lblNet.BackColor = pnlTotals.BackColor;
             ShowInvoice();
             timerRefresh.Start();
         }

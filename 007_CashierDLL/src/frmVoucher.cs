@@ -13,7 +13,7 @@ namespace CashierDLL
     /// account, in cash, written as a cpage row and its ctrans line (pos 0) in the station's
     /// database. NoteOld ties it to the shift (frmCashier.OtherVch), so frmCustodyDetails counts
     /// it in the custody; the customer's account statement (frmAccSheet) lists it, a receipt on
-    /// the credit side (DC 2) and a payment on the debit side (DC 1).
+    /// the credit side (Kind 2) and a payment on the debit side (Kind 1).
     /// </summary>
     public partial class frmVoucher : Form
     {
@@ -247,32 +247,26 @@ namespace CashierDLL
                 string voucherID = NextVoucherID(transaction);
                 double rate = GetRate(curr, transaction);
 
-                string sql = "insert into cpage (VoucherID,Date,Time,Curr,Rate,Amount,Printed,NoteOld,Note,User_id) values (?,?,?,?,?,?,0,?,?,?)";
-                using (OleDbCommand cmd = new OleDbCommand(sql, con))
+                using (OleDbCommand cmd = new OleDbCommand("insert into cpage (VoucherID,Date,Rate,Printed) values (?,?,?,0)", con))
                 {
                     cmd.Transaction = transaction;
                     cmd.Parameters.AddWithValue("@id", voucherID);
                     cmd.Parameters.AddWithValue("@date", now.ToString("yyyy-MM-dd"));
-                    cmd.Parameters.AddWithValue("@time", now.ToString("HH:mm:ss"));
-                    cmd.Parameters.AddWithValue("@curr", curr);
                     cmd.Parameters.AddWithValue("@rate", rate);
-                    cmd.Parameters.AddWithValue("@amount", amount);
-                    cmd.Parameters.AddWithValue("@noteold", frmCashier.OtherVch ?? "");
-                    cmd.Parameters.AddWithValue("@note", txtNote.Text.Trim());
-                    cmd.Parameters.AddWithValue("@user", Utility.UserId);
                     if (cmd.ExecuteNonQuery() <= 0) throw new Exception("cpage insert failed");
                 }
-                // A receipt credits the customer (DC 2), a payment debits it (DC 1).
-                sql = "insert into ctrans (\"vch. id\",pos,Date,Code,Curr,Amount,DC,Note) values (?,0,?,?,?,?,?,?)";
+                // A receipt credits the customer (Kind 2), a payment debits it (Kind 1).
+                string sql = "insert into ctrans (\"Vch. ID\",Code,Date,Pos,Curr,Amount,Kind,NoteOld,Note) values (?,?,?,0,?,?,?,?,?)";
                 using (OleDbCommand cmd = new OleDbCommand(sql, con))
                 {
                     cmd.Transaction = transaction;
                     cmd.Parameters.AddWithValue("@id", voucherID);
-                    cmd.Parameters.AddWithValue("@date", now.ToString("yyyy-MM-dd"));
                     cmd.Parameters.AddWithValue("@code", txtCustomer.Text.Trim());
+                    cmd.Parameters.AddWithValue("@date", now.ToString("yyyy-MM-dd"));
                     cmd.Parameters.AddWithValue("@curr", curr);
                     cmd.Parameters.AddWithValue("@amount", amount);
-                    cmd.Parameters.AddWithValue("@dc", Type == 1 ? 1 : 2);
+                    cmd.Parameters.AddWithValue("@kind", Type == 1 ? 1 : 2);
+                    cmd.Parameters.AddWithValue("@noteold", frmCashier.OtherVch ?? "");
                     cmd.Parameters.AddWithValue("@note", txtNote.Text.Trim());
                     if (cmd.ExecuteNonQuery() <= 0) throw new Exception("ctrans insert failed");
                 }
