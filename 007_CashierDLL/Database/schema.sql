@@ -44,7 +44,7 @@ CREATE TABLE stock (
     QntyType INT DEFAULT 0,
     PosPoints DOUBLE DEFAULT 0,
     PosPointsr DOUBLE DEFAULT 0,
-    Field37 INT DEFAULT 0,
+    Calibrated INT DEFAULT 0,
     Field38 INT DEFAULT 0,
     "Birth Date" DATE,
     Field40 INT DEFAULT 0,
@@ -410,7 +410,7 @@ CREATE TABLE balances (
     Currency TEXT DEFAULT '',
     "Start Balance" DOUBLE DEFAULT 0,
     "Current Balance" DOUBLE DEFAULT 0,
-    "Current Rate" DOUBLE DEFAULT 0,
+    Field4 INT DEFAULT 0,
     Date DATE,
     Field6 INT DEFAULT 0,
     lastUpdatedate DATE,
@@ -447,7 +447,7 @@ CREATE TABLE branches (
     "Bank ID" TEXT DEFAULT '',
     "Branch ID" TEXT DEFAULT '',
     Name TEXT DEFAULT '',
-    Field3 INT DEFAULT 0,
+    Code TEXT DEFAULT '',
     Field4 INT DEFAULT 0,
     Field5 INT DEFAULT 0,
     Field6 INT DEFAULT 0,
@@ -471,8 +471,8 @@ CREATE TABLE bankaccs (
 -- payment card types: 15 columns
 CREATE TABLE cardtype (
     id INT DEFAULT 0,
-    Name TEXT DEFAULT '',
     Curr TEXT DEFAULT '',
+    Name TEXT DEFAULT '',
     Field3 INT DEFAULT 0,
     Field4 INT DEFAULT 0,
     Field5 INT DEFAULT 0,
@@ -901,7 +901,8 @@ CREATE TABLE strans (
     Note TEXT DEFAULT '',
     UnitNum INT DEFAULT 0,
     "Expiry Date" DATE,
-    Store INT DEFAULT 0
+    Store INT DEFAULT 0,
+    Stat INT DEFAULT 0
 );
 
 -- stock vouchers
