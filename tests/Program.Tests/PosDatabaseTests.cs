@@ -215,9 +215,12 @@ namespace Program.Tests
         private void RunForm(string formName, Action<Form> act, Action start)
         {
             // one timer answers the message boxes (also while act waits in one), the other acts
+            // every window seen is disposed at the end, so that no finalizer closes it later
+            var seen = new HashSet<Form>();
             var boxes = new Timer { Interval = 100 };
             boxes.Tick += (s, e) =>
             {
+                seen.UnionWith(Application.OpenForms.Cast<Form>());
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
                 {
                     messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
@@ -235,13 +238,20 @@ namespace Program.Tests
                 try { act(form); }
                 catch (Exception x) { failure = x; }
                 done = true;
+                seen.UnionWith(Application.OpenForms.Cast<Form>());
                 foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToArray())
                     f.Close();
             };
             boxes.Start();
             timer.Start();
             try { start(); }
-            finally { timer.Dispose(); boxes.Dispose(); }
+            finally
+            {
+                timer.Dispose();
+                boxes.Dispose();
+                foreach (Form f in seen)
+                    f.Dispose();
+            }
             if (failure != null) throw new Exception("in " + formName + ": " + failure.Message + " (messages: " + string.Join(" | ", messages) + ")", failure);
             Assert.True(done, formName + " did not open (messages: " + string.Join(" | ", messages) + ")");
         }
