@@ -46,6 +46,30 @@ namespace Program.Tests
             Assert.Equal(new[] { "POS 1" }, stations);
         }
 
+        [Fact]
+        public void RightPasswordOpensTheCashier()
+        {
+            AddUser(1, "cashier", "1234");
+            AddStationAndShift();
+            string invoice = null;
+            List<string> opened = RunStartApp(form => LogIn(form, "cashier", "1234"),
+                forms => invoice = Find(forms.First(f => f.GetType().Name == "frmCashier"), "btnBatch").Text);
+            Assert.Contains("frmCashier", opened);
+            // The station's voucher book and the open shift have loaded: the first invoice number.
+            Assert.EndsWith("A0000001", invoice);
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            AddUser(1, "cashier", "1234");
+            string message = null;
+            List<string> opened = RunStartApp(form => LogIn(form, "cashier", "4321"),
+                forms => message = Find(forms.First(f => f.GetType().Name == "frmLoginCahier"), "lblMessage").Text);
+            Assert.DoesNotContain("frmCashier", opened);
+            Assert.NotEqual("", message);
+        }
+
         private static void LogIn(Form login, string user, string password)
         {
             Find(login, "txtUserName").Text = user;
@@ -57,9 +81,9 @@ namespace Program.Tests
 
         /// <summary>
         /// Starts the cashier as the host does; act runs on the login window once it is shown,
-        /// then seen on it once more before every window is closed. Returns the windows open then.
+        /// then seen on the windows open after it, before every window is closed. Returns their names.
         /// </summary>
-        private List<string> RunStartApp(Action<Form> act, Action<Form> seen = null)
+        private List<string> RunStartApp(Action<Form> act, Action<Form[]> seen = null)
         {
             var opened = new List<string>();
             Timer timer = new Timer { Interval = 200 };
@@ -76,7 +100,7 @@ namespace Program.Tests
                 }
                 Form[] forms = Application.OpenForms.Cast<Form>().Reverse().ToArray();
                 if (seen != null && opened.Count == 0)
-                    seen(forms.First(f => f.GetType().Name == "frmLoginCahier"));
+                    seen(forms);
                 opened.AddRange(forms.Select(f => f.GetType().Name));
                 foreach (Form f in forms)
                     f.Close();
