@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// The campaign manager (005) and the cashier (007) on the POS database replacement: each test
+    /// makes its own database in a temporary folder (POS_DB_FOLDER) with the rows it needs.
+    /// </summary>
+    public class PosDatabaseTests : IDisposable
+    {
+        private const string Server = "127.0.0.1";
+        private const string Db = "pos";
+        private readonly string folder;
+        private readonly List<string> messages = new List<string>();
+
+        public PosDatabaseTests()
+        {
+            folder = Path.Combine(Path.GetTempPath(), "posdb-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("POS_DB_FOLDER", folder);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("POS_DB_FOLDER", null);
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        // Rows every campaign test needs: two price classes, one store, two items (one with a
+        // second unit reached by its barcode) and an earlier campaign.
+        private static readonly string[] CampaignRows =
+        {
+            "insert into multifl (TypeFile, Pos, Names) values (81, 1, 'Retail'), (81, 2, 'Wholesale'), (52, 1, 'Main store')",
+            "insert into stock (StockID, Name, \"Unit 1\", \"Unit 2\", SalePrice1, UPrice1, UPrice2, excludedDiscount) values " +
+                "('00000101', 'Apple', 'Piece', 'Box', 2.5, 2.5, 24, 0), ('00000102', 'Pear', 'Piece', '', 3, 3, 0, 0)",
+            "insert into units (Code, Barcode, Price, PelvalixUnit, Num) values ('00000101', '6290000000017', 24, 1, 1)",
+            "insert into camptbl (id, Code, Name, StartDate, EndDate, TimeType, FromTime, ToTime, StopDate, StopTime, StopUserID, Type, PriceClass, Store, MaxCampaigns) " +
+                "values (1, 'T0000004', 'Old', '2020-01-01', '2020-01-31', 0, '00:00:00', '23:59:59', '1990-01-01', '00:00:00', -1, 0, 1, 0, 0)",
+            "insert into campitem values (1, 'T0000004', '00000102', 0, 3, 0, 10, 1, '', 0, '')",
+        };
+
+        [Fact]
+        public void ManagerOpensWithNextCodeStoresAndPriceClasses()
+        {
+            Fill(CampaignRows);
+            string code = null;
+            string[] classes = null, stores = null;
+            RunManager("", form =>
+            {
+                code = Get<TextBox>(form, "txtCampCode").Text;
+                classes = Get<ComboBox>(form, "comboPriceClass").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                stores = Get<ComboBox>(form, "comboStore").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+            });
+            Assert.Equal("T0000005", code);
+            Assert.Equal(new[] { "الكل", "Retail", "Wholesale" }, classes);
+            Assert.Equal(new[] { "الكل", "Main store" }, stores);
+        }
+
+        [Fact]
+        public void SaveNewCampaignWithItemsInBothGrids()
+        {
+            Fill(CampaignRows);
+            RunManager("", form =>
+            {
+                Get<TextBox>(form, "txtCampName").Text = "Summer";
+                Get<RadioButton>(form, "radioButton2").Checked = true;
+                Get<RadioButton>(form, "Cond1").Checked = true;
+                // the rows as the item lookup leaves them (an item by code in the first grid, the
+                // box unit of the same item in the second), each with a 20% discount
+                PutItem(Get<DataGridView>(form, "gridData"), "00000101", "Apple", "Piece", 0, 2.5);
+                PutItem(Get<DataGridView>(form, "gridData2"), "00000101", "Apple", "Box", 1, 24);
+                Get<Button>(form, "btnSave").PerformClick();
+            });
+            var head = Rows("select Name, Type, StopDate from camptbl where Code = 'T0000005'");
+            Assert.True(head.Count == 1, "not saved: " + string.Join(" | ", messages));
+            Assert.Equal("Summer", head[0][0]);
+            var items = Rows("select ItemCode, Unit, OriginalUnitPrice, GridID from campitem where CampaignCode = 'T0000005' order by GridID");
+            Assert.Equal(2, items.Count);
+            Assert.Equal(new object[] { "00000101", 0, 2.5, 0 }, items[0]);
+            Assert.Equal(new object[] { "00000101", 1, 24.0, 1 }, items[1]);
+            Assert.Contains("تمت العملية بنجاح", messages);
+        }
+
+        [Fact]
+        public void OpenCampaignLoadsItBack()
+        {
+            Fill(CampaignRows);
+            string name = null, item = null, unit = null;
+            RunManager("T0000004", form =>
+            {
+                name = Get<TextBox>(form, "txtCampName").Text;
+                DataGridView grid = Get<DataGridView>(form, "gridData");
+                item = grid.Rows[0].Cells["Name"].FormattedValue.ToString();
+                unit = grid.Rows[0].Cells["Unit"].FormattedValue.ToString();
+            });
+            Assert.Equal("Old", name);
+            Assert.Equal("Pear", item);
+            Assert.Equal("Piece", unit);
+        }
+
+        [Fact]
+        public void BrowsePreviousAndNextCampaign()
+        {
+            Fill(CampaignRows);
+            Fill("insert into camptbl (id, Code, Name, StartDate, EndDate, TimeType, FromTime, ToTime, StopDate, StopTime, StopUserID, Type, PriceClass, Store) " +
+                 "values (2, 'T0000003', 'Older', '2019-01-01', '2019-01-31', 0, '00:00:00', '23:59:59', '1990-01-01', '00:00:00', -1, 0, 1, 0)");
+            var seen = new List<string>();
+            RunManager("", form =>
+            {
+                TextBox code = Get<TextBox>(form, "txtCampCode"), name = Get<TextBox>(form, "txtCampName");
+                Get<Button>(form, "btnPrevious").PerformClick();
+                seen.Add(code.Text + " " + name.Text);
+                Get<Button>(form, "btnPrevious").PerformClick();
+                seen.Add(code.Text + " " + name.Text);
+                Get<Button>(form, "btnNext").PerformClick();
+                seen.Add(code.Text + " " + name.Text);
+            });
+            Assert.Equal(new[] { "T0000004 Old", "T0000003 Older", "T0000004 Old" }, seen);
+        }
+
+        [Fact]
+        public void StopCampaign()
+        {
+            Fill(CampaignRows);
+            RunManager("", form =>
+            {
+                Get<Button>(form, "btnPrevious").PerformClick();
+                Get<Button>(form, "btnStop").PerformClick();
+            });
+            Assert.Equal(DateTime.Today, Rows("select StopDate from camptbl where Code = 'T0000004'")[0][0]);
+        }
+
+        [Fact]
+        public void DeleteCampaign()
+        {
+            Fill(CampaignRows);
+            RunManager("", form =>
+            {
+                Get<Button>(form, "btnPrevious").PerformClick();
+                Get<Button>(form, "btnGetWeight").PerformClick();
+            });
+            Assert.Empty(Rows("select * from camptbl where Code = 'T0000004'"));
+            Assert.Empty(Rows("select * from campitem where CampaignCode = 'T0000004'"));
+        }
+
+        // ---- helpers ----
+
+        /// <summary>Fills the first row of a campaign grid with an item, quantity 1, 20% off.</summary>
+        private static void PutItem(DataGridView grid, string code, string name, string unit, int unitId, double price)
+        {
+            var row = ((System.Data.DataTable)grid.DataSource).Rows[0];
+            row["Code"] = code;
+            row["Name"] = name;
+            row["Unit"] = unit;
+            row["UnitID"] = unitId;
+            row["Price"] = price;
+            row["OrgPrice"] = price;
+            row["Qnty"] = 1.0;
+            row["QntyPrice"] = price;
+            row["DiscountAmount"] = price * 0.2;
+            row["DiscountPerc"] = 20.0;
+            row["QntyPriceCamp"] = price * 0.8;
+            row["Notes"] = "";
+        }
+
+        /// <summary>Creates the database as the replacement does and runs the statements on it.</summary>
+        private void Fill(params string[] statements)
+        {
+            Type db = typeof(CampaignsDLL.Startup).Assembly.GetType("Pervasive.PosDatabase", true);
+            using (var con = (DbConnection)db.GetMethod("Open").Invoke(null, new object[] { Server, Db }))
+            {
+                foreach (string sql in statements)
+                    using (DbCommand cmd = con.CreateCommand())
+                    {
+                        cmd.CommandText = sql;
+                        cmd.ExecuteNonQuery();
+                    }
+            }
+        }
+
+        private List<object[]> Rows(string sql)
+        {
+            Type db = typeof(CampaignsDLL.Startup).Assembly.GetType("Pervasive.PosDatabase", true);
+            var rows = new List<object[]>();
+            using (var con = (DbConnection)db.GetMethod("Open").Invoke(null, new object[] { Server, Db }))
+            using (DbCommand cmd = con.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                using (DbDataReader r = cmd.ExecuteReader())
+                    while (r.Read())
+                    {
+                        var row = new object[r.FieldCount];
+                        r.GetValues(row);
+                        rows.Add(row);
+                    }
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// Opens the campaign manager as the host does; act runs on it once it is shown. Message
+        /// boxes are answered Yes/OK and their texts kept in messages; the manager is closed after.
+        /// </summary>
+        private void RunManager(string campaignCode, Action<Form> act)
+        {
+            RunForm("frmMain", act, () => CampaignsDLL.Startup.StartApp(campaignCode, 2, Server, Db));
+        }
+
+        private void RunForm(string formName, Action<Form> act, Action start)
+        {
+            // one timer answers the message boxes (also while act waits in one), the other acts
+            // every window seen is disposed at the end, so that no finalizer closes it later
+            var seen = new HashSet<Form>();
+            var boxes = new Timer { Interval = 100 };
+            boxes.Tick += (s, e) =>
+            {
+                seen.UnionWith(Application.OpenForms.Cast<Form>());
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.DialogResult = DialogResult.Yes;
+                }
+            };
+            var timer = new Timer { Interval = 200 };
+            bool done = false;
+            Exception failure = null;
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == formName);
+                if (form == null) return;
+                timer.Stop();
+                try { act(form); }
+                catch (Exception x) { failure = x; }
+                done = true;
+                seen.UnionWith(Application.OpenForms.Cast<Form>());
+                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+                    f.Close();
+            };
+            boxes.Start();
+            timer.Start();
+            try { start(); }
+            finally
+            {
+                timer.Dispose();
+                boxes.Dispose();
+                foreach (Form f in seen)
+                    f.Dispose();
+            }
+            if (failure != null) throw new Exception("in " + formName + ": " + failure.Message + " (messages: " + string.Join(" | ", messages) + ")", failure);
+            Assert.True(done, formName + " did not open (messages: " + string.Join(" | ", messages) + ")");
+        }
+
+        private static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static void Set(object owner, string field, object value)
+        {
+            owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(owner, value);
+        }
+
+        private static object Call(object owner, string method, params object[] args)
+        {
+            try
+            {
+                return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+            }
+            catch (TargetInvocationException x) { throw x.InnerException; }
+        }
+    }
+}
