@@ -386,12 +386,12 @@ namespace DebenuPDFLibraryDLL1111
 
         // ---- custom printing ----
 
-        /// <summary>The installed printers' names, separated by commas.</summary>
+        /// <summary>The installed printers' names, each in double quotes, separated by commas.</summary>
         public string GetPrinterNames()
         {
             try
             {
-                return string.Join(",", PrinterSettings.InstalledPrinters.Cast<string>());
+                return string.Join(",", PrinterSettings.InstalledPrinters.Cast<string>().Select(n => "\"" + n + "\""));
             }
             catch (Exception)
             {

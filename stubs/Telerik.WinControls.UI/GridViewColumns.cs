@@ -419,9 +419,15 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>The grid's settings, columns and sorting; its switches are the hosted grid's.</summary>
-    public class GridViewTemplate
+    public class GridViewTemplate : ISupportInitialize
     {
         private readonly RadGridView owner;
+
+        // The designer brackets the template's settings with these; they take effect at once.
+        void ISupportInitialize.BeginInit() { }
+
+        void ISupportInitialize.EndInit() { }
+
         private GridViewAutoSizeColumnsMode autoSizeColumnsMode;
 
         internal GridViewTemplate(RadGridView owner)

@@ -170,7 +170,7 @@ namespace ArchivingIntegrationDll
                 e.Rows[0].Cells["FlagNew"].Value = 1;
                 e.Rows[0].Cells["Delete"].Value = Del;
 
-                NewlyAddedAnnotation.Add(e.Rows[0].Cells["Number"].Value, e.Rows[0].Cells["AnnotationText"].Value.ToString());
+                NewlyAddedAnnotation.Add(e.Rows[0].Cells["Number"].Value.ToString(), e.Rows[0].Cells["AnnotationText"].Value.ToString());
                 NewAnnotations.Add(e.Rows[0].Cells["AnnotationText"].Value.ToString());
 
             }
@@ -204,7 +204,7 @@ namespace ArchivingIntegrationDll
                 {
                     // The Number value is read before the row is deleted, so the hashtable entry
                     // is removed while the cell still exists.
-                    NewlyAddedAnnotation.Remove(e.Row.Cells["Number"].Value);
+                    NewlyAddedAnnotation.Remove(e.Row.Cells["Number"].Value.ToString());
                     e.Row.Delete();
                 }
             }

@@ -7,7 +7,7 @@ using System.Data;
 
 namespace ArchivingIntegrationDll
 {
-    partial class ArchiveMessageBox : Form
+    public partial class ArchiveMessageBox : Form
     {
         /// <summary>
         /// Only one dialog is tracked at a time: each Show replaces this field, and the handlers

@@ -288,7 +288,7 @@ namespace ArchivingIntegrationDll
                                     // exception dialog is shown.
                                     if (e.Message.Contains("server was not found"))
                                     {
-                                        if (ArchiveMessageBox.Show("تعذر الاتصال ، عنوان الخادم غير موجود او لا يمكن الوصول اليه هل تريد تغيير الاعدادات", "خطأ في الاتصال", "نعم", "لا") == DialogResult.Yes)
+                                        if (ArchiveMessageBox.Show("خطأ في الاتصال", "تعذر الاتصال ، عنوان الخادم غير موجود او لا يمكن الوصول اليه هل تريد تغيير الاعدادات", "نعم", "لا") == DialogResult.Yes)
                                         {
                                             // Only this branch retries after the user edits
                                             // settings. For the other errors, and when the user
@@ -894,6 +894,9 @@ namespace ArchivingIntegrationDll
                                         isDownload, isPrint, isSendEmail);
 
 
+                                    // The silent save runs with no form shown, so the start-up that the form's Load timer
+                                    // runs (which sets show) runs here first.
+                                    if (IntegMood == "ADD" && _SaveMood == SaveMood.Silent.ToString()) { ArchiveDoc.Init(); ArchiveDoc.loaddd(); }
                                     FileSave x = new FileSave();
                                     // When ImportDoc sets show to false, no save happens and an
                                     // empty FileSave is returned.
@@ -902,7 +905,7 @@ namespace ArchivingIntegrationDll
                                         // In silent ADD mode the save handler is invoked directly
                                         // with no dialog, and only when showNewVersion is set.
                                         // Otherwise the result stays empty.
-                                        if (_SaveMood.Equals(SaveMood.Silent.ToString()) && IntegMood == "ADD")
+                                        if (IntegMood == "ADD" && _SaveMood.Equals(SaveMood.Silent.ToString()))
                                         {
                                             if (ArchiveDoc.showNewVersion == true)
                                             {
@@ -1101,10 +1104,13 @@ namespace ArchivingIntegrationDll
                                         _SaveMood,
                                         _isDownload, _isPrint, _isSendEmail);
                                     
+                                    // The silent save runs with no form shown, so the start-up that the form's Load timer
+                                    // runs (which sets show) runs here first.
+                                    if (IntegMood == "ADD" && _SaveMood == SaveMood.Silent.ToString()) { ArchiveDoc.Init(); ArchiveDoc.loaddd(); }
                                     FileSave x = new FileSave();
                                     if (ArchiveDoc.show == true)
                                     {
-                                        if (_SaveMood.Equals(SaveMood.Silent.ToString()) && IntegMood == "ADD")
+                                        if (IntegMood == "ADD" && _SaveMood.Equals(SaveMood.Silent.ToString()))
                                         {
                                             if (ArchiveDoc.showNewVersion == true)
                                             {
@@ -1478,6 +1484,9 @@ namespace ArchivingIntegrationDll
                 // is "Append". The master and sub keys are empty because the file ID identifies
                 // the target.
                 ArchiveDoc = new ImportDoc(Position,IntegFileID, "", "", ThirdPartyUserId, FileToAppendPath, "Append",_SaveMood, false, false, false);
+                // The silent save runs with no form shown, so the start-up that the form's Load timer
+                // runs (which sets show) runs here first.
+                if (_SaveMood == SaveMood.Silent.ToString()) { ArchiveDoc.Init(); ArchiveDoc.loaddd(); }
                 FileSave x = new FileSave();
                 if (ArchiveDoc.show == true)
                 {

@@ -7,7 +7,7 @@ using DebenuPDFLibraryDLL1111;
 
 namespace ArchivingIntegrationDll
 {
-    internal partial class PrintingSettings : Form
+    public partial class PrintingSettings : Form
     {
         PDFLibrary PDFDoc = new PDFLibrary("");
         PrinterSettings Ps = new PrinterSettings();
@@ -151,7 +151,7 @@ namespace ArchivingIntegrationDll
                         Properties.Settings.Default.PrinterDuplex = (rddl_Duplex.SelectedIndex + 1);
                         Properties.Settings.Default.Save();
 
-                        if (string.IsNullOrEmpty(Properties.Settings.Default.PrinterName))
+                        if (!string.IsNullOrEmpty(Properties.Settings.Default.PrinterName))
                         {
                             Util.isPrinterSelected = true;
                         }

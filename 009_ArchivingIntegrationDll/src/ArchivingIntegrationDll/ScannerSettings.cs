@@ -111,8 +111,7 @@ namespace ArchivingIntegrationDll
             {
                 try
                 {
-                    // Used when the PDF resolution box is empty; the same value is stored both as
-                    // ScannerDPI and as PdfRes.
+                    // Used when the PDF resolution box is empty; stored as PdfRes.
                     int Res = 100;
                     if (!string.IsNullOrEmpty(rdsp_PdfRes.Text))
                     {
@@ -125,7 +124,7 @@ namespace ArchivingIntegrationDll
                     if (rddl_ScannerName.Items.Count > 0)
                     {
                         Properties.Settings.Default.ScannerNameIndex = rddl_ScannerName.SelectedIndex;
-                        Properties.Settings.Default.ScannerDPI = Res;
+                        Properties.Settings.Default.ScannerDPI = Convert.ToInt32(rddl_ScanerDpi.Text);
                         Properties.Settings.Default.ScannerColor = rddl_ScannerColor.SelectedIndex;
                         // Index 0 maps to false (single-sided) and 1 to true (duplex); this
                         // depends on the order of items added in FIllRadLists.
@@ -452,8 +451,8 @@ namespace ArchivingIntegrationDll
                 tbx_PortNum.Enabled = false;
                 tbx_timeout.Enabled = false;
                 btn_SearchPorts.Enabled = false;
-                // Removing and re-adding the Click handler on each toggle keeps at most one extra
-                // subscription beside the one added by the designer.
+                // Removed here and removed before it is added again, so the Click handler is
+                // attached at most once.
                 rdb_remote.Click -= new EventHandler(rdb_remote_Click);
             }
             else
@@ -461,6 +460,7 @@ namespace ArchivingIntegrationDll
                 tbx_PortNum.Enabled = true;
                 tbx_timeout.Enabled = true;
                 btn_SearchPorts.Enabled = true;
+                rdb_remote.Click -= new EventHandler(rdb_remote_Click);
                 rdb_remote.Click += new EventHandler(rdb_remote_Click);
             }
         }

@@ -190,6 +190,7 @@ namespace ArchivingIntegrationDll
             Password = tbx_Password.Text;
 
             AddServerIPToFile(serverIP);
+            SaveCon2();
             // Yes rather than OK, so FormClosing lets the form close and the caller can tell that
             // a save took place.
             DialogResult = DialogResult.Yes;

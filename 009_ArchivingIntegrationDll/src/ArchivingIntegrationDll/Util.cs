@@ -172,9 +172,9 @@ namespace ArchivingIntegrationDll
         /// <summary>An open connection to the archive database with the connection settings.</summary>
         public static ELNONO_Connection OpenConnection()
         {
-            ELNONO_Connection con = new ELNONO_Connection(GetConnectionSettings());
-            con.Open();
-            return con;
+            // The connection opens with its first command (ELNONO_Connection opens itself), so a
+            // form that holds one opens with no server and meets the error where it first reads.
+            return new ELNONO_Connection(GetConnectionSettings());
         }
 
         /// <summary>The database server's clock (the Messages time query, last row).</summary>

@@ -245,7 +245,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
 
         }
 
-        private void loaddd()
+        internal void loaddd()
         {
             // All loading is skipped unless show is true. The attachment table and the class
             // fields are built only when scanMode is 1.

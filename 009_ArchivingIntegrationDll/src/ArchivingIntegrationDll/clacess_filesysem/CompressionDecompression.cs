@@ -5,7 +5,7 @@ using ICSharpCode.SharpZipLib.GZip;
 
 namespace ArchivingIntegrationDll.clacess_filesysem
 {
-    class CompressionDecompression
+    public class CompressionDecompression
     {
 
 

@@ -6,7 +6,7 @@ using System.Security.Cryptography;
 
 namespace ArchivingIntegrationDll.clacess_filesysem
 {
-    class EncryptionDycription
+    public class EncryptionDycription
     {
         public EncryptionDycription()
         {

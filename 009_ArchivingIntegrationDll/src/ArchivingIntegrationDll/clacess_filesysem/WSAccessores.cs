@@ -114,7 +114,7 @@ namespace ArchivingIntegrationDll.clacess_filesysem
                         buffer = newBuffer;
                     }
                     if (!client.UploadFile(FinalPath, buffer, Offset) // Invoke WS
-                        ) break; //Exit while() if upload falied
+                        ) { UploadSucc = "False"; break; } //Exit while() if upload falied
 
                     Offset += readed; //Increment Offset by chunk size
 
