@@ -1,0 +1,298 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ArchivingIntegrationDll;
+using ArchivingIntegrationDll.clacess_filesysem;
+using DebenuPDFLibraryDLL1111;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>The jobs of 009 that run with no archive database.</summary>
+    public class ArchivingJobsTests
+    {
+        private static readonly Assembly Part = typeof(ArchivingIntegration).Assembly;
+
+        private static Type T(string name)
+        {
+            return Part.GetType("ArchivingIntegrationDll." + name, true);
+        }
+
+        private static object Get(object o, string field)
+        {
+            return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        private static object Call(object o, string method, params object[] args)
+        {
+            Type type = o as Type ?? o.GetType();
+            return type.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public,
+                null, args.Select(a => a == null ? typeof(object) : a.GetType()).ToArray(), null)
+                .Invoke(o is Type ? null : o, args);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs the body in a new folder as the current directory, with the placeholders the forms
+        /// load from there; a path the code writes with backslashes is one file name under Mono.
+        /// </summary>
+        private static void InTempFolder(Action<string> body)
+        {
+            string old = Directory.GetCurrentDirectory();
+            string dir = Path.Combine(Path.GetTempPath(), "archiving-jobs-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string file in Directory.GetFiles(Path.Combine(bin, "Integration"), "*.png", SearchOption.AllDirectories))
+            {
+                string relative = file.Substring(bin.TrimEnd('/').Length + 1);
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, relative)));
+                File.Copy(file, Path.Combine(dir, relative), true);
+                // Mono's file API would map the backslashes; cp writes the name as it is
+                System.Diagnostics.Process.Start("cp", "\"" + file + "\" \"" + Path.Combine(dir, relative.Replace('/', '\\')) + "\"").WaitForExit();
+            }
+            File.Copy(Path.Combine(bin, "EmptyPDF.pdf"), Path.Combine(dir, "EmptyPDF.pdf"));
+            Directory.SetCurrentDirectory(dir);
+            try
+            {
+                body(dir);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(old);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>Runs the body while a timer hands each open form to onForm (by default: closes it).</summary>
+        private static void WithDialogs(Action body, Action<Form> onForm = null)
+        {
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    (onForm ?? (x => x.Close()))(f);
+            };
+            timer.Start();
+            try
+            {
+                body();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+        }
+
+        [Fact]
+        public void ConnectionSettingsSavedAreTheOnesLoginReads()
+        {
+            InTempFolder(dir =>
+            {
+                Form form = (Form)Activator.CreateInstance(T("UsersOptions"));
+                ((TextBox)Get(form, "txb_serverIP")).Text = "127.0.0.1";
+                ((TextBox)Get(form, "tbx_InstanceNAme")).Text = "SQLEXPRESS";
+                ((TextBox)Get(form, "tbx_DataBaseName")).Text = "Archive";
+                ((TextBox)Get(form, "tbx_UserName")).Text = "archiver";
+                ((TextBox)Get(form, "tbx_Password")).Text = "secret";
+                WithDialogs(() => Click(form, "btn_sendToAdmin_Click"));
+                Assert.Equal(DialogResult.Yes, form.DialogResult);
+                // both files written: the server file and the encrypted sign-in that Login needs
+                Assert.Equal(@"Server=127.0.0.1\SQLEXPRESS;DataBase=Archive;User ID=archiver;Password=secret;",
+                    Call(T("Util"), "GetConnectionSettings"));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void ScannerSettingsSaveTheRemoteGatewayAndDpi()
+        {
+            FieldInfo role = T("Util").GetField("loginUserRoleIndex");
+            object oldRole = role.GetValue(null);
+            role.SetValue(null, 0); // an administrator: no settings lookup in the database
+            try
+            {
+                InTempFolder(dir =>
+                {
+                    using (Form form = (Form)Activator.CreateInstance(T("ScannerSettings")))
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        // the TWAIN stand-in lists no source on this machine
+                        Assert.Equal(0, ((Telerik.WinControls.UI.RadDropDownList)Get(form, "rddl_ScannerName")).Items.Count);
+                        ((RadioButton)Get(form, "rdb_remote")).Checked = true;
+                        ((TextBox)Get(form, "tbx_PortNum")).Text = "5150";
+                        ((TextBox)Get(form, "tbx_timeout")).Text = "20";
+                        WithDialogs(() => Click(form, "tsbSave_Click"));
+                        object settings = Part.GetType("ArchivingIntegrationDll.Properties.Settings", true)
+                            .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
+                        Func<string, object> saved = name => settings.GetType().GetProperty(name).GetValue(settings);
+                        Assert.Equal(true, saved("IsRemote"));
+                        Assert.Equal(5150, saved("PortNumber"));
+                        Assert.Equal(20, saved("TimeOut"));
+                        form.Close();
+                    }
+                });
+            }
+            finally
+            {
+                role.SetValue(null, oldRole);
+            }
+        }
+
+        [Fact]
+        public void FeederDialogRefusesAnInvalidPageCount()
+        {
+            using (Form dialog = (Form)Activator.CreateInstance(T("FeederScanDialog")))
+            {
+                TextBox count = (TextBox)Get(dialog, "tbx_pagesCount");
+                foreach (string bad in new[] { "abc", "0", "-2" })
+                {
+                    count.Text = bad;
+                    bool ok = true;
+                    WithDialogs(() => ok = (bool)Call(dialog, "ValidateNumber"));
+                    Assert.False(ok);
+                }
+                count.Text = "3";
+                Assert.True((bool)Call(dialog, "ValidateNumber"));
+                Assert.Equal(3, Call(dialog, "GetNumberValue"));
+            }
+        }
+
+        [Fact]
+        public void ArchiveMessageBoxShowsTitleTextButtonsAndAnswers()
+        {
+            string title = null, text = null, yes = null;
+            DialogResult answer = DialogResult.None;
+            WithDialogs(() => answer = ArchiveMessageBox.Show("Title", "Save the document?", "Save", "Keep"), box =>
+            {
+                title = ((Control)Get(box, "btn_msgTitle")).Text;
+                text = ((Control)Get(box, "btn_msgText")).Text;
+                Button ok = (Button)Get(box, "btn_yes");
+                yes = ok.Text;
+                ok.PerformClick();
+            });
+            Assert.Equal(DialogResult.Yes, answer);
+            Assert.Equal("Title", title);
+            Assert.Equal("Save the document?", text);
+            Assert.Equal("Save", yes);
+            WithDialogs(() => answer = ArchiveMessageBox.Show("Title", "Save the document?", "Save", "Keep"),
+                box => ((Button)Get(box, "btn_No")).PerformClick());
+            Assert.Equal(DialogResult.No, answer);
+        }
+
+        [Fact]
+        public void AlertFormShowsTheDocumentBuildingProgress()
+        {
+            using (Form alert = (Form)Activator.CreateInstance(T("Scanning.AlertForm"), 3))
+            {
+                alert.Show();
+                alert.GetType().GetProperty("ProgressValue").SetValue(alert, 40);
+                alert.GetType().GetProperty("Message").SetValue(alert, "page 2");
+                Assert.Equal("انشاء الوثيقة", alert.Text);
+                Assert.Equal(40, ((ProgressBar)Get(alert, "progressBar1")).Value);
+                Assert.Equal("page 2", ((Label)Get(alert, "lbl_value")).Text);
+                alert.Close();
+            }
+        }
+
+        [Fact]
+        public void StoredFileIsCompressedAndComesBackTheSame()
+        {
+            InTempFolder(dir =>
+            {
+                byte[] original = Enumerable.Range(0, 50000).Select(i => (byte)(i * 7 % 251)).ToArray();
+                File.WriteAllBytes("doc.enc", original);
+                string compressed = new CompressionDecompression().CompressFile("doc.enc", "doc.enc");
+                Assert.True(new FileInfo(compressed).Length < original.Length);
+                new CompressionDecompression().Extract(compressed, "back.enc");
+                Assert.Equal(original, File.ReadAllBytes("back.enc"));
+                // Encryption waits for a full collection first, which Mono 6.8 does not implement
+                Assert.Throws<NotImplementedException>(() => new EncryptionDycription().Encryption("doc.enc", "doc.aes"));
+            });
+        }
+
+        private static int Pages(string pdf)
+        {
+            PDFLibrary lib = new PDFLibrary("");
+            lib.LoadFromFile(pdf, "");
+            return lib.PageCount();
+        }
+
+        [Fact]
+        public void UtilBuildsAppendsAndDeletesPdfPages()
+        {
+            InTempFolder(dir =>
+            {
+                Directory.CreateDirectory("scan");
+                for (int i = 0; i < 2; i++)
+                    using (Bitmap page = new Bitmap(60, 80))
+                        page.Save(Path.Combine("scan", i + ".jpg"), ImageFormat.Jpeg);
+                Type util = T("Util");
+                util.GetField("UserId").SetValue(null, 7);
+                Call(util, "CreatePDF", "scan", "out");
+                Assert.Equal(2, Pages(Path.Combine("out", "7.pdf")));
+                Call(util, "Append_File", Path.Combine("out", "7.pdf"), "EmptyPDF.pdf", "final");
+                Assert.Equal(3, Pages(Path.Combine("final", "Final7.pdf")));
+                File.Copy(Path.Combine("final", "Final7.pdf"), "three.pdf");
+                Call(util, "Append_page", "three.pdf", "scan", "final", 1);
+                Assert.Equal(5, Pages(Path.Combine("final", "Final7.pdf")));
+                Call(util, "Delete_page", "three.pdf", "", "final", 3);
+                Assert.Equal(2, Pages(Path.Combine("final", "Final7.pdf")));
+            });
+        }
+
+        [Fact]
+        public void ImportDocOpensLaidOutAsArchiveDocumentBuildsIt()
+        {
+            InTempFolder(dir =>
+            {
+                Type type = Part.GetType("ArchivingIntegrationDll.ImportAndExport.ImportDoc", true);
+                using (Form form = (Form)Activator.CreateInstance(type, 1, 0, "M1", "", 5, "", "ADD", "Normal", false, false, false))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    ((Timer)Get(form, "tttt")).Stop(); // its Load timer would reach the database
+                    Control dock = (Control)Get(form, "radDock1");
+                    Assert.True(dock.Width > 400 && dock.Height > 300);
+                    Assert.True(((Control)Get(form, "gbx_docInfo")).Visible);
+                    form.Hide();
+                }
+            });
+        }
+
+        [Fact]
+        public void AnnotationsAndAttachmentsOpenAndEmailMeetsTheDatabaseOnLoad()
+        {
+            InTempFolder(dir =>
+            {
+                // Annnotations looks up the signed-in user's name in the archive database as it is made
+                Exception made = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(T("Annnotations"), new Hashtable()));
+                Assert.IsType<InvalidOperationException>(made.InnerException);
+                using (EmailAttachments attachments = new EmailAttachments())
+                {
+                    attachments.Show();
+                    Application.DoEvents();
+                    Assert.True(attachments.ClientSize.Width > 200);
+                    attachments.Close();
+                }
+                using (SendEmail email = new SendEmail(new DataTable(), 1))
+                {
+                    Assert.Throws<InvalidOperationException>(() => email.Show());
+                }
+                // PreviewDoc reads the user's tool rights in its constructor
+                Exception ex = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(T("PreviewDoc"), 1, 1));
+                Assert.IsType<InvalidOperationException>(ex.InnerException);
+            });
+        }
+    }
+}
