@@ -15,6 +15,7 @@ using Xunit;
 namespace Program.Tests
 {
     /// <summary>The jobs of 009 that run with no archive database.</summary>
+    [Collection("Archiving: the current folder is the process's")]
     public class ArchivingJobsTests
     {
         private static readonly Assembly Part = typeof(ArchivingIntegration).Assembly;
@@ -287,7 +288,9 @@ namespace Program.Tests
                 }
                 using (SendEmail email = new SendEmail(new DataTable(), 1))
                 {
-                    Assert.Throws<InvalidOperationException>(() => email.Show());
+                    // its Load reads the user's e-mail accounts from the archive database
+                    Exception load = Assert.Throws<TargetInvocationException>(() => Click(email, "SendEmail_Load"));
+                    Assert.IsType<InvalidOperationException>(load.InnerException);
                 }
                 // PreviewDoc reads the user's tool rights in its constructor
                 Exception ex = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(T("PreviewDoc"), 1, 1));

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Program.Tests
 {
+    [Collection("Archiving: the current folder is the process's")]
     public class ArchivingTests
     {
         /// <summary>Runs the body in a new empty folder as the current directory (the part reads Connection\ there).</summary>
