@@ -21,7 +21,7 @@ namespace ArchivingIntegrationDll
     /// The part's shared state (signed-in user, language, rights, printer and scanner state) and its
     /// database, log, PDF, viewer and file helpers.
     /// </summary>
-    internal static class Util
+    public static class Util
     {
         #region State
 
