@@ -115,6 +115,26 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ConnectionTestRefusesMissingFields()
+        {
+            InTempFolder(dir =>
+            {
+                using (Form form = (Form)Activator.CreateInstance(T("UsersOptions")))
+                {
+                    int shown = 0;
+                    WithDialogs(() => Click(form, "tsmi_TestConnection_Click"), box => { shown++; box.Close(); });
+                    Assert.Equal(1, shown); // no server name: refused before connecting
+                    ((TextBox)Get(form, "txb_serverIP")).Text = "127.0.0.1";
+                    ((TextBox)Get(form, "tbx_InstanceNAme")).Text = "SQLEXPRESS";
+                    ((TextBox)Get(form, "tbx_DataBaseName")).Text = "Archive";
+                    shown = 0;
+                    WithDialogs(() => Click(form, "tsmi_TestConnection_Click"), box => { shown++; box.Close(); });
+                    Assert.Equal(1, shown); // no database user: refused too
+                }
+            });
+        }
+
+        [Fact]
         public void ScannerSettingsSaveTheRemoteGatewayAndDpi()
         {
             FieldInfo role = T("Util").GetField("loginUserRoleIndex");
