@@ -250,7 +250,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void UtilBuildsAppendsAndDeletesPdfPages()
+        public void UtilBuildsAppendsDeletesAndRotatesPdfPages()
         {
             InTempFolder(dir =>
             {
@@ -269,6 +269,19 @@ namespace Program.Tests
                 Assert.Equal(5, Pages(Path.Combine("final", "Final7.pdf")));
                 Call(util, "Delete_page", "three.pdf", "", "final", 3);
                 Assert.Equal(2, Pages(Path.Combine("final", "Final7.pdf")));
+                // rotation turns the viewer's current page a quarter, saved with the document
+                using (var viewer = new AxDPVActiveXLib.AxDPVActiveX())
+                {
+                    viewer.OpenFile(Path.Combine("out", "7.pdf"));
+                    Util.RotatePage(viewer);
+                    Util.RotatePage(viewer);
+                    Assert.Equal(180, viewer.DQPLPageRotation());
+                    viewer.DQPLSaveToFile("turned.pdf");
+                }
+                PDFLibrary turned = new PDFLibrary("");
+                turned.LoadFromFile("turned.pdf", "");
+                turned.SelectPage(1);
+                Assert.Equal(180, turned.PageRotation());
             });
         }
 
