@@ -76,6 +76,9 @@ namespace SmtpServer
             catch (ObjectDisposedException)
             {
             }
+            catch (InvalidOperationException)
+            {
+            }
         }
 
         private void Serve(TcpClient client)

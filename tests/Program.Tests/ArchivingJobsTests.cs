@@ -237,8 +237,6 @@ namespace Program.Tests
                 Assert.True(new FileInfo(compressed).Length < original.Length);
                 new CompressionDecompression().Extract(compressed, "back.enc");
                 Assert.Equal(original, File.ReadAllBytes("back.enc"));
-                // Encryption waits for a full collection first, which Mono 6.8 does not implement
-                Assert.Throws<NotImplementedException>(() => new EncryptionDycription().Encryption("doc.enc", "doc.aes"));
             });
         }
 
