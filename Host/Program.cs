@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Newtonsoft.Json;
 
 namespace Host
@@ -25,9 +26,23 @@ namespace Host
             }
             try
             {
-                object result = Call(args[0], args[1], args.Skip(2).ToArray());
-                if (result != null)
-                    Console.WriteLine(Show(result));
+                // Calls joined by "+" go to one object in turn, as a host calls a stateful class:
+                // Host.exe <class> <method> [args] + <method> [args] ...
+                object target = null;
+                int start = 1;
+                while (start < args.Length)
+                {
+                    int end = Array.IndexOf(args, "+", start);
+                    if (end < 0) end = args.Length;
+                    object result = Call(args[0], args[start], args.Skip(start + 1).Take(end - start - 1).ToArray(), ref target);
+                    if (result != null)
+                        Console.WriteLine(Show(result));
+                    start = end + 1;
+                }
+                // A form the call showed without waiting runs until the user closes it.
+                Form open;
+                while ((open = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible)) != null)
+                    Application.Run(open);
                 return 0;
             }
             catch (TargetInvocationException ex)
@@ -38,6 +53,13 @@ namespace Host
         }
 
         public static object Call(string className, string methodName, string[] arguments)
+        {
+            object target = null;
+            return Call(className, methodName, arguments, ref target);
+        }
+
+        /// <summary>Calls the method on target, creating the object first when target is null.</summary>
+        public static object Call(string className, string methodName, string[] arguments, ref object target)
         {
             Type type = FindType(className);
             MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
@@ -54,8 +76,9 @@ namespace Host
             for (int i = 0; i < parameters.Length; i++)
                 values[i] = i < arguments.Length ? Convert(arguments[i], parameters[i].ParameterType) : parameters[i].DefaultValue;
 
-            object target = method.IsStatic ? null : Activator.CreateInstance(type);
-            return method.Invoke(target, values);
+            if (!method.IsStatic && target == null)
+                target = Activator.CreateInstance(type);
+            return method.Invoke(method.IsStatic ? null : target, values);
         }
 
         private static Type FindType(string className)

@@ -1566,7 +1566,7 @@ namespace CyteRo
                 c2.RequestReason = Reason;
                 var jsonData = Newtonsoft.Json.JsonConvert.SerializeObject(c2);
 
-                var url = "http://crmapi.example:5000/api/Utilities/UtilityRequest?UtilityId=" + UtilId + "&HaspId=" + HaspId + "&ApplicantName=" + Applicant + "&RequestReason=" + Reason;
+                var url = Properties.Settings.Default.CrmApi + "/api/Utilities/UtilityRequest?UtilityId=" + UtilId + "&HaspId=" + HaspId + "&ApplicantName=" + Applicant + "&RequestReason=" + Reason;
                 System.Net.HttpWebRequest httpRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(new System.Uri(url));
                 httpRequest.Accept = "application/json";
                 httpRequest.ContentType = "application/json";
@@ -1619,7 +1619,7 @@ namespace CyteRo
                 c2.RequestId = int.Parse(RequestId);
                 var jsonData = Newtonsoft.Json.JsonConvert.SerializeObject(c2);
 
-                var url = "http://crmapi.example:5000/api/Utilities/CheckRequestStatus?RequestId=" + RequestId;
+                var url = Properties.Settings.Default.CrmApi + "/api/Utilities/CheckRequestStatus?RequestId=" + RequestId;
                 System.Net.HttpWebRequest httpRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(new System.Uri(url));
                 httpRequest.Accept = "application/json";
                 httpRequest.ContentType = "application/json";
@@ -1669,7 +1669,7 @@ namespace CyteRo
                 c2.RequestId = int.Parse(RequestId);
                 var jsonData = Newtonsoft.Json.JsonConvert.SerializeObject(c2);
 
-                var url = "http://tms.example/api/Utilities/CancelRequest?RequestId=" + RequestId;
+                var url = Properties.Settings.Default.CrmCancelApi + "/api/Utilities/CancelRequest?RequestId=" + RequestId;
                 System.Net.HttpWebRequest httpRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(new System.Uri(url));
                 httpRequest.Accept = "application/json";
                 httpRequest.ContentType = "application/json";

@@ -1,164 +1,134 @@
-// Stand-in for Microsoft Word's interop assembly (Microsoft.Office.Interop.Word), a host program
-// that no registry serves and that is not on this machine. The application object can be made and
-// set up, but opening a document fails as it does where Word is missing (a COMException), so the
-// callers take their own error path; the document calls exist for the types only. It serves the
-// calls of 009 (ArchivingIntegrationDll) and of the tool DLL (CyteRo: find and replace in a
-// template, page setup, printing).
+// Stand-in for Microsoft Word's COM automation (Microsoft.Office.Interop.Word), a host program
+// that cannot run here. It holds only the members the tool DLL calls and lets the code's path
+// run to its end on a text-based document (RTF, plain text, HTML): Open reads it, Find.Execute
+// with Replace replaces the words in the active document, Save and Close(true) write it back,
+// and PrintOut, with no printer here, says on the error output what it would print where.
 using System;
-using System.Runtime.InteropServices;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Microsoft.Office.Interop.Word
 {
-    public enum WdSaveFormat
-    {
-        wdFormatDocument = 0,
-        wdFormatPDF = 17,
-        wdFormatXPS = 18,
-    }
-
     public enum WdFindWrap { wdFindStop = 0, wdFindContinue = 1, wdFindAsk = 2 }
     public enum WdReplace { wdReplaceNone = 0, wdReplaceOne = 1, wdReplaceAll = 2 }
     public enum WdOrientation { wdOrientPortrait = 0, wdOrientLandscape = 1 }
 
-    public enum WdSaveOptions
+    public class Application
     {
-        wdPromptToSaveChanges = -2,
-        wdSaveChanges = -1,
-        wdDoNotSaveChanges = 0,
+        internal Document Active;
+
+        public Application()
+        {
+            Documents = new Documents(this);
+            Selection = new Selection(this);
+        }
+
+        public bool Visible { get; set; }
+        public string ActivePrinter { get; set; } = "default printer";
+        public Documents Documents { get; }
+        public Selection Selection { get; }
+        public void Quit() { }
     }
 
-    public interface _Application
+    public class Documents
     {
-        bool Visible { get; set; }
+        private readonly Application app;
+        internal Documents(Application app) { this.app = app; }
 
-        Documents Documents { get; }
-
-        void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument);
-    }
-
-    public interface Documents
-    {
-        Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly,
-            ref object AddToRecentFiles, ref object PasswordDocument, ref object PasswordTemplate,
-            ref object Revert, ref object WritePasswordDocument, ref object WritePasswordTemplate,
-            ref object Format, ref object Encoding, ref object Visible, ref object OpenAndRepair,
-            ref object DocumentDirection, ref object NoEncodingDialog, ref object XMLTransform);
-
-        Document Open(ref object FileName, object ConfirmConversions = null, object ReadOnly = null, object AddToRecentFiles = null,
+        public Document Open(ref object FileName, object ConfirmConversions = null, object ReadOnly = null, object AddToRecentFiles = null,
             object PasswordDocument = null, object PasswordTemplate = null, object Revert = null, object WritePasswordDocument = null,
             object WritePasswordTemplate = null, object Format = null, object Encoding = null, object Visible = null,
-            object OpenAndRepair = null, object DocumentDirection = null, object NoEncodingDialog = null, object XMLTransform = null);
+            object OpenAndRepair = null, object DocumentDirection = null, object NoEncodingDialog = null, object XMLTransform = null)
+        {
+            return app.Active = new Document(app, Path.GetFullPath((string)FileName));
+        }
 
-        Document Open(object FileName, object ConfirmConversions, object ReadOnly, object AddToRecentFiles,
+        public Document Open(object FileName, object ConfirmConversions, object ReadOnly, object AddToRecentFiles,
             object PasswordDocument, object PasswordTemplate, object Revert, object WritePasswordDocument,
             object WritePasswordTemplate, object Format, object Encoding, object Visible,
-            object OpenAndRepair, object DocumentDirection, object NoEncodingDialog, object XMLTransform);
+            object OpenAndRepair, object DocumentDirection, object NoEncodingDialog, object XMLTransform)
+        {
+            return Open(ref FileName);
+        }
     }
 
-    public interface _Document
+    public class Document
     {
-        void Activate();
+        private readonly Application app;
+        internal readonly string FileName;
+        internal string Text;
 
-        void SaveAs(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password,
-            ref object AddToRecentFiles, ref object WritePassword, ref object ReadOnlyRecommended,
-            ref object EmbedTrueTypeFonts, ref object SaveNativePictureFormat, ref object SaveFormsData,
-            ref object SaveAsAOCELetter, ref object Encoding, ref object InsertLineBreaks,
-            ref object AllowSubstitutions, ref object LineEnding, ref object AddBiDiMarks);
+        internal Document(Application app, string fileName)
+        {
+            this.app = app;
+            FileName = fileName;
+            Text = File.ReadAllText(fileName);
+        }
 
-        void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument);
+        public PageSetup PageSetup { get; } = new PageSetup();
+        public void Activate() { app.Active = this; }
+        public void Save() { File.WriteAllText(FileName, Text); }
 
-        void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null);
-
-        PageSetup PageSetup { get; }
-
-        void Save();
-
-        void PrintOut(object Background = null, object Append = null, object Range = null, object OutputFileName = null,
+        public void PrintOut(object Background = null, object Append = null, object Range = null, object OutputFileName = null,
             object From = null, object To = null, object Item = null, object Copies = null, object Pages = null,
             object PageType = null, object PrintToFile = null, object Collate = null, object FileName = null,
             object ActivePrinterMacGX = null, object ManualDuplexPrint = null, object PrintZoomColumn = null,
-            object PrintZoomRow = null, object PrintZoomPaperWidth = null, object PrintZoomPaperHeight = null);
+            object PrintZoomRow = null, object PrintZoomPaperWidth = null, object PrintZoomPaperHeight = null)
+        {
+            Console.Error.WriteLine("Word stand-in: print " + this.FileName + " (" + PageSetup.Orientation + ") on " + app.ActivePrinter);
+        }
+
+        public void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
+        {
+            if (SaveChanges is bool && (bool)SaveChanges) Save();
+            if (app.Active == this) app.Active = null;
+        }
     }
 
-    public interface PageSetup
+    public class PageSetup
     {
-        WdOrientation Orientation { get; set; }
+        public WdOrientation Orientation { get; set; }
     }
 
-    public interface Selection
+    public class Selection
     {
-        Find Find { get; }
+        internal Selection(Application app) { Find = new Find(app); }
+        public Find Find { get; }
     }
 
-    public interface Find
+    public class Find
     {
-        void ClearFormatting();
+        private readonly Application app;
+        internal Find(Application app) { this.app = app; }
 
-        bool Execute(object FindText = null, object MatchCase = null, object MatchWholeWord = null, object MatchWildcards = null,
+        public void ClearFormatting() { }
+
+        /// <summary>Replaces FindText by ReplaceWith in the active document (all or the first), as whole words when asked.</summary>
+        public bool Execute(object FindText = null, object MatchCase = null, object MatchWholeWord = null, object MatchWildcards = null,
             object MatchSoundsLike = null, object MatchAllWordForms = null, object Forward = null, object Wrap = null,
             object Format = null, object ReplaceWith = null, object Replace = null, object MatchKashida = null,
-            object MatchDiacritics = null, object MatchAlefHamza = null, object MatchControl = null);
-    }
-
-    public interface Document : _Document
-    {
-    }
-
-    /// <summary>Word's application object; with no Word installed, it opens nothing.</summary>
-    public class Application : _Application
-    {
-        private readonly Documents documents = new NoWordDocuments();
-
-        public bool Visible { get; set; }
-
-        public Documents Documents
+            object MatchDiacritics = null, object MatchAlefHamza = null, object MatchControl = null)
         {
-            get { return documents; }
-        }
-
-        public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
-        {
-        }
-
-        public void Quit()
-        {
-        }
-
-        /// <summary>No document is ever open, so there is no selection.</summary>
-        public Selection Selection
-        {
-            get { return null; }
-        }
-
-        public string ActivePrinter { get; set; }
-
-        private class NoWordDocuments : Documents
-        {
-            public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly,
-                ref object AddToRecentFiles, ref object PasswordDocument, ref object PasswordTemplate,
-                ref object Revert, ref object WritePasswordDocument, ref object WritePasswordTemplate,
-                ref object Format, ref object Encoding, ref object Visible, ref object OpenAndRepair,
-                ref object DocumentDirection, ref object NoEncodingDialog, ref object XMLTransform)
+            Document doc = app.Active;
+            if (doc == null || FindText == null) return false;
+            string pattern = Regex.Escape(Convert.ToString(FindText));
+            if (MatchWholeWord is bool && (bool)MatchWholeWord)
+                pattern = @"(?<![\p{L}\p{N}_])" + pattern + @"(?![\p{L}\p{N}_])";
+            Regex re = new Regex(pattern, MatchCase is bool && (bool)MatchCase ? RegexOptions.None : RegexOptions.IgnoreCase);
+            if (!re.IsMatch(doc.Text)) return false;
+            int mode = Replace == null ? 0 : Convert.ToInt32(Replace);
+            if (mode == 0) return true;
+            string with = Convert.ToString(ReplaceWith ?? "");
+            if (doc.FileName.EndsWith(".rtf", StringComparison.OrdinalIgnoreCase))
             {
-                // REGDB_E_CLASSNOTREG: the class Word registers is not there.
-                throw new COMException("Microsoft Word is not installed on this machine.", unchecked((int)0x80040154));
+                StringBuilder sb = new StringBuilder();
+                foreach (char c in with)
+                    sb.Append(c > 127 ? "\\u" + (short)c + "?" : c.ToString());
+                with = sb.ToString();
             }
-
-            public Document Open(ref object FileName, object ConfirmConversions = null, object ReadOnly = null, object AddToRecentFiles = null,
-                object PasswordDocument = null, object PasswordTemplate = null, object Revert = null, object WritePasswordDocument = null,
-                object WritePasswordTemplate = null, object Format = null, object Encoding = null, object Visible = null,
-                object OpenAndRepair = null, object DocumentDirection = null, object NoEncodingDialog = null, object XMLTransform = null)
-            {
-                throw new COMException("Microsoft Word is not installed on this machine.", unchecked((int)0x80040154));
-            }
-
-            public Document Open(object FileName, object ConfirmConversions, object ReadOnly, object AddToRecentFiles,
-                object PasswordDocument, object PasswordTemplate, object Revert, object WritePasswordDocument,
-                object WritePasswordTemplate, object Format, object Encoding, object Visible,
-                object OpenAndRepair, object DocumentDirection, object NoEncodingDialog, object XMLTransform)
-            {
-                throw new COMException("Microsoft Word is not installed on this machine.", unchecked((int)0x80040154));
-            }
+            doc.Text = re.Replace(doc.Text, m => with, mode == (int)WdReplace.wdReplaceOne ? 1 : -1);
+            return true;
         }
     }
 }

@@ -23,7 +23,8 @@ namespace ToolServers
         public static int Main(string[] args)
         {
             if (args.Length == 0) { Console.Error.WriteLine(Usage); return 2; }
-            int port = args.Length > 1 ? int.Parse(args[1]) : 0;
+            int port;
+            int.TryParse(args.Length > 1 ? args[1] : "", out port);
             string data = args.Length > 2 ? args[2] : args[0] + ".xml";
             switch (args[0])
             {

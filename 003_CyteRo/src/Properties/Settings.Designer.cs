@@ -2,8 +2,10 @@ namespace CyteRo.Properties {
     
     
     /// <summary>
-    /// The tool DLL's application settings: the address of the update web service (Service1).
-    /// The default points at this machine; the host's .config file may name another.
+    /// The tool DLL's application settings: the addresses of the update web service (Service1),
+    /// the POS online web service and the CRM API.
+    /// The web services' defaults point at this machine, the CRM API's at the hosts the code named;
+    /// the host's .config file may name others.
     /// </summary>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.10.0.0")]
@@ -34,6 +36,24 @@ namespace CyteRo.Properties {
         public string PelvalixIntegDll_PosOnlineWinService_PosService {
             get {
                 return ((string)(this["PelvalixIntegDll_PosOnlineWinService_PosService"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://crmapi.example:5000")]
+        public string CrmApi {
+            get {
+                return ((string)(this["CrmApi"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://tms.example")]
+        public string CrmCancelApi {
+            get {
+                return ((string)(this["CrmCancelApi"]));
             }
         }
     }
