@@ -27,14 +27,17 @@ namespace Host
             try
             {
                 // Calls joined by "+" go to one object in turn, as a host calls a stateful class:
-                // Host.exe <class> <method> [args] + <method> [args] ...
+                // Host.exe <class> <method> [args] + <method> [args] + sleep <seconds> + ...
                 object target = null;
                 int start = 1;
                 while (start < args.Length)
                 {
                     int end = Array.IndexOf(args, "+", start);
                     if (end < 0) end = args.Length;
-                    object result = Call(args[0], args[start], args.Skip(start + 1).Take(end - start - 1).ToArray(), ref target);
+                    // "sleep <seconds>" waits between calls, as a host waits for an answer it polls for.
+                    object result = args[start] == "sleep"
+                        ? Sleep(double.Parse(args[start + 1], CultureInfo.InvariantCulture))
+                        : Call(args[0], args[start], args.Skip(start + 1).Take(end - start - 1).ToArray(), ref target);
                     if (result != null)
                         Console.WriteLine(Show(result));
                     start = end + 1;
@@ -79,6 +82,12 @@ namespace Host
             if (!method.IsStatic && target == null)
                 target = Activator.CreateInstance(type);
             return method.Invoke(method.IsStatic ? null : target, values);
+        }
+
+        private static object Sleep(double seconds)
+        {
+            System.Threading.Thread.Sleep(TimeSpan.FromSeconds(seconds));
+            return null;
         }
 
         private static Type FindType(string className)
