@@ -12,7 +12,8 @@ namespace Host
     /// An example host: it does what the system's main application does with these parts, and no
     /// more. Host.exe &lt;full class name&gt; &lt;method&gt; [arguments...] creates the public class
     /// (or calls the static method), converts each argument to its parameter's type (JSON for a
-    /// struct or class), calls the method and prints what it returned.
+    /// struct or class), calls the method and prints what it returned. Calls joined by "+" go to
+    /// one object in turn; a form shown without waiting runs until it is closed.
     /// </summary>
     public static class Program
     {
