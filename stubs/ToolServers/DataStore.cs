@@ -22,8 +22,15 @@ namespace ToolServers
         {
             this.file = file;
             this.schema = schema;
-            SqliteFunction.RegisterFunction(typeof(LeftFunction));
+            lock (typeof(DataStore))
+                if (!leftRegistered)
+                {
+                    SqliteFunction.RegisterFunction(typeof(LeftFunction));
+                    leftRegistered = true;
+                }
         }
+
+        private static bool leftRegistered;
 
         /// <summary>Reads the file again if it changed since the last read; a missing file is empty data.</summary>
         public DataSet Load()
