@@ -3,7 +3,10 @@
 // run to its end on a text-based document (RTF, plain text, HTML): Open reads it, Find.Execute
 // with Replace replaces the words in the active document, Save and Close(true) write it back,
 // and PrintOut, with no printer here, says on the error output what it would print where.
+// Saving as PDF (the archiving part's conversion) needs Word's renderer: it fails with a
+// COMException, so that caller takes its own error path.
 using System;
+using System.Runtime.InteropServices;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -13,8 +16,28 @@ namespace Microsoft.Office.Interop.Word
     public enum WdFindWrap { wdFindStop = 0, wdFindContinue = 1, wdFindAsk = 2 }
     public enum WdReplace { wdReplaceNone = 0, wdReplaceOne = 1, wdReplaceAll = 2 }
     public enum WdOrientation { wdOrientPortrait = 0, wdOrientLandscape = 1 }
+    public enum WdSaveFormat { wdFormatPDF = 17 }
+    public enum WdSaveOptions { wdPromptToSaveChanges = -2, wdSaveChanges = -1, wdDoNotSaveChanges = 0 }
 
-    public class Application
+    public interface _Application
+    {
+        bool Visible { get; set; }
+        Documents Documents { get; }
+        void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument);
+    }
+
+    public interface _Document
+    {
+        void Activate();
+        void SaveAs(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password,
+            ref object AddToRecentFiles, ref object WritePassword, ref object ReadOnlyRecommended,
+            ref object EmbedTrueTypeFonts, ref object SaveNativePictureFormat, ref object SaveFormsData,
+            ref object SaveAsAOCELetter, ref object Encoding, ref object InsertLineBreaks,
+            ref object AllowSubstitutions, ref object LineEnding, ref object AddBiDiMarks);
+        void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument);
+    }
+
+    public class Application : _Application
     {
         internal Document Active;
 
@@ -29,6 +52,7 @@ namespace Microsoft.Office.Interop.Word
         public Documents Documents { get; }
         public Selection Selection { get; }
         public void Quit() { }
+        public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) { }
     }
 
     public class Documents
@@ -51,9 +75,18 @@ namespace Microsoft.Office.Interop.Word
         {
             return Open(ref FileName);
         }
+
+        public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly,
+            ref object AddToRecentFiles, ref object PasswordDocument, ref object PasswordTemplate,
+            ref object Revert, ref object WritePasswordDocument, ref object WritePasswordTemplate,
+            ref object Format, ref object Encoding, ref object Visible, ref object OpenAndRepair,
+            ref object DocumentDirection, ref object NoEncodingDialog, ref object XMLTransform)
+        {
+            return Open(ref FileName);
+        }
     }
 
-    public class Document
+    public class Document : _Document
     {
         private readonly Application app;
         internal readonly string FileName;
@@ -83,6 +116,22 @@ namespace Microsoft.Office.Interop.Word
         {
             if (SaveChanges is bool && (bool)SaveChanges) Save();
             if (app.Active == this) app.Active = null;
+        }
+
+        public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
+        {
+            Close(SaveChanges is WdSaveOptions ? (object)((WdSaveOptions)SaveChanges == WdSaveOptions.wdSaveChanges) : SaveChanges);
+        }
+
+        public void SaveAs(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password,
+            ref object AddToRecentFiles, ref object WritePassword, ref object ReadOnlyRecommended,
+            ref object EmbedTrueTypeFonts, ref object SaveNativePictureFormat, ref object SaveFormsData,
+            ref object SaveAsAOCELetter, ref object Encoding, ref object InsertLineBreaks,
+            ref object AllowSubstitutions, ref object LineEnding, ref object AddBiDiMarks)
+        {
+            if (FileFormat is WdSaveFormat && (WdSaveFormat)FileFormat == WdSaveFormat.wdFormatPDF)
+                throw new COMException("Word stand-in: converting a document to PDF needs Microsoft Word.");
+            File.WriteAllText((string)FileName, Text);
         }
     }
 
