@@ -19,6 +19,9 @@ namespace Program.Tests
         private const string Db = "pos";
         private readonly string folder;
         private readonly List<string> messages = new List<string>();
+        private readonly HashSet<string> seenNames = new HashSet<string>();
+        // windows closed as soon as they show (ones that the act opens modally)
+        private readonly HashSet<string> closeOnSight = new HashSet<string>();
 
         public PosDatabaseTests()
         {
@@ -149,6 +152,66 @@ namespace Program.Tests
             Assert.Empty(Rows("select * from campitem where CampaignCode = 'T0000004'"));
         }
 
+        // ---- the cashier (007) ----
+
+        private const string Stations = "[{\"Pos\":1,\"Dungle\":0,\"Name\":\"POS 1\",\"DataPath\":\"data\",\"DataBase\":\"" + Db +
+            "\",\"ServerName\":\"" + Server + "\",\"User1\":1,\"User2\":0,\"ComputerName\":\"\"}]";
+
+        // A cashier (password "secret"), the station and the cashier currency.
+        private static readonly string[] CashierRows =
+        {
+            "insert into pusers (ID, Code, Name, Password) values (1, 'U1', 'ali', '" + CashierDLL_Password("secret") + "')",
+            "insert into posstat (POS, Name, Store, PriceClass, MaxDiscount, MaxPayment, PrintCount, Printer) values (1, 'POS 1', 1, 0, 100, 100000, 1, 0)",
+            "insert into currency (Curr, Name, Pos) values ('JD', 'Dinar', 1)",
+            "insert into rates (Currency, Date, Rate) values ('JD', '2020-01-01', 1)",
+        };
+
+        [Fact]
+        public void LoginWithTheRightPasswordOpensTheCashier()
+        {
+            Fill(CashierRows);
+            // the cashier is closed once it shows; a supervisor's login it asks for is refused
+            closeOnSight.UnionWith(new[] { "frmCashier", "frmLogin" });
+            string message = null;
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+                message = Get<Label>(login, "lblMessage").Text;
+            });
+            Assert.Equal("", message);
+            Assert.Contains("frmCashier", seenNames);
+        }
+
+        [Fact]
+        public void LoginWithAWrongPasswordIsRefused()
+        {
+            Fill(CashierRows);
+            string message = null;
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "wrong";
+                Get<Button>(login, "btnOk").PerformClick();
+                message = Get<Label>(login, "lblMessage").Text;
+            });
+            Assert.Equal("اسم المستخدم او كلمة المرور غير صحيحة", message);
+            Assert.DoesNotContain("frmCashier", seenNames);
+        }
+
+        /// <summary>The stored form of a password: SHA-256 of its UTF-16 bytes in lower-case hex.</summary>
+        private static string CashierDLL_Password(string password)
+        {
+            using (var sha = System.Security.Cryptography.SHA256.Create())
+                return string.Concat(sha.ComputeHash(System.Text.Encoding.Unicode.GetBytes(password)).Select(b => b.ToString("x2")));
+        }
+
+        private void RunLogin(Action<Form> act)
+        {
+            RunForm("frmLoginCahier", act, () => CashierDLL.Startup.StartApp("", "", Directory.GetCurrentDirectory(), 0, "", "", Stations, "", ""));
+        }
+
         // ---- helpers ----
 
         /// <summary>Fills the first row of a campaign grid with an item, quantity 1, 20% off.</summary>
@@ -221,6 +284,9 @@ namespace Program.Tests
             boxes.Tick += (s, e) =>
             {
                 seen.UnionWith(Application.OpenForms.Cast<Form>());
+                seenNames.UnionWith(seen.Select(f => f.GetType().Name));
+                foreach (Form shown in Application.OpenForms.Cast<Form>().Where(f => closeOnSight.Contains(f.GetType().Name) && f.Visible).ToArray())
+                    shown.Close();
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
                 {
                     messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
