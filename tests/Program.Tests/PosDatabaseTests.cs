@@ -20,8 +20,9 @@ namespace Program.Tests
         private readonly string folder;
         private readonly List<string> messages = new List<string>();
         private readonly HashSet<string> seenNames = new HashSet<string>();
-        // windows closed as soon as they show (ones that the act opens modally)
-        private readonly HashSet<string> closeOnSight = new HashSet<string>();
+        // windows that the act opens modally: once one shows, its action runs and it is closed
+        private readonly Dictionary<string, Action<Form>> whenShown = new Dictionary<string, Action<Form>>();
+        private Exception shownFailure;
 
         public PosDatabaseTests()
         {
@@ -171,7 +172,8 @@ namespace Program.Tests
         {
             Fill(CashierRows);
             // the cashier is closed once it shows; a supervisor's login it asks for is refused
-            closeOnSight.UnionWith(new[] { "frmCashier", "frmLogin" });
+            whenShown["frmCashier"] = null;
+            whenShown["frmLogin"] = null;
             string message = null;
             RunLogin(login =>
             {
@@ -198,6 +200,35 @@ namespace Program.Tests
             });
             Assert.Equal("اسم المستخدم او كلمة المرور غير صحيحة", message);
             Assert.DoesNotContain("frmCashier", seenNames);
+        }
+
+        [Fact]
+        public void SellAnItemForCashSavesTheInvoice()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('01', 'Fruit', -1, -1)",
+                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1) values ('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD')");
+            string invoice = null;
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier =>
+            {
+                // the main group's button lists its items; the item's button puts it on the invoice
+                ((Button)cashier.Controls.Find("01", true).Single()).PerformClick();
+                ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
+                invoice = Get<string>(cashier, "newBatch");
+                Get<Button>(cashier, "btnSave").PerformClick();
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Equal("A0000001", invoice);
+            Assert.Equal(new object[] { 2.5, 0, 1 }, Rows("select Total, Pay_type, Cash_count_serial from cashpage where Batch = 'A0000001'").Single());
+            Assert.Equal(new object[] { "00000101", 1.0, 2.5 }, Rows("select St_code1, Qnty, Price from cashtrns where Batch = 'A0000001'").Single());
         }
 
         /// <summary>The stored form of a password: SHA-256 of its UTF-16 bytes in lower-case hex.</summary>
@@ -285,12 +316,22 @@ namespace Program.Tests
             {
                 seen.UnionWith(Application.OpenForms.Cast<Form>());
                 seenNames.UnionWith(seen.Select(f => f.GetType().Name));
-                foreach (Form shown in Application.OpenForms.Cast<Form>().Where(f => closeOnSight.Contains(f.GetType().Name) && f.Visible).ToArray())
-                    shown.Close();
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
                 {
                     messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                     box.DialogResult = DialogResult.Yes;
+                }
+            };
+            var shownTimer = new Timer { Interval = 300 };
+            shownTimer.Tick += (s, e) =>
+            {
+                foreach (Form shown in Application.OpenForms.Cast<Form>().Where(f => f.Visible && whenShown.ContainsKey(f.GetType().Name)).ToArray())
+                {
+                    Action<Form> action = whenShown[shown.GetType().Name];
+                    whenShown.Remove(shown.GetType().Name);
+                    try { action?.Invoke(shown); }
+                    catch (Exception x) { shownFailure = x; }
+                    shown.Close();
                 }
             };
             var timer = new Timer { Interval = 200 };
@@ -309,15 +350,18 @@ namespace Program.Tests
                     f.Close();
             };
             boxes.Start();
+            shownTimer.Start();
             timer.Start();
             try { start(); }
             finally
             {
                 timer.Dispose();
+                shownTimer.Dispose();
                 boxes.Dispose();
                 foreach (Form f in seen)
                     f.Dispose();
             }
+            if (failure == null) failure = shownFailure;
             if (failure != null) throw new Exception("in " + formName + ": " + failure.Message + " (messages: " + string.Join(" | ", messages) + ")", failure);
             Assert.True(done, formName + " did not open (messages: " + string.Join(" | ", messages) + ")");
         }
