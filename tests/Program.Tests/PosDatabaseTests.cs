@@ -231,6 +231,39 @@ namespace Program.Tests
             Assert.Equal(new object[] { "00000101", 1.0, 2.5 }, Rows("select St_code1, Qnty, Price from cashtrns where Batch = 'A0000001'").Single());
         }
 
+        [Fact]
+        public void DownloadFromTheCentralDatabaseBringsNewItems()
+        {
+            Fill(CashierRows);
+            Fill("update posstat set ServerIP = 'central', ServerDB = 'main'");
+            FillOn("central", "main",
+                "insert into stock (StockID, Name, Type, \"Unit 1\", Count1, SalePrice1, \"Birth Date\", \"Supply Date\", \"Supply Date2\", \"Supply Date3\", lastUpdatedate) " +
+                    "values ('00000201', 'Banana', 1, 'Piece', 1, 1.75, '2020-01-01', '2020-01-01', '2020-01-01', '2020-01-01', '2024-05-01')",
+                "insert into units (Code, Barcode, Price, Num, PelvalixUnit) values ('00000201', '6290000000024', 1.75, 0, 0)");
+            bool finished = false;
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier =>
+            {
+                Call(cashier, "btnRefresh_Click", cashier, EventArgs.Empty);
+                // the download runs on its own thread
+                for (int i = 0; i < 100 && !finished; i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    Application.DoEvents();
+                    finished = i > 2 && !Get<bool>(cashier, "threadDownloadInProgress");
+                }
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.True(finished);
+            Assert.Equal(new object[] { "Banana", 1.75 }, Rows("select Name, SalePrice1 from stock where StockID = '00000201'").Single());
+            Assert.Equal("00000201", Rows("select Code from units where Barcode = '6290000000024'").Single()[0]);
+        }
+
         /// <summary>The stored form of a password: SHA-256 of its UTF-16 bytes in lower-case hex.</summary>
         private static string CashierDLL_Password(string password)
         {
@@ -266,8 +299,13 @@ namespace Program.Tests
         /// <summary>Creates the database as the replacement does and runs the statements on it.</summary>
         private void Fill(params string[] statements)
         {
+            FillOn(Server, Db, statements);
+        }
+
+        private void FillOn(string server, string database, params string[] statements)
+        {
             Type db = typeof(CampaignsDLL.Startup).Assembly.GetType("Pervasive.PosDatabase", true);
-            using (var con = (DbConnection)db.GetMethod("Open").Invoke(null, new object[] { Server, Db }))
+            using (var con = (DbConnection)db.GetMethod("Open").Invoke(null, new object[] { server, database }))
             {
                 foreach (string sql in statements)
                     using (DbCommand cmd = con.CreateCommand())
