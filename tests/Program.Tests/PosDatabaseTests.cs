@@ -264,6 +264,26 @@ namespace Program.Tests
             Assert.Equal("00000201", Rows("select Code from units where Barcode = '6290000000024'").Single()[0]);
         }
 
+        [Fact]
+        public void UploadSendsTheStationsInvoicesToTheCentralDatabase()
+        {
+            Fill(CashierRows);
+            Fill("update posstat set ServerIP = 'central', ServerDB = 'main'",
+                 "insert into cashpage (Store, Date, Batch, Total, Pay_type, Cash_count_serial, Export_date) values (1, '2024-05-01', 'A0000007', 5, 0, 1, '1990-01-01')",
+                 "insert into cashtrns (Batch, Pos, St_code1, Qnty, Price) values ('A0000007', 0, '00000101', 2, 2.5)");
+            FillOn("central", "main");
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier => Call(cashier, "SendDataToServer");
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Equal(5.0, RowsOn("central", "main", "select Total from cashpage where Batch = 'A0000007'").Single()[0]);
+            Assert.Equal(new object[] { "00000101", 2.0 }, RowsOn("central", "main", "select St_code1, Qnty from cashtrns where Batch = 'A0000007'").Single());
+        }
+
         /// <summary>The stored form of a password: SHA-256 of its UTF-16 bytes in lower-case hex.</summary>
         private static string CashierDLL_Password(string password)
         {
@@ -318,9 +338,14 @@ namespace Program.Tests
 
         private List<object[]> Rows(string sql)
         {
+            return RowsOn(Server, Db, sql);
+        }
+
+        private List<object[]> RowsOn(string server, string database, string sql)
+        {
             Type db = typeof(CampaignsDLL.Startup).Assembly.GetType("Pervasive.PosDatabase", true);
             var rows = new List<object[]>();
-            using (var con = (DbConnection)db.GetMethod("Open").Invoke(null, new object[] { Server, Db }))
+            using (var con = (DbConnection)db.GetMethod("Open").Invoke(null, new object[] { server, database }))
             using (DbCommand cmd = con.CreateCommand())
             {
                 cmd.CommandText = sql;
