@@ -284,6 +284,47 @@ namespace Program.Tests
             Assert.Equal(new object[] { "00000101", 2.0 }, RowsOn("central", "main", "select St_code1, Qnty from cashtrns where Batch = 'A0000007'").Single());
         }
 
+        [Fact]
+        public void BrowseTheShiftsInvoicesAndReopenOne()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into puaccess (User_ID, Access) values (1, 2)",
+                 "insert into stock (StockID, Name, Type, \"Unit 1\", Count1, SalePrice1) values ('00000101', 'Apple', 1, 'Piece', 1, 2.5)",
+                 "insert into cashpage (Store, Date, Time, \"User\", Batch, Total, Pay_type, Cash_count_serial, Export_date, Date2) " +
+                     "values (1, date('now'), '09:30:00', '1', 'A0000007', 5, 0, 1, '1990-01-01', '1990-01-01')",
+                 "insert into cashtrns (Batch, Pos, St_code, St_code1, Qnty, Price, Date, \"User\", Cash_count_serial) values ('A0000007', 0, '', '00000101', 2, 2.5, date('now'), 1, 1)");
+            var listed = new List<string>();
+            string reopened = null;
+            int lines = -1;
+            whenShown["frmLogin"] = null;
+            whenShown["frmTransactions"] = list =>
+            {
+                Get<Button>(list, "btnOk").PerformClick();
+                DataGridView grid = Get<DataGridView>(list, "gridTransactions");
+                foreach (DataGridViewRow row in grid.Rows)
+                    listed.Add(Convert.ToString(row.Cells["VoucherID"].Value));
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["VoucherID"].Value) == "A0000007").Cells["VoucherID"];
+                Call(list, "gridTransactions_DoubleClick", grid, EventArgs.Empty);
+            };
+            whenShown["frmCashier"] = cashier =>
+            {
+                Call(cashier, "استعلامالحركاتToolStripMenuItem_Click", cashier, EventArgs.Empty);
+                reopened = Get<string>(cashier, "newBatch");
+                lines = Get<DataGridView>(cashier, "gridData").Rows.Cast<DataGridViewRow>().Count(r => Convert.ToString(r.Cells["StockID"].Value) == "00000101");
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Contains("A0000007", listed);
+            Assert.Equal("A0000007", reopened);
+            Assert.Equal(1, lines);
+        }
+
         /// <summary>The stored form of a password: SHA-256 of its UTF-16 bytes in lower-case hex.</summary>
         private static string CashierDLL_Password(string password)
         {
@@ -385,18 +426,21 @@ namespace Program.Tests
                     box.DialogResult = DialogResult.Yes;
                 }
             };
-            var shownTimer = new Timer { Interval = 300 };
-            shownTimer.Tick += (s, e) =>
+            // one timer per window expected, so that one can act while another waits in its own
+            var shownTimers = new List<Timer>();
+            foreach (var entry in whenShown.ToArray())
             {
-                foreach (Form shown in Application.OpenForms.Cast<Form>().Where(f => f.Visible && whenShown.ContainsKey(f.GetType().Name)).ToArray())
+                var shownTimer = new Timer { Interval = 300 };
+                shownTimer.Tick += (s, e) =>
                 {
-                    Action<Form> action = whenShown[shown.GetType().Name];
-                    whenShown.Remove(shown.GetType().Name);
-                    try { action?.Invoke(shown); }
+                    Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == entry.Key);
+                    if (shown == null || !whenShown.Remove(entry.Key)) return;
+                    try { entry.Value?.Invoke(shown); }
                     catch (Exception x) { shownFailure = x; }
                     shown.Close();
-                }
-            };
+                };
+                shownTimers.Add(shownTimer);
+            }
             var timer = new Timer { Interval = 200 };
             bool done = false;
             Exception failure = null;
@@ -413,13 +457,13 @@ namespace Program.Tests
                     f.Close();
             };
             boxes.Start();
-            shownTimer.Start();
+            shownTimers.ForEach(t => t.Start());
             timer.Start();
             try { start(); }
             finally
             {
                 timer.Dispose();
-                shownTimer.Dispose();
+                shownTimers.ForEach(t => t.Dispose());
                 boxes.Dispose();
                 foreach (Form f in seen)
                     f.Dispose();
