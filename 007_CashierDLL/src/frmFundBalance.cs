@@ -151,6 +151,7 @@ namespace CashierDLL
             gridBalance.Columns["Amount"].HeaderText = Utility.GetTextLang("المبلغ");
             gridBalance.Columns["Amount"].Width = 130;
             GridProper.SetGridColor(gridBalance, false, true);
+            gridBalance.ClearSelection();
             txtBalance.Text = balance.ToString();
         }
 

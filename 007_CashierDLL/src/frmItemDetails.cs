@@ -99,6 +99,7 @@ namespace CashierDLL
             gridUnits.Columns["Barcode"].HeaderText = Utility.GetTextLang("الباركود");
             gridUnits.Columns["UnitNo"].Visible = false;
             GridProper.SetGridColor(gridUnits, true, true);
+            gridUnits.ClearSelection();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

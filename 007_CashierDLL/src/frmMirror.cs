@@ -99,6 +99,8 @@ namespace CashierDLL
                 gridMirror.Columns["Discount"].HeaderText = Utility.GetTextLang("الخصم");
                 gridMirror.Columns["Amount"].HeaderText = Utility.GetTextLang("المبلغ");
                 GridProper.SetGridColor(gridMirror, true, false);
+                // The customer sees every line alike: no row is shown as selected.
+                gridMirror.ClearSelection();
                 if (dt.Rows.Count > 0)
                     gridMirror.FirstDisplayedScrollingRowIndex = dt.Rows.Count - 1;
                 txtTotal.Text = BatchTotal;

@@ -95,6 +95,7 @@ namespace CashierDLL
             gridNotifications.Columns["Count"].HeaderText = Utility.GetTextLang("العدد");
             gridNotifications.Columns["Count"].Width = 80;
             GridProper.SetGridColor(gridNotifications, false, true);
+            gridNotifications.ClearSelection();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -61,6 +61,7 @@ namespace CashierDLL
                 gridShortcuts.Columns["Action"].HeaderText = Utility.GetTextLang("العملية");
                 gridShortcuts.Columns["Action"].Width = 300;
                 GridProper.SetGridColor(gridShortcuts, false, true);
+                gridShortcuts.ClearSelection();
             }
             catch (Exception ex)
             {
