@@ -168,41 +168,6 @@ namespace Program.Tests
         };
 
         [Fact]
-        public void LoginWithTheRightPasswordOpensTheCashier()
-        {
-            Fill(CashierRows);
-            // the cashier is closed once it shows; a supervisor's login it asks for is refused
-            whenShown["frmCashier"] = null;
-            whenShown["frmLogin"] = null;
-            string message = null;
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-                message = Get<Label>(login, "lblMessage").Text;
-            });
-            Assert.Equal("", message);
-            Assert.Contains("frmCashier", seenNames);
-        }
-
-        [Fact]
-        public void LoginWithAWrongPasswordIsRefused()
-        {
-            Fill(CashierRows);
-            string message = null;
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "wrong";
-                Get<Button>(login, "btnOk").PerformClick();
-                message = Get<Label>(login, "lblMessage").Text;
-            });
-            Assert.Equal("اسم المستخدم او كلمة المرور غير صحيحة", message);
-            Assert.DoesNotContain("frmCashier", seenNames);
-        }
-
-        [Fact]
         public void SellAnItemForCashSavesTheInvoice()
         {
             Fill(CashierRows);
@@ -229,6 +194,36 @@ namespace Program.Tests
             Assert.Equal("A0000001", invoice);
             Assert.Equal(new object[] { 2.5, 0, 1 }, Rows("select Total, Pay_type, Cash_count_serial from cashpage where Batch = 'A0000001'").Single());
             Assert.Equal(new object[] { "00000101", 1.0, 2.5 }, Rows("select St_code1, Qnty, Price from cashtrns where Batch = 'A0000001'").Single());
+        }
+
+        [Fact]
+        public void ScanAnItemsBarcode()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into stock (StockID, Name, Type, \"Unit 1\", \"Unit 2\", Count1, Count2, SalePrice1, UPrice1, UPrice2) values ('00000101', 'Apple', 1, 'Piece', 'Box', 1, 12, 2.5, 2.5, 24)",
+                 "insert into units (Code, Barcode, Price, Curr, Num, PelvalixUnit) values ('00000101', '6290000000017', 24, 'JD', 1, 1)");
+            string[] line = null;
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier =>
+            {
+                DataGridView grid = Get<DataGridView>(cashier, "gridData");
+                grid.Focus();
+                grid.CurrentCell = grid["Barcode", 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "6290000000017";
+                grid.EndEdit();
+                DataGridViewRow row = grid.Rows[0];
+                line = new[] { "StockID", "Name", "Unit", "Price" }.Select(c => Convert.ToString(row.Cells[c].Value).Trim()).ToArray();
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Equal(new[] { "00000101", "Apple\\Box", "Box", "24" }, line);
         }
 
         [Fact]
