@@ -227,6 +227,34 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void LookupsListBanksBranchesAccountsCashiersAndShifts()
+        {
+            Fill(CashierRows);
+            Fill("insert into banks (Code, Name) values ('B1', 'First bank')",
+                 "insert into branches (\"Bank ID\", \"Branch ID\", Name) values ('B1', 'BR1', 'Downtown'), ('B2', 'BR9', 'Elsewhere')",
+                 "insert into bankaccs (Acnum, Notes1, Bnk_code, Brn_code, Curr, Stopped) values ('ACC1', 'Main account', 'B1', 'BR1', 'JD', 0), ('ACC2', 'Closed', 'B1', 'BR1', 'JD', 1)",
+                 "insert into cshcount (Serial, ID, User_id, Book, Date, Store, Closed) values (1, 1, 1, 'A', '2024-05-01', 1, 0)");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            var found = new List<string>();
+            for (int type = 0; type <= 4; type++)
+            {
+                var search = new CashierDLL.frmSearchBanks { Type = type, BankID = "B1", Curr = "JD" };
+                RunForm("frmSearchBanks", form =>
+                {
+                    DataGridView grid = Get<DataGridView>(form, "gridBanks");
+                    found.Add(string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Code"].Value).Trim() + " " + Convert.ToString(r.Cells["Name"].Value).Trim())));
+                }, () => search.ShowDialog());
+            }
+            Assert.Equal("B1 First bank", found[0]);
+            Assert.Equal("BR1 Downtown", found[1]);
+            Assert.Equal("ACC1 Main account", found[2]);
+            Assert.Equal("U1 ali", found[3]);
+            Assert.StartsWith("1 ", found[4]);
+        }
+
+        [Fact]
         public void DownloadFromTheCentralDatabaseBringsNewItems()
         {
             Fill(CashierRows);
