@@ -33,6 +33,7 @@ namespace Program.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("POS_DB_FOLDER", null);
+            CashierDLL.frmCashier.ServerIP = CashierDLL.frmCashier.ServerDB = "";
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
@@ -252,6 +253,39 @@ namespace Program.Tests
             Assert.Equal("ACC1 Main account", found[2]);
             Assert.Equal("U1 ali", found[3]);
             Assert.StartsWith("1 ", found[4]);
+        }
+
+        [Fact]
+        public void AccountStatementOfACustomerFromTheCentralDatabase()
+        {
+            Fill(CashierRows);
+            FillOn("central", "main",
+                "insert into currency (Curr, Name, Pos, \"Current Rate\") values ('JD', 'Dinar', 1, 1)",
+                "insert into customer (Code, Com_name) values ('C0000001', 'Sami')",
+                "insert into balances (Code, Currency, \"Start Balance\", Date) values ('C0000001', 'JD', 0, '2024-01-01')",
+                "insert into ctrans (\"Vch. ID\", Code, Date, Pos, Curr, Amount, Kind) values ('I0000042', 'C0000001', '2024-05-01', 0, 'JD', 40, 1)",
+                "insert into cpage (VoucherID, Date, Rate, Printed) values ('I0000042', '2024-05-01', 1, 0)");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            CashierDLL.frmCashier.ServerIP = "central";
+            CashierDLL.frmCashier.ServerDB = "main";
+            var lines = new List<string>();
+            whenShown["frmAccSheet"] = sheet =>
+            {
+                foreach (DataGridViewRow row in Get<DataGridView>(sheet, "gridAccSheet").Rows)
+                    lines.Add(string.Join("|", row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value).Trim())));
+            };
+            var options = new CashierDLL.frmAccSheetOptions();
+            RunForm("frmAccSheetOptions", form =>
+            {
+                Get<TextBox>(form, "txtFromAcc").Text = "C0000001";
+                Get<ComboBox>(form, "comboCurr").Text = "JD";
+                Get<DateTimePicker>(form, "dateFromDate").Value = new DateTime(2024, 1, 1);
+                Get<DateTimePicker>(form, "dateToDate").Value = DateTime.Today;
+                Get<Button>(form, "btnOk").PerformClick();
+            }, () => options.ShowDialog());
+            Assert.Contains(lines, l => l.Contains("I0000042") && l.Split('|').Contains("40"));
         }
 
         [Fact]
