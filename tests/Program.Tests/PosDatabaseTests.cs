@@ -289,6 +289,33 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ExpiryPickerListsTheBatchesInStock()
+        {
+            Fill(CashierRows);
+            Fill("insert into multifl (TypeFile, Pos, Names) values (52, 1, 'Main store')");
+            // received 10 of the batch expiring 2027-03-01 and 6 of 2027-06-01, 2 of those sold
+            FillOn("central", "main",
+                "insert into stock (StockID, Name, Type, Count1) values ('00000101', 'Milk', 1, 1)",
+                "insert into spage (\"Voucher ID\", Vat_to_Store) values ('H0000001', 0), ('S0000002', 0), ('I0000003', 0)",
+                "insert into strans (\"Voucher ID\", Pos, SCode, Qnty, Bonus, UnitNum, \"Expiry Date\", Store, Stat) values " +
+                    "('H0000001', 0, '00000101', 10, 0, 0, '2027-03-01', 1, 0), ('S0000002', 0, '00000101', 6, 0, 0, '2027-06-01', 1, 0), " +
+                    "('I0000003', 0, '00000101', 2, 0, 0, '2027-06-01', 1, 0)");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            CashierDLL.frmCashier.ServerIP = "central";
+            CashierDLL.frmCashier.ServerDB = "main";
+            var batches = new List<string>();
+            var picker = new CashierDLL.frmExpiryDate { StockID = "00000101", StockName = "Milk", Store = 1, UnitID = 0 };
+            RunForm("frmExpiryDate", form =>
+            {
+                foreach (DataGridViewRow row in Get<DataGridView>(form, "gridExpiryDate").Rows)
+                    batches.Add(row.Cells["ExpiryDate"].Value + " " + row.Cells["Qnty"].Value);
+            }, () => picker.ShowDialog());
+            Assert.Equal(new[] { "01/03/2027 10", "01/06/2027 4" }, batches);
+        }
+
+        [Fact]
         public void DownloadFromTheCentralDatabaseBringsNewItems()
         {
             Fill(CashierRows);
