@@ -316,6 +316,40 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ItemSearchFindsAnItemByNameAndPicksIt()
+        {
+            Fill(CashierRows);
+            Fill("insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('01', 'Fruit', -1, -1)",
+                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1) values " +
+                     "('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD'), ('00000102', 'Pear', '01', 1, 'Piece', 1, 3, 3, 'JD')",
+                 "insert into units (Code, Barcode, Price, Curr, Num, PelvalixUnit) values ('00000101', '6290000000017', 2.5, 'JD', 0, 0)");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            utility.GetField("UserId").SetValue(null, 1);
+            var found = new List<string>();
+            var search = new CashierDLL.frmSearchItems();
+            RunForm("frmSearchItems", form =>
+            {
+                TextBox name = Get<TextBox>(form, "txtName");
+                name.Text = "app";
+                Call(form, "txtName_KeyDown", name, new KeyEventArgs(Keys.Return));
+                DataGridView grid = Get<DataGridView>(form, "gridItems");
+                foreach (DataGridViewRow row in grid.Rows)
+                    found.Add(Convert.ToString(row.Cells["Name"].Value).Trim());
+                grid.CurrentCell = grid.Rows[0].Cells["Name"];
+                // entering the row lists its units; OK takes the current unit of the current item
+                Call(form, "gridItems_RowEnter", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, 0));
+                DataGridView units = Get<DataGridView>(form, "gridUnits");
+                units.CurrentCell = units.Rows[0].Cells["Unit"];
+                Get<Button>(form, "btnOk").PerformClick();
+            }, () => search.ShowDialog());
+            Assert.Equal(new[] { "Apple" }, found);
+            Assert.True(search.isDone);
+            Assert.Equal("00000101", search.listOfItems.Single().Code.Trim());
+        }
+
+        [Fact]
         public void DownloadFromTheCentralDatabaseBringsNewItems()
         {
             Fill(CashierRows);
