@@ -350,6 +350,25 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void UnitPickerChangesToTheItemsSecondUnit()
+        {
+            Fill(CashierRows);
+            Fill("insert into stock (StockID, Name, Type, \"Unit 1\", \"Unit 2\", Count1, Count2, SalePrice1, UPrice1, UPrice2) values ('00000101', 'Apple', 1, 'Piece', 'Box', 1, 12, 2.5, 2.5, 24)");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            var units = new CashierDLL.frmSearchUnits { Stock = "00000101" };
+            RunForm("frmSearchUnits", form =>
+            {
+                DataGridView grid = Get<DataGridView>(form, "gridUnits");
+                grid.CurrentCell = grid.Rows[1].Cells["Unit"];
+                Get<Button>(form, "btnOk").PerformClick();
+            }, () => units.ShowDialog());
+            Assert.True(units.isDone);
+            Assert.Equal(new[] { "1", "Box", "12", "24" }, new[] { units.unitID, units.unitName, units.unitRels, units.unitPrice });
+        }
+
+        [Fact]
         public void DownloadFromTheCentralDatabaseBringsNewItems()
         {
             Fill(CashierRows);
