@@ -369,6 +369,35 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ReturnPickerListsAnEarlierInvoicesLinesAndTakesTheChosenOnes()
+        {
+            Fill(CashierRows);
+            Fill("insert into stock (StockID, Name, Type, \"Unit 1\", \"Unit 2\", Count1, Count2, SalePrice1) values " +
+                     "('00000101', 'Apple', 1, 'Piece', 'Box', 1, 12, 2.5), ('00000102', 'Pear', 1, 'Piece', '', 1, 0, 3)",
+                 "insert into cashtrns (Batch, Pos, St_code, St_code1, Qnty, Price, Units, Discount, ItemDiscount, ExpiryDate) values " +
+                     "('A0000007', 0, '6290000000017', '00000101', 1, 24, 1, 0, 0, '1990-01-01'), ('A0000007', 1, '', '00000102', 2, 3, 0, 0, 0, '1990-01-01')");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            var lines = new List<string>();
+            var picker = new CashierDLL.frmSearchInvoices();
+            RunForm("frmSearchInvoices", form =>
+            {
+                Get<TextBox>(form, "txtbatch").Text = "A0000007";
+                Get<Button>(form, "btnSearch").PerformClick();
+                DataGridView grid = Get<DataGridView>(form, "gridItems");
+                foreach (DataGridViewRow row in grid.Rows)
+                    lines.Add(row.Cells["Name"].Value + " " + row.Cells["Unit"].Value + " " + row.Cells["Qnty"].Value);
+                grid.Rows[1].Cells["Select"].Value = true;
+                Get<Button>(form, "btnAdd").PerformClick();
+            }, () => picker.ShowDialog());
+            Assert.Equal(new[] { "Apple Box 1", "Pear Piece 2" }, lines);
+            Assert.True(picker.isDone);
+            Assert.Equal("A0000007", picker.selectedBatch);
+            Assert.Equal(new[] { -1, 1 }, picker.selectedItemsPos.Take(2));
+        }
+
+        [Fact]
         public void DownloadFromTheCentralDatabaseBringsNewItems()
         {
             Fill(CashierRows);
