@@ -19,6 +19,10 @@ namespace Program.Tests
         private const string Db = "pos";
         private readonly string folder;
         private readonly List<string> messages = new List<string>();
+        private readonly HashSet<string> seenNames = new HashSet<string>();
+        // windows that the act opens modally: once one shows, its action runs and it is closed
+        private readonly Dictionary<string, Action<Form>> whenShown = new Dictionary<string, Action<Form>>();
+        private Exception shownFailure;
 
         public PosDatabaseTests()
         {
@@ -29,6 +33,7 @@ namespace Program.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("POS_DB_FOLDER", null);
+            CashierDLL.frmCashier.ServerIP = CashierDLL.frmCashier.ServerDB = "";
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
@@ -149,6 +154,355 @@ namespace Program.Tests
             Assert.Empty(Rows("select * from campitem where CampaignCode = 'T0000004'"));
         }
 
+        // ---- the cashier (007) ----
+
+        private const string Stations = "[{\"Pos\":1,\"Dungle\":0,\"Name\":\"POS 1\",\"DataPath\":\"data\",\"DataBase\":\"" + Db +
+            "\",\"ServerName\":\"" + Server + "\",\"User1\":1,\"User2\":0,\"ComputerName\":\"\"}]";
+
+        // A cashier (password "secret"), the station and the cashier currency.
+        private static readonly string[] CashierRows =
+        {
+            "insert into pusers (ID, Code, Name, Password) values (1, 'U1', 'ali', '" + CashierDLL_Password("secret") + "')",
+            "insert into posstat (POS, Name, Store, PriceClass, MaxDiscount, MaxPayment, PrintCount, Printer) values (1, 'POS 1', 1, 0, 100, 100000, 1, 0)",
+            "insert into currency (Curr, Name, Pos) values ('JD', 'Dinar', 1)",
+            "insert into rates (Currency, Date, Rate) values ('JD', '2020-01-01', 1)",
+        };
+
+        [Fact]
+        public void SellAnItemForCashSavesTheInvoice()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('01', 'Fruit', -1, -1)",
+                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1) values ('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD')");
+            string invoice = null;
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier =>
+            {
+                // the main group's button lists its items; the item's button puts it on the invoice
+                ((Button)cashier.Controls.Find("01", true).Single()).PerformClick();
+                ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
+                invoice = Get<string>(cashier, "newBatch");
+                Get<Button>(cashier, "btnSave").PerformClick();
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Equal("A0000001", invoice);
+            Assert.Equal(new object[] { 2.5, 0, 1 }, Rows("select Total, Pay_type, Cash_count_serial from cashpage where Batch = 'A0000001'").Single());
+            Assert.Equal(new object[] { "00000101", 1.0, 2.5 }, Rows("select St_code1, Qnty, Price from cashtrns where Batch = 'A0000001'").Single());
+        }
+
+        [Fact]
+        public void ScanAnItemsBarcode()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into stock (StockID, Name, Type, \"Unit 1\", \"Unit 2\", Count1, Count2, SalePrice1, UPrice1, UPrice2) values ('00000101', 'Apple', 1, 'Piece', 'Box', 1, 12, 2.5, 2.5, 24)",
+                 "insert into units (Code, Barcode, Price, Curr, Num, PelvalixUnit) values ('00000101', '6290000000017', 24, 'JD', 1, 1)");
+            string[] line = null;
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier =>
+            {
+                DataGridView grid = Get<DataGridView>(cashier, "gridData");
+                grid.Focus();
+                grid.CurrentCell = grid["Barcode", 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "6290000000017";
+                grid.EndEdit();
+                DataGridViewRow row = grid.Rows[0];
+                line = new[] { "StockID", "Name", "Unit", "Price" }.Select(c => Convert.ToString(row.Cells[c].Value).Trim()).ToArray();
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Equal(new[] { "00000101", "Apple\\Box", "Box", "24" }, line);
+        }
+
+        [Fact]
+        public void LookupsListBanksBranchesAccountsCashiersAndShifts()
+        {
+            Fill(CashierRows);
+            Fill("insert into banks (Code, Name) values ('B1', 'First bank')",
+                 "insert into branches (\"Bank ID\", \"Branch ID\", Name) values ('B1', 'BR1', 'Downtown'), ('B2', 'BR9', 'Elsewhere')",
+                 "insert into bankaccs (Acnum, Notes1, Bnk_code, Brn_code, Curr, Stopped) values ('ACC1', 'Main account', 'B1', 'BR1', 'JD', 0), ('ACC2', 'Closed', 'B1', 'BR1', 'JD', 1)",
+                 "insert into cshcount (Serial, ID, User_id, Book, Date, Store, Closed) values (1, 1, 1, 'A', '2024-05-01', 1, 0)");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            var found = new List<string>();
+            for (int type = 0; type <= 4; type++)
+            {
+                var search = new CashierDLL.frmSearchBanks { Type = type, BankID = "B1", Curr = "JD" };
+                RunForm("frmSearchBanks", form =>
+                {
+                    DataGridView grid = Get<DataGridView>(form, "gridBanks");
+                    found.Add(string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Code"].Value).Trim() + " " + Convert.ToString(r.Cells["Name"].Value).Trim())));
+                }, () => search.ShowDialog());
+            }
+            Assert.Equal("B1 First bank", found[0]);
+            Assert.Equal("BR1 Downtown", found[1]);
+            Assert.Equal("ACC1 Main account", found[2]);
+            Assert.Equal("U1 ali", found[3]);
+            Assert.StartsWith("1 ", found[4]);
+        }
+
+        [Fact]
+        public void AccountStatementOfACustomerFromTheCentralDatabase()
+        {
+            Fill(CashierRows);
+            FillOn("central", "main",
+                "insert into currency (Curr, Name, Pos, \"Current Rate\") values ('JD', 'Dinar', 1, 1)",
+                "insert into customer (Code, Com_name) values ('C0000001', 'Sami')",
+                "insert into balances (Code, Currency, \"Start Balance\", Date) values ('C0000001', 'JD', 0, '2024-01-01')",
+                "insert into ctrans (\"Vch. ID\", Code, Date, Pos, Curr, Amount, Kind) values ('I0000042', 'C0000001', '2024-05-01', 0, 'JD', 40, 1)",
+                "insert into cpage (VoucherID, Date, Rate, Printed) values ('I0000042', '2024-05-01', 1, 0)");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            CashierDLL.frmCashier.ServerIP = "central";
+            CashierDLL.frmCashier.ServerDB = "main";
+            var lines = new List<string>();
+            whenShown["frmAccSheet"] = sheet =>
+            {
+                foreach (DataGridViewRow row in Get<DataGridView>(sheet, "gridAccSheet").Rows)
+                    lines.Add(string.Join("|", row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value).Trim())));
+            };
+            var options = new CashierDLL.frmAccSheetOptions();
+            RunForm("frmAccSheetOptions", form =>
+            {
+                Get<TextBox>(form, "txtFromAcc").Text = "C0000001";
+                Get<ComboBox>(form, "comboCurr").Text = "JD";
+                Get<DateTimePicker>(form, "dateFromDate").Value = new DateTime(2024, 1, 1);
+                Get<DateTimePicker>(form, "dateToDate").Value = DateTime.Today;
+                Get<Button>(form, "btnOk").PerformClick();
+            }, () => options.ShowDialog());
+            Assert.Contains(lines, l => l.Contains("I0000042") && l.Split('|').Contains("40"));
+        }
+
+        [Fact]
+        public void ExpiryPickerListsTheBatchesInStock()
+        {
+            Fill(CashierRows);
+            Fill("insert into multifl (TypeFile, Pos, Names) values (52, 1, 'Main store')");
+            // received 10 of the batch expiring 2027-03-01 and 6 of 2027-06-01, 2 of those sold
+            FillOn("central", "main",
+                "insert into stock (StockID, Name, Type, Count1) values ('00000101', 'Milk', 1, 1)",
+                "insert into spage (\"Voucher ID\", Vat_to_Store) values ('H0000001', 0), ('S0000002', 0), ('I0000003', 0)",
+                "insert into strans (\"Voucher ID\", Pos, SCode, Qnty, Bonus, UnitNum, \"Expiry Date\", Store, Stat) values " +
+                    "('H0000001', 0, '00000101', 10, 0, 0, '2027-03-01', 1, 0), ('S0000002', 0, '00000101', 6, 0, 0, '2027-06-01', 1, 0), " +
+                    "('I0000003', 0, '00000101', 2, 0, 0, '2027-06-01', 1, 0)");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            CashierDLL.frmCashier.ServerIP = "central";
+            CashierDLL.frmCashier.ServerDB = "main";
+            var batches = new List<string>();
+            var picker = new CashierDLL.frmExpiryDate { StockID = "00000101", StockName = "Milk", Store = 1, UnitID = 0 };
+            RunForm("frmExpiryDate", form =>
+            {
+                foreach (DataGridViewRow row in Get<DataGridView>(form, "gridExpiryDate").Rows)
+                    batches.Add(row.Cells["ExpiryDate"].Value + " " + row.Cells["Qnty"].Value);
+            }, () => picker.ShowDialog());
+            Assert.Equal(new[] { "01/03/2027 10", "01/06/2027 4" }, batches);
+        }
+
+        [Fact]
+        public void ItemSearchFindsAnItemByNameAndPicksIt()
+        {
+            Fill(CashierRows);
+            Fill("insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('01', 'Fruit', -1, -1)",
+                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1) values " +
+                     "('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD'), ('00000102', 'Pear', '01', 1, 'Piece', 1, 3, 3, 'JD')",
+                 "insert into units (Code, Barcode, Price, Curr, Num, PelvalixUnit) values ('00000101', '6290000000017', 2.5, 'JD', 0, 0)");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            utility.GetField("UserId").SetValue(null, 1);
+            var found = new List<string>();
+            var search = new CashierDLL.frmSearchItems();
+            RunForm("frmSearchItems", form =>
+            {
+                TextBox name = Get<TextBox>(form, "txtName");
+                name.Text = "app";
+                Call(form, "txtName_KeyDown", name, new KeyEventArgs(Keys.Return));
+                DataGridView grid = Get<DataGridView>(form, "gridItems");
+                foreach (DataGridViewRow row in grid.Rows)
+                    found.Add(Convert.ToString(row.Cells["Name"].Value).Trim());
+                grid.CurrentCell = grid.Rows[0].Cells["Name"];
+                // entering the row lists its units; OK takes the current unit of the current item
+                Call(form, "gridItems_RowEnter", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, 0));
+                DataGridView units = Get<DataGridView>(form, "gridUnits");
+                units.CurrentCell = units.Rows[0].Cells["Unit"];
+                Get<Button>(form, "btnOk").PerformClick();
+            }, () => search.ShowDialog());
+            Assert.Equal(new[] { "Apple" }, found);
+            Assert.True(search.isDone);
+            Assert.Equal("00000101", search.listOfItems.Single().Code.Trim());
+        }
+
+        [Fact]
+        public void UnitPickerChangesToTheItemsSecondUnit()
+        {
+            Fill(CashierRows);
+            Fill("insert into stock (StockID, Name, Type, \"Unit 1\", \"Unit 2\", Count1, Count2, SalePrice1, UPrice1, UPrice2) values ('00000101', 'Apple', 1, 'Piece', 'Box', 1, 12, 2.5, 2.5, 24)");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            var units = new CashierDLL.frmSearchUnits { Stock = "00000101" };
+            RunForm("frmSearchUnits", form =>
+            {
+                DataGridView grid = Get<DataGridView>(form, "gridUnits");
+                grid.CurrentCell = grid.Rows[1].Cells["Unit"];
+                Get<Button>(form, "btnOk").PerformClick();
+            }, () => units.ShowDialog());
+            Assert.True(units.isDone);
+            Assert.Equal(new[] { "1", "Box", "12", "24" }, new[] { units.unitID, units.unitName, units.unitRels, units.unitPrice });
+        }
+
+        [Fact]
+        public void ReturnPickerListsAnEarlierInvoicesLinesAndTakesTheChosenOnes()
+        {
+            Fill(CashierRows);
+            Fill("insert into stock (StockID, Name, Type, \"Unit 1\", \"Unit 2\", Count1, Count2, SalePrice1) values " +
+                     "('00000101', 'Apple', 1, 'Piece', 'Box', 1, 12, 2.5), ('00000102', 'Pear', 1, 'Piece', '', 1, 0, 3)",
+                 "insert into cashtrns (Batch, Pos, St_code, St_code1, Qnty, Price, Units, Discount, ItemDiscount, ExpiryDate) values " +
+                     "('A0000007', 0, '6290000000017', '00000101', 1, 24, 1, 0, 0, '1990-01-01'), ('A0000007', 1, '', '00000102', 2, 3, 0, 0, 0, '1990-01-01')");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, Db);
+            var lines = new List<string>();
+            var picker = new CashierDLL.frmSearchInvoices();
+            RunForm("frmSearchInvoices", form =>
+            {
+                Get<TextBox>(form, "txtbatch").Text = "A0000007";
+                Get<Button>(form, "btnSearch").PerformClick();
+                DataGridView grid = Get<DataGridView>(form, "gridItems");
+                foreach (DataGridViewRow row in grid.Rows)
+                    lines.Add(row.Cells["Name"].Value + " " + row.Cells["Unit"].Value + " " + row.Cells["Qnty"].Value);
+                grid.Rows[1].Cells["Select"].Value = true;
+                Get<Button>(form, "btnAdd").PerformClick();
+            }, () => picker.ShowDialog());
+            Assert.Equal(new[] { "Apple Box 1", "Pear Piece 2" }, lines);
+            Assert.True(picker.isDone);
+            Assert.Equal("A0000007", picker.selectedBatch);
+            Assert.Equal(new[] { -1, 1 }, picker.selectedItemsPos.Take(2));
+        }
+
+        [Fact]
+        public void DownloadFromTheCentralDatabaseBringsNewItems()
+        {
+            Fill(CashierRows);
+            Fill("update posstat set ServerIP = 'central', ServerDB = 'main'");
+            FillOn("central", "main",
+                "insert into stock (StockID, Name, Type, \"Unit 1\", Count1, SalePrice1, \"Birth Date\", \"Supply Date\", \"Supply Date2\", \"Supply Date3\", lastUpdatedate) " +
+                    "values ('00000201', 'Banana', 1, 'Piece', 1, 1.75, '2020-01-01', '2020-01-01', '2020-01-01', '2020-01-01', '2024-05-01')",
+                "insert into units (Code, Barcode, Price, Num, PelvalixUnit) values ('00000201', '6290000000024', 1.75, 0, 0)");
+            bool finished = false;
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier =>
+            {
+                Call(cashier, "btnRefresh_Click", cashier, EventArgs.Empty);
+                // the download runs on its own thread
+                for (int i = 0; i < 100 && !finished; i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    Application.DoEvents();
+                    finished = i > 2 && !Get<bool>(cashier, "threadDownloadInProgress");
+                }
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.True(finished);
+            Assert.Equal(new object[] { "Banana", 1.75 }, Rows("select Name, SalePrice1 from stock where StockID = '00000201'").Single());
+            Assert.Equal("00000201", Rows("select Code from units where Barcode = '6290000000024'").Single()[0]);
+        }
+
+        [Fact]
+        public void UploadSendsTheStationsInvoicesToTheCentralDatabase()
+        {
+            Fill(CashierRows);
+            Fill("update posstat set ServerIP = 'central', ServerDB = 'main'",
+                 "insert into cashpage (Store, Date, Batch, Total, Pay_type, Cash_count_serial, Export_date) values (1, '2024-05-01', 'A0000007', 5, 0, 1, '1990-01-01')",
+                 "insert into cashtrns (Batch, Pos, St_code1, Qnty, Price) values ('A0000007', 0, '00000101', 2, 2.5)");
+            FillOn("central", "main");
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier => Call(cashier, "SendDataToServer");
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Equal(5.0, RowsOn("central", "main", "select Total from cashpage where Batch = 'A0000007'").Single()[0]);
+            Assert.Equal(new object[] { "00000101", 2.0 }, RowsOn("central", "main", "select St_code1, Qnty from cashtrns where Batch = 'A0000007'").Single());
+        }
+
+        [Fact]
+        public void BrowseTheShiftsInvoicesAndReopenOne()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into puaccess (User_ID, Access) values (1, 2)",
+                 "insert into stock (StockID, Name, Type, \"Unit 1\", Count1, SalePrice1) values ('00000101', 'Apple', 1, 'Piece', 1, 2.5)",
+                 "insert into cashpage (Store, Date, Time, \"User\", Batch, Total, Pay_type, Cash_count_serial, Export_date, Date2) " +
+                     "values (1, date('now'), '09:30:00', '1', 'A0000007', 5, 0, 1, '1990-01-01', '1990-01-01')",
+                 "insert into cashtrns (Batch, Pos, St_code, St_code1, Qnty, Price, Date, \"User\", Cash_count_serial) values ('A0000007', 0, '', '00000101', 2, 2.5, date('now'), 1, 1)");
+            var listed = new List<string>();
+            string reopened = null;
+            int lines = -1;
+            whenShown["frmLogin"] = null;
+            whenShown["frmTransactions"] = list =>
+            {
+                Get<Button>(list, "btnOk").PerformClick();
+                DataGridView grid = Get<DataGridView>(list, "gridTransactions");
+                foreach (DataGridViewRow row in grid.Rows)
+                    listed.Add(Convert.ToString(row.Cells["VoucherID"].Value));
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["VoucherID"].Value) == "A0000007").Cells["VoucherID"];
+                Call(list, "gridTransactions_DoubleClick", grid, EventArgs.Empty);
+            };
+            whenShown["frmCashier"] = cashier =>
+            {
+                Call(cashier, "استعلامالحركاتToolStripMenuItem_Click", cashier, EventArgs.Empty);
+                reopened = Get<string>(cashier, "newBatch");
+                lines = Get<DataGridView>(cashier, "gridData").Rows.Cast<DataGridViewRow>().Count(r => Convert.ToString(r.Cells["StockID"].Value) == "00000101");
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Contains("A0000007", listed);
+            Assert.Equal("A0000007", reopened);
+            Assert.Equal(1, lines);
+        }
+
+        /// <summary>The stored form of a password: SHA-256 of its UTF-16 bytes in lower-case hex.</summary>
+        private static string CashierDLL_Password(string password)
+        {
+            using (var sha = System.Security.Cryptography.SHA256.Create())
+                return string.Concat(sha.ComputeHash(System.Text.Encoding.Unicode.GetBytes(password)).Select(b => b.ToString("x2")));
+        }
+
+        private void RunLogin(Action<Form> act)
+        {
+            RunForm("frmLoginCahier", act, () => CashierDLL.Startup.StartApp("", "", Directory.GetCurrentDirectory(), 0, "", "", Stations, "", ""));
+        }
+
         // ---- helpers ----
 
         /// <summary>Fills the first row of a campaign grid with an item, quantity 1, 20% off.</summary>
@@ -172,8 +526,13 @@ namespace Program.Tests
         /// <summary>Creates the database as the replacement does and runs the statements on it.</summary>
         private void Fill(params string[] statements)
         {
+            FillOn(Server, Db, statements);
+        }
+
+        private void FillOn(string server, string database, params string[] statements)
+        {
             Type db = typeof(CampaignsDLL.Startup).Assembly.GetType("Pervasive.PosDatabase", true);
-            using (var con = (DbConnection)db.GetMethod("Open").Invoke(null, new object[] { Server, Db }))
+            using (var con = (DbConnection)db.GetMethod("Open").Invoke(null, new object[] { server, database }))
             {
                 foreach (string sql in statements)
                     using (DbCommand cmd = con.CreateCommand())
@@ -186,9 +545,14 @@ namespace Program.Tests
 
         private List<object[]> Rows(string sql)
         {
+            return RowsOn(Server, Db, sql);
+        }
+
+        private List<object[]> RowsOn(string server, string database, string sql)
+        {
             Type db = typeof(CampaignsDLL.Startup).Assembly.GetType("Pervasive.PosDatabase", true);
             var rows = new List<object[]>();
-            using (var con = (DbConnection)db.GetMethod("Open").Invoke(null, new object[] { Server, Db }))
+            using (var con = (DbConnection)db.GetMethod("Open").Invoke(null, new object[] { server, database }))
             using (DbCommand cmd = con.CreateCommand())
             {
                 cmd.CommandText = sql;
@@ -221,12 +585,28 @@ namespace Program.Tests
             boxes.Tick += (s, e) =>
             {
                 seen.UnionWith(Application.OpenForms.Cast<Form>());
+                seenNames.UnionWith(seen.Select(f => f.GetType().Name));
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
                 {
                     messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                     box.DialogResult = DialogResult.Yes;
                 }
             };
+            // one timer per window expected, so that one can act while another waits in its own
+            var shownTimers = new List<Timer>();
+            foreach (var entry in whenShown.ToArray())
+            {
+                var shownTimer = new Timer { Interval = 300 };
+                shownTimer.Tick += (s, e) =>
+                {
+                    Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == entry.Key);
+                    if (shown == null || !whenShown.Remove(entry.Key)) return;
+                    try { entry.Value?.Invoke(shown); }
+                    catch (Exception x) { shownFailure = x; }
+                    shown.Close();
+                };
+                shownTimers.Add(shownTimer);
+            }
             var timer = new Timer { Interval = 200 };
             bool done = false;
             Exception failure = null;
@@ -243,15 +623,18 @@ namespace Program.Tests
                     f.Close();
             };
             boxes.Start();
+            shownTimers.ForEach(t => t.Start());
             timer.Start();
             try { start(); }
             finally
             {
                 timer.Dispose();
+                shownTimers.ForEach(t => t.Dispose());
                 boxes.Dispose();
                 foreach (Form f in seen)
                     f.Dispose();
             }
+            if (failure == null) failure = shownFailure;
             if (failure != null) throw new Exception("in " + formName + ": " + failure.Message + " (messages: " + string.Join(" | ", messages) + ")", failure);
             Assert.True(done, formName + " did not open (messages: " + string.Join(" | ", messages) + ")");
         }
