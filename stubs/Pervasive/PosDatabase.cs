@@ -78,7 +78,7 @@ namespace Pervasive
                 if (!File.Exists(path))
                     Create(path);
             }
-            var con = new SqliteConnection("Data Source=" + path + ";Version=3");
+            var con = new SqliteConnection("Data Source=" + path + ";Version=3;Journal Mode=WAL");
             con.Open();
             using (var cmd = new SqliteCommand("PRAGMA busy_timeout=10000", con))
                 cmd.ExecuteNonQuery();

@@ -415,9 +415,9 @@ namespace Program.Tests
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process p = Process.Start(info))
             {
-                string output = p.StandardOutput.ReadToEndAsync().Result;
+                System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync();
                 if (!p.WaitForExit(60000)) { p.Kill(); throw new TimeoutException(); }
-                return output;
+                return output.Result;
             }
         }
 
