@@ -35,8 +35,6 @@ namespace CashierDLL
                 lblFromDate.Text = Utility.GetTextLang("تاريخ الوردية");
                 lblTotal.Text = Utility.GetTextLang("المجموع بعملة الصندوق");
                 btnCount.Text = Utility.GetTextLang("عد الفئات");
-                for (int i = 0; i < CurrAmounts.Length; i++)
-                    CurrAmounts[i] = 0;
                 txtSerial.Text = Serial.ToString();
 
                 string connectionString = "Provider=PervasiveOLEDB;Data Source=" + Utility.DBName.Trim() + "; Location=" + Utility.ServerName.Trim() + ";User ID=<db-user>;Password=<db-password>";
