@@ -206,7 +206,7 @@ CREATE TABLE camptbl (
     Stores TEXT DEFAULT ''
 );
 
--- items of the campaigns: 11 columns (GridID 0 the first grid, 1 the second)
+-- items of the campaigns: 11 columns (Type: 0 the first grid, 1 the second)
 CREATE TABLE campitem (
     id INT DEFAULT 0,
     CampaignCode TEXT DEFAULT '',
@@ -217,7 +217,7 @@ CREATE TABLE campitem (
     UnitDiscountValue DOUBLE DEFAULT 0,
     CampaignQnty DOUBLE DEFAULT 0,
     Notes TEXT DEFAULT '',
-    GridID INT DEFAULT 0,
+    Type INT DEFAULT 0,
     Extra TEXT DEFAULT ''
 );
 

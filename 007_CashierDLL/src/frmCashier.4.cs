@@ -1243,19 +1243,19 @@ namespace CashierDLL
                                 DateTime ed2;
                                 DateTime ed4;
 
-                                ed1 = DateTime.Parse(reader[2].ToString());
-                                ed2 = DateTime.Parse(reader[3].ToString());
-                                ed4 = DateTime.Parse(reader[7].ToString());
+                                ed1 = DateTime.Parse(reader[3].ToString());
+                                ed2 = DateTime.Parse(reader[4].ToString());
+                                ed4 = DateTime.Parse(reader[8].ToString());
 
                                 sql = "insert into Camptbl values('" + reader[0]?.ToString() +
                                     "','" + reader[1]?.ToString() +
+                                    "','" + reader[2]?.ToString() +
                                     "','" + ed1.ToString("yyyy-MM-dd") +
                                     "','" + ed2.ToString("yyyy-MM-dd") +
-                                    "','" + reader[4]?.ToString() +
                                     "','" + reader[5]?.ToString() +
                                     "','" + reader[6]?.ToString() +
+                                    "','" + reader[7]?.ToString() +
                                     "','" + ed4.ToString("yyyy-MM-dd") +
-                                    "','" + reader[8]?.ToString() +
                                     "','" + reader[9]?.ToString() +
                                     "','" + reader[10]?.ToString() +
                                     "','" + reader[11]?.ToString() +

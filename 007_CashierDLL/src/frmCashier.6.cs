@@ -408,6 +408,7 @@ namespace CashierDLL
                     return;
                 }
                 if (con.State == System.Data.ConnectionState.Closed) con.Open();
+                FillCampaigns();
                 int c = 0;
                 double ItemPrice = 0;
                 double Qnty = 0;

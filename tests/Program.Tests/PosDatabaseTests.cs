@@ -198,6 +198,34 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void CampaignDiscountAppliesToASaleWhenTheDiscountModuleIsLicensed()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('01', 'Fruit', -1, -1)",
+                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1) values ('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD')",
+                 "insert into camptbl (id, Code, Name, StartDate, EndDate, StopDate, Type, MaxCampaigns, Store, PriceClass) values (1, 'T0000001', 'Apples', date('now', '-1 day'), date('now', '+1 day'), '1990-01-01', 0, 5, 0, 0)",
+                 "insert into campitem (id, CampaignCode, ItemCode, Unit, DiscountType, UnitDiscountValue, CampaignQnty) values (1, 'T0000001', '00000101', 0, 1, 0.5, 1)");
+            object[] line = null;
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier =>
+            {
+                ((Button)cashier.Controls.Find("01", true).Single()).PerformClick();
+                ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
+                DataGridViewRow row = Get<DataGridView>(cashier, "gridData").Rows[0];
+                line = new[] { row.Cells["Campaign"].Value, Convert.ToDouble(row.Cells["CampDiscount"].Value), Convert.ToDouble(row.Cells["Amount"].Value) };
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            }, 0x80); // DISCOUNT_M
+            Assert.Equal(new object[] { "T0000001", 0.5, 2.0 }, line);
+        }
+
+        [Fact]
         public void ScanAnItemsBarcode()
         {
             Fill(CashierRows);
@@ -405,7 +433,9 @@ namespace Program.Tests
             FillOn("central", "main",
                 "insert into stock (StockID, Name, Type, \"Unit 1\", Count1, SalePrice1, \"Birth Date\", \"Supply Date\", \"Supply Date2\", \"Supply Date3\", lastUpdatedate) " +
                     "values ('00000201', 'Banana', 1, 'Piece', 1, 1.75, '2020-01-01', '2020-01-01', '2020-01-01', '2020-01-01', '2024-05-01')",
-                "insert into units (Code, Barcode, Price, Num, PelvalixUnit) values ('00000201', '6290000000024', 1.75, 0, 0)");
+                "insert into units (Code, Barcode, Price, Num, PelvalixUnit) values ('00000201', '6290000000024', 1.75, 0, 0)",
+                "insert into camptbl (id, Code, Name, StartDate, EndDate, StopDate, lastUpdatedate) values (1, 'T0000001', 'Summer', '2024-05-01', '2024-06-30', '1990-01-01', 45413)",
+                "insert into campitem (id, CampaignCode, ItemCode, Unit, UnitDiscountValue) values (1, 'T0000001', '00000201', 1, 10)");
             bool finished = false;
             whenShown["frmLogin"] = null;
             whenShown["frmCashier"] = cashier =>
@@ -428,6 +458,8 @@ namespace Program.Tests
             Assert.True(finished);
             Assert.Equal(new object[] { "Banana", 1.75 }, Rows("select Name, SalePrice1 from stock where StockID = '00000201'").Single());
             Assert.Equal("00000201", Rows("select Code from units where Barcode = '6290000000024'").Single()[0]);
+            Assert.Equal(new object[] { "Summer", new DateTime(2024, 5, 1), new DateTime(2024, 6, 30) }, Rows("select Name, StartDate, EndDate from camptbl where Code = 'T0000001'").Single());
+            Assert.Equal("00000201", Rows("select ItemCode from campitem where CampaignCode = 'T0000001'").Single()[0]);
         }
 
         [Fact]
@@ -498,9 +530,9 @@ namespace Program.Tests
                 return string.Concat(sha.ComputeHash(System.Text.Encoding.Unicode.GetBytes(password)).Select(b => b.ToString("x2")));
         }
 
-        private void RunLogin(Action<Form> act)
+        private void RunLogin(Action<Form> act, int modules = 0)
         {
-            RunForm("frmLoginCahier", act, () => CashierDLL.Startup.StartApp("", "", Directory.GetCurrentDirectory(), 0, "", "", Stations, "", ""));
+            RunForm("frmLoginCahier", act, () => CashierDLL.Startup.StartApp("", "", Directory.GetCurrentDirectory(), modules, "", "", Stations, "", ""));
         }
 
         // ---- helpers ----
