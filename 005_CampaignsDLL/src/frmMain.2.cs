@@ -30,6 +30,9 @@ namespace CampaignsDLL
                     {
                         // Focus is moved eight columns to the right of the Code cell before any
                         // lookup; the empty-code branch below then moves it back to column 2.
+                        // This move takes the jump-back request (Windows raises SelectionChanged
+                        // before the cell moves, Mono after: there it would move straight back).
+                        resetRow = false;
                         gridData.CurrentCell = gridData[col + 8, row];
                         if (con.State == ConnectionState.Closed)
                             con.Open();

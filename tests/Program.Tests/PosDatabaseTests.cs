@@ -85,11 +85,36 @@ namespace Program.Tests
             var head = Rows("select Name, Type, StopDate from camptbl where Code = 'T0000005'");
             Assert.True(head.Count == 1, "not saved: " + string.Join(" | ", messages));
             Assert.Equal("Summer", head[0][0]);
-            var items = Rows("select ItemCode, Unit, OriginalUnitPrice, GridID from campitem where CampaignCode = 'T0000005' order by GridID");
+            var items = Rows("select ItemCode, Unit, OriginalUnitPrice, Type from campitem where CampaignCode = 'T0000005' order by Type");
             Assert.Equal(2, items.Count);
             Assert.Equal(new object[] { "00000101", 0, 2.5, 0 }, items[0]);
             Assert.Equal(new object[] { "00000101", 1, 24.0, 1 }, items[1]);
             Assert.Contains("تمت العملية بنجاح", messages);
+        }
+
+        [Fact]
+        public void EnterItemsByCodeAndByBarcode()
+        {
+            Fill(CampaignRows);
+            // typed into the Code cell of a grid's first row as a user does; the row's item after
+            string[] TypeCode(DataGridView grid, string code)
+            {
+                grid.Focus();
+                grid.CurrentCell = grid["Code", 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = code;
+                grid.EndEdit();
+                DataGridViewRow row = grid.Rows[0];
+                return new[] { "Code", "Name", "Unit", "Price" }.Select(c => Convert.ToString(row.Cells[c].Value, System.Globalization.CultureInfo.InvariantCulture).Trim()).ToArray();
+            }
+            string[] byCode = null, byBarcode = null;
+            RunManager("", form =>
+            {
+                byCode = TypeCode(Get<DataGridView>(form, "gridData"), "101");
+                byBarcode = TypeCode(Get<DataGridView>(form, "gridData2"), "6290000000017");
+            });
+            Assert.Equal(new[] { "00000101", "Apple", "Piece", "2.5" }, byCode);
+            Assert.Equal(new[] { "00000101", "Apple", "Box", "24" }, byBarcode);
         }
 
         [Fact]
