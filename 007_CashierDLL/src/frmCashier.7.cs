@@ -587,7 +587,6 @@ namespace CashierDLL
 
                 gridData.Columns["Unit"].HeaderText = "الوحدة";
 
-                gridData.Columns["UnitID"].Width = 0;
                 gridData.Columns["UnitID"].ReadOnly = true;
                 gridData.Columns["UnitID"].Visible = false;
                 gridData.Columns["UnitID"].HeaderText = "UnitID";
@@ -625,27 +624,22 @@ namespace CashierDLL
 
                 gridData.Columns["Amount"].DefaultCellStyle.Format = "N2";
 
-                gridData.Columns["StockID"].Width = 0;
                 gridData.Columns["StockID"].ReadOnly = true;
                 gridData.Columns["StockID"].Visible = false;
                 gridData.Columns["StockID"].HeaderText = "StockID";
 
-                gridData.Columns["Campaign"].Width = 0;
                 gridData.Columns["Campaign"].ReadOnly = true;
                 gridData.Columns["Campaign"].Visible = false;
                 gridData.Columns["Campaign"].HeaderText = "Campaign";
 
-                gridData.Columns["HaveDiscount"].Width = 0;
                 gridData.Columns["HaveDiscount"].ReadOnly = true;
                 gridData.Columns["HaveDiscount"].Visible = false;
                 gridData.Columns["HaveDiscount"].HeaderText = "HaveDiscount";
 
-                gridData.Columns["ExcludedDiscount"].Width = 0;
                 gridData.Columns["ExcludedDiscount"].ReadOnly = true;
                 gridData.Columns["ExcludedDiscount"].Visible = false;
                 gridData.Columns["ExcludedDiscount"].HeaderText = "ExcludedDiscount";
 
-                gridData.Columns["ExpiryDate"].Width = 0;
                 gridData.Columns["ExpiryDate"].ReadOnly = true;
                 gridData.Columns["ExpiryDate"].Visible = false;
                 gridData.Columns["ExpiryDate"].HeaderText = "ExpiryDate";

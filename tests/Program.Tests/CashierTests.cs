@@ -51,12 +51,18 @@ namespace Program.Tests
         {
             AddUser(1, "cashier", "1234");
             AddStationAndShift();
-            string invoice = null;
-            List<string> opened = RunStartApp(form => LogIn(form, "cashier", "1234"),
-                forms => invoice = Find(forms.First(f => f.GetType().Name == "frmCashier"), "btnBatch").Text);
+            string invoice = null, amountHeader = null;
+            List<string> opened = RunStartApp(form => LogIn(form, "cashier", "1234"), forms =>
+            {
+                Form cashier = forms.First(f => f.GetType().Name == "frmCashier");
+                invoice = Find(cashier, "btnBatch").Text;
+                amountHeader = ((DataGridView)Find(cashier, "gridData")).Columns["Amount"].HeaderText;
+            });
             Assert.Contains("frmCashier", opened);
             // The station's voucher book and the open shift have loaded: the first invoice number.
             Assert.EndsWith("A0000001", invoice);
+            // The invoice grid is set up to its last column.
+            Assert.Equal("مبلغ", amountHeader);
         }
 
         [Fact]
