@@ -171,6 +171,44 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void PrintingSettingsSaveThePrinterAndItsOptions()
+        {
+            // with no printer the form's Load fails on the empty list; .ci/run adds this one
+            Assert.Contains("Office", System.Drawing.Printing.PrinterSettings.InstalledPrinters.Cast<string>());
+            FieldInfo selected = T("Util").GetField("isPrinterSelected");
+            selected.SetValue(null, false);
+            DialogResult result = DialogResult.None;
+            string[] printers = null;
+            // as the document preview opens it: with the document's page count, as a dialog
+            using (Form dialog = (Form)Activator.CreateInstance(T("PrintingSettings"), 3))
+                WithDialogs(() => result = dialog.ShowDialog(), form =>
+                {
+                    if (printers != null || form != dialog) { form.Close(); return; }
+                    Func<string, Telerik.WinControls.UI.RadDropDownList> list = name => (Telerik.WinControls.UI.RadDropDownList)Get(form, name);
+                    printers = list("rddl_PrinterName").Items.Select(i => i.Text).ToArray();
+                    if (!printers.Contains("Office")) { form.Close(); return; }
+                    list("rddl_PrinterName").SelectedIndex = Array.IndexOf(printers, "Office"); // resets the options below
+                    ((NumericUpDown)Get(form, "nup_NumberofCopies")).Value = 2;
+                    list("rddl_PrinterColor").SelectedIndex = 1;
+                    list("rddl_PrinterOrientation").SelectedIndex = 1;
+                    list("rddl_Duplex").SelectedIndex = 2;
+                    Click(form, "btn_ok_Click");
+                });
+            Assert.Contains("Office", printers ?? new string[0]);
+            Assert.Equal(DialogResult.OK, result);
+            object settings = Part.GetType("ArchivingIntegrationDll.Properties.Settings", true)
+                .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
+            Func<string, object> saved = name => settings.GetType().GetProperty(name).GetValue(settings);
+            Assert.Equal("Office", saved("PrinterName"));
+            Assert.Equal(2, saved("PrinterNumberOfCopies"));
+            Assert.Equal(1, saved("PrinterDPI"));
+            Assert.Equal(2, saved("PrinterColor"));
+            Assert.Equal(2, saved("PrinterOrientation"));
+            Assert.Equal(3, saved("PrinterDuplex"));
+            Assert.True((bool)selected.GetValue(null));
+        }
+
+        [Fact]
         public void FeederDialogRefusesAnInvalidPageCount()
         {
             using (Form dialog = (Form)Activator.CreateInstance(T("FeederScanDialog")))
