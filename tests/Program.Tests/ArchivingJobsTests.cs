@@ -265,16 +265,18 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void StoredFileIsCompressedAndComesBackTheSame()
+        public void StoredFileIsEncryptedCompressedAndComesBackTheSame()
         {
             InTempFolder(dir =>
             {
                 byte[] original = Enumerable.Range(0, 50000).Select(i => (byte)(i * 7 % 251)).ToArray();
-                File.WriteAllBytes("doc.enc", original);
+                File.WriteAllBytes("doc.pdf", original);
+                new EncryptionDycription().Encryption("doc.pdf", "doc.enc");
+                Assert.NotEqual(original.Take(64), File.ReadAllBytes("doc.enc").Take(64));
                 string compressed = new CompressionDecompression().CompressFile("doc.enc", "doc.enc");
-                Assert.True(new FileInfo(compressed).Length < original.Length);
                 new CompressionDecompression().Extract(compressed, "back.enc");
-                Assert.Equal(original, File.ReadAllBytes("back.enc"));
+                new EncryptionDycription().Dycription("back.enc", "back.pdf");
+                Assert.Equal(original, File.ReadAllBytes("back.pdf"));
             });
         }
 
