@@ -26,7 +26,7 @@ namespace CashierDLL
             lblBarcode.Text = (Barcode ?? "").Trim();
             btnDefine.Text = Utility.GetTextLang("تعريف صنف");
             frmCashier cashier = frmCashier.OpenCashier;
-            btnDefine.Visible = cashier != null && cashier.CanDefineStockFromBarCode;
+            btnDefine.Visible = cashier != null && cashier.DefineStockFromCashierBarCode == 1;
             if (!btnDefine.Visible)
                 btnCancel.Left = (ClientSize.Width - btnCancel.Width) / 2;
             pnlButtons.BackColor = Color.FromArgb(69, 97, 157);

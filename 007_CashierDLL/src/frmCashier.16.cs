@@ -36,16 +36,16 @@ namespace CashierDLL
         #region Station and Company Fields
         private int CashierCurrPos = 1;
         private int Send_SMS = 0;
-        private int DefineStockFromCashierBarCode = 0;
+        internal int DefineStockFromCashierBarCode = 0;
         private string DataBaseName = "";
         private string UserName = "";
         private string Password = "";
         private new string CompanyName = "";
         private string CompanyAddress = "";
         private string VatReg = "";
-        private string FreezedInvNote = "";
-        private string Note1 = "";
-        private string Note2 = "";
+        internal string FreezedInvNote = "";
+        internal string Note1 = "";
+        internal string Note2 = "";
         private string SalesmanCode = "";
         private string CCEmail = "";
         private double MaxDiscount = 0;

@@ -1,10 +1,12 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace CashierDLL
 {
     /// <summary>
-    /// What the cashier's dialogs (frmFreezeInv, frmNotes, frmBarcodeError) read from and write
-    /// back to the open cashier screen: the invoice notes and the define-item setting.
+    /// What the cashier's dialogs share: the open cashier screen, whose invoice notes
+    /// (FreezedInvNote, Note1, Note2) and define-item setting they read and write, and their theme.
     /// </summary>
     public partial class frmCashier : Form
     {
@@ -21,15 +23,49 @@ namespace CashierDLL
             }
         }
 
-        /// <summary>The note of a parked invoice (cashpage.NoteTempInv).</summary>
-        internal string InvoiceFreezeNote { get { return FreezedInvNote; } set { FreezedInvNote = value; } }
-
-        internal string InvoiceNote1 { get { return Note1; } set { Note1 = value; } }
-
-        /// <summary>The invoice note (cashpage.NoteTable).</summary>
-        internal string InvoiceNote2 { get { return Note2; } set { Note2 = value; } }
-
-        /// <summary>An unknown barcode may be defined as a new item from the cashier (posstat).</summary>
-        internal bool CanDefineStockFromBarCode { get { return DefineStockFromCashierBarCode == 1; } }
+        /// <summary>
+        /// Colours a dialog's button strip, its OK and Cancel buttons and its background as the
+        /// station's colours say (Utility.Colors, unless DefaultColors is set).
+        /// </summary>
+        internal static void ApplyDialogTheme(Form dialog, Control pnlButtons, Button btnOk, Button btnCancel)
+        {
+            try
+            {
+                pnlButtons.BackColor = Color.FromArgb(69, 97, 157);
+                btnOk.BackColor = Color.FromArgb(69, 97, 157);
+                btnCancel.BackColor = Color.FromArgb(69, 97, 157);
+                btnOk.ForeColor = Color.White;
+                btnCancel.ForeColor = Color.White;
+                if (DefaultColors == 0)
+                {
+                    // Colour values are packed with red in the low byte, then green, then blue.
+                    int cl = Convert.ToInt32(Utility.Colors[0]) & 0xFF;
+                    int cg = (Convert.ToInt32(Utility.Colors[0]) >> 8) & 0xFF;
+                    int cb = (Convert.ToInt32(Utility.Colors[0]) >> 16) & 0xFF;
+                    btnOk.ForeColor = Color.FromArgb(cl, cg, cb);
+                    btnCancel.ForeColor = Color.FromArgb(cl, cg, cb);
+                    if (Utility.Colors[2] > 0)
+                    {
+                        cl = Convert.ToInt32(Utility.Colors[2]) & 0xFF;
+                        cg = (Convert.ToInt32(Utility.Colors[2]) >> 8) & 0xFF;
+                        cb = (Convert.ToInt32(Utility.Colors[2]) >> 16) & 0xFF;
+                        pnlButtons.BackColor = Color.FromArgb(cl, cg, cb);
+                        btnOk.BackColor = Color.FromArgb(cl, cg, cb);
+                        btnCancel.BackColor = Color.FromArgb(cl, cg, cb);
+                    }
+                    if (Utility.Colors[1] > 0)
+                    {
+                        cl = Convert.ToInt32(Utility.Colors[1]) & 0xFF;
+                        cg = (Convert.ToInt32(Utility.Colors[1]) >> 8) & 0xFF;
+                        cb = (Convert.ToInt32(Utility.Colors[1]) >> 16) & 0xFF;
+                        dialog.BackColor = Color.FromArgb(cl, cg, cb);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Utility.WriteLog(ex.ToString());
+            }
+        }
     }
 }
