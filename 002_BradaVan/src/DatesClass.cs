@@ -11,6 +11,7 @@ namespace CyteRo
 
         CultureInfo arCul;
         CultureInfo enCul;
+        CultureInfo uqCul;
         HijriCalendar h;
         GregorianCalendar g;
 
@@ -27,6 +28,8 @@ namespace CyteRo
         {
             arCul = new CultureInfo("ar-SA");
             enCul = new CultureInfo("en-US");
+            uqCul = new CultureInfo("ar-SA");
+            uqCul.DateTimeFormat.Calendar = umAlQura;
             h = new HijriCalendar();
             g = new GregorianCalendar(GregorianCalendarTypes.USEnglish);
             // Mono's ar-SA takes no calendar but Umm al-Qura; there the culture keeps that one.
@@ -362,25 +365,9 @@ namespace CyteRo
 
             try
             {
-                DateTime d = DateTime.ParseExact(hijri.valueStr, this.allFormats,
-                                             this.enCul.DateTimeFormat,
+                DateTime hm = DateTime.ParseExact(hijri.valueStr, this.allFormats,
+                                             this.uqCul.DateTimeFormat,
                                              DateTimeStyles.AssumeLocal);
-                DateTime hm = this.umAlQura.ToDateTime(d.Year,
-                                                       d.Month,
-                                                       d.Day, 0, 0, 0, 0);
-                DateTime hm4 = new DateTime(umAlQura.GetYear(hm),
-                                            umAlQura.GetMonth(hm),
-                                            umAlQura.GetDayOfMonth(hm));
-
-                if (hm4 > d)
-                {
-                    TimeSpan ts = hm4.Subtract(d);
-                    hm = hm.AddDays(ts.Days);
-                }
-                else if (d > hm4)
-                {
-                    hm = hm.AddDays(d.Subtract(hm4).Days);
-                }
 
 
                 ret.valueStr = hm.ToString("yyyy/MM/dd", this.enCul.DateTimeFormat);
@@ -409,25 +396,9 @@ namespace CyteRo
 
             try
             {
-                DateTime d = DateTime.ParseExact(hijri.valueStr, this.allFormats,
-                                             this.enCul.DateTimeFormat,
+                DateTime hm = DateTime.ParseExact(hijri.valueStr, this.allFormats,
+                                             this.uqCul.DateTimeFormat,
                                              DateTimeStyles.AllowWhiteSpaces);
-                DateTime hm = this.umAlQura.ToDateTime(d.Year,
-                                                       d.Month,
-                                                       d.Day, 0, 0, 0, 0);
-                DateTime hm4 = new DateTime(umAlQura.GetYear(hm),
-                                            umAlQura.GetMonth(hm),
-                                            umAlQura.GetDayOfMonth(hm));
-
-                if (hm4 > d)
-                {
-                    TimeSpan ts = hm4.Subtract(d);
-                    hm = hm.AddDays(ts.Days);
-                }
-                else if (d > hm4)
-                {
-                    hm = hm.AddDays(d.Subtract(hm4).Days);
-                }
 
                 ret.valueStr = hm.ToString(format.valueStr, this.enCul.DateTimeFormat);
                 ret.rday = int.Parse(hm.ToString("dd", this.enCul.DateTimeFormat));
@@ -456,22 +427,7 @@ namespace CyteRo
 
             try
             {
-                DateTime d = new DateTime(hyear, hmonth, hday);
                 DateTime hm = new DateTime(hyear, hmonth, hday, umAlQura);
-                DateTime hm4 = new DateTime(umAlQura.GetYear(hm),
-                                            umAlQura.GetMonth(hm),
-                                            umAlQura.GetDayOfMonth(hm));
-
-                if (hm4 > d)
-                {
-                    TimeSpan ts = d.Subtract(d);
-                    hm = hm.AddDays(ts.Days);
-                }
-                else if (d > hm4)
-                {
-                    hm = hm.AddDays(d.Subtract(hm4).Days);
-                }
-
                 ret.valueStr = hm.ToString("yyyy/MM/dd", this.enCul.DateTimeFormat);
                 ret.rday = int.Parse(hm.ToString("dd", this.enCul.DateTimeFormat));
                 ret.rmonth = int.Parse(hm.ToString("MM", this.enCul.DateTimeFormat));
@@ -553,9 +509,7 @@ namespace CyteRo
                                                 this.enCul.DateTimeFormat,
                                                 DateTimeStyles.AllowWhiteSpaces);
 
-                DateTime now = System.DateTime.Now;
-                DateTime dt = new DateTime(now.Year, 
-                    System.DateTime.Now.Month, System.DateTime.Now.Day);
+                DateTime dt = d;
                 int d2 = umAlQura.GetDayOfMonth(dt);
                 int m = umAlQura.GetMonth(dt);
                 int y = umAlQura.GetYear(dt);

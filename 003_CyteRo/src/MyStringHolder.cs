@@ -40,7 +40,7 @@ namespace CyteRo
             string sss2 = System.BitConverter.ToString(tlvBytes);
             byte[] array = convertFromString(returnedData);
 
-            string QRCodeResult = Convert.ToBase64String(array);
+            _text = Convert.ToBase64String(array);
             var result = new Bitmap(barcodeWriter.Write(Var0));
 
             result.SetResolution(192, 192);

@@ -335,8 +335,6 @@ namespace CyteRo
                 switch (methodName)
                 {
                     case "KillProcess":
-                        // KillProcess has an empty body, so this case only falls through to the
-                        // empty result.
                         KillProcess(param.valueStr);
                         break;
                     case "GetDateFromNet":
@@ -448,6 +446,8 @@ namespace CyteRo
 
         private void KillProcess(string processName)
         {
+            foreach (Process proc in Process.GetProcessesByName(processName))
+                proc.Kill();
         }
 
         public ParamStructCommon GetNewStruct()
@@ -716,9 +716,7 @@ namespace CyteRo
             try
             {
                 PosService ws = new PosService();
-                // The quantity returned by the service is not stored; valueStr stays unset and
-                // only success is reported.
-                ws.GetStockQnty(StockID);
+                ret.valueStr = ws.GetStockQnty(StockID).ToString();
                 ret.success = true;
             }
             catch (Exception ex)

@@ -277,9 +277,8 @@ public ParamStruct ImgToPdfNew(string src, string destinaton, int len, bool open
                 if ((!fileExtension.Equals(@".pdf")))
                 {
 
-                    // Every converted image uses this one path, so several images in one call all
-                    // point to the same file and it ends up in the merge more than once.
-                    var temppdf = @"c:\isco\common\toPDF.PDF";
+                    // Each entry gets its own temp PDF, numbered by its place in src.
+                    var temppdf = @"c:\isco\common\toPDF" + i + ".PDF";
 
                     if ((fileExtension.Equals(@".jpg")) || (fileExtension.Equals(@".png")) ||
                         (fileExtension.Equals(@".tif")) ||
@@ -324,7 +323,7 @@ public ParamStruct ImgToPdfNew(string src, string destinaton, int len, bool open
                             }
                         }
                     }//else
-                    // Word, Excel and CSV entries also land here and get the same temp PDF path.
+                    // Word, Excel and CSV entries also land here, with a temp PDF that nothing writes.
                     OrginalsrcArray[i] = temppdf;
                 } //pdf else
                 else

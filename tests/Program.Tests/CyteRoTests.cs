@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -65,13 +66,13 @@ namespace Program.Tests
             return File.Exists(file);
         }
 
-        private string Picture(string name)
+        private string Picture(string name, KnownColor color = KnownColor.SkyBlue)
         {
             string file = PathOf(name);
             using (Bitmap bmp = new Bitmap(200, 100))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
-                    g.Clear(Color.SkyBlue);
+                    g.Clear(Color.FromKnownColor(color));
                 bmp.Save(file, name.EndsWith(".png") ? System.Drawing.Imaging.ImageFormat.Png : System.Drawing.Imaging.ImageFormat.Jpeg);
             }
             return file;
@@ -146,6 +147,16 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ExecMethodKillProcessEndsEveryProcessOfTheName()
+        {
+            string name = "nap" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            File.Copy("/bin/sleep", PathOf(name));
+            Process[] naps = { Process.Start(PathOf(name), "60"), Process.Start(PathOf(name), "60") };
+            new PelvalixTools().ExecMethod("KillProcess", new ParamStructCommon { valueStr = name });
+            Assert.All(naps, nap => Assert.True(nap.WaitForExit(5000)));
+        }
+
+        [Fact]
         public void UserRdpAndPcName()
         {
             ParamStruct ret = (ParamStruct)Host.Program.Call("CyteRo.PelvalixTools", "GetWindowsUserName_RDPClientName", new[] { "|" });
@@ -192,12 +203,18 @@ namespace Program.Tests
             Environment.CurrentDirectory = folder;
             Directory.CreateDirectory(PathOf("c:/isco/common"));
             string merged = PathOf("c:/isco/common/tempPdfFile.pdf");
-            string src = Picture("a.jpg") + ";";
+            string a = Picture("a.jpg"), b = Picture("b.jpg", KnownColor.Orange);
+            using (PdfSharp.Pdf.PdfDocument x = new PdfSharp.Pdf.PdfDocument()) { x.AddPage(); x.Save(PathOf("x.pdf")); }
+            string src = a + ";" + PathOf("x.pdf") + ";" + b + ";";
             // The merged file is then opened with the shell, which has no PDF viewer here.
             try { ClosingForms(() => new PelvalixTools0002().ImgToPdfNew(src, "", 1, false)); }
             finally { Environment.CurrentDirectory = oldFolder; }
-            Assert.True(File.Exists(merged));
-            Assert.StartsWith("%PDF", File.ReadAllText(merged));
+            // Each image is on its own page: the merged file holds both JPEGs as they are.
+            Func<string, string> bytes = f => System.Text.Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(f));
+            string pdf = bytes(merged);
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(pdf, @"/Type\s*/Page\b").Count);
+            Assert.True(pdf.Contains(bytes(a)) && pdf.Contains(bytes(b)));
         }
 
         [Fact]
@@ -233,8 +250,13 @@ namespace Program.Tests
             Assert.Equal("ABC-123", Decode(saved));
 
             string qr = PathOf("qr.bmp");
-            new MyStringHolder().SetText("Seller name", "300012345600003", "2024-03-11T10:00:00", "115.00", "15.00", "", "", qr, 300, 300, 1, 192, 2048);
+            string[] values = { "Seller name", "300012345600003", "2024-03-11T10:00:00", "115.00", "15.00", "", "" };
+            MyStringHolder holder = new MyStringHolder();
+            holder.SetText(values[0], values[1], values[2], values[3], values[4], values[5], values[6], qr, 300, 300, 1, 192, 2048);
             Assert.Equal("Seller name", Decode(qr));
+            // GetText: the Base64 of tag (1..7), length, UTF-8 value for each value
+            byte[] tlv = values.SelectMany((v, i) => new[] { (byte)(i + 1), (byte)System.Text.Encoding.UTF8.GetByteCount(v) }.Concat(System.Text.Encoding.UTF8.GetBytes(v))).ToArray();
+            Assert.Equal(Convert.ToBase64String(tlv), holder.GetText());
         }
 
         private static string Decode(string file)
@@ -275,6 +297,10 @@ namespace Program.Tests
             Assert.Equal("2024/03/11", greg.valueStr);
             ParamStructH uq = (ParamStructH)Host.Program.Call("CyteRo.DatesClass", "GregToUmAlQura", new[] { "{\"valueStr\":\"2024/03/11\"}" });
             Assert.Equal(new[] { 1, 9, 1445 }, new[] { uq.rday, uq.rmonth, uq.ryear });
+            Assert.Equal("1445/09/01", Host.Program.Call("CyteRo.DatesClass", "GregToUmAlQura", new[] { "2024/03/11", "yyyy/MM/dd" }));
+            // 30 Safar 1445, a day that Gregorian February lacks
+            Assert.Equal("2023/09/15", dates.UmAlQuraToGreg2(30, 2, 1445).valueStr);
+            Assert.Equal("2023/09/15", dates.UmAlQuraToGreg(new ParamStructH { valueStr = "1445/02/30" }).valueStr);
             Assert.Equal(-1, dates.Compare("2024/03/11", "2024/03/12"));
             Assert.Equal(0, dates.IsGreg("not a date"));
         }

@@ -280,7 +280,7 @@ namespace Program.Tests
             ParamStruct total = Tools("GetCustomerTotalTransactions", "C1", "2026-12-01", "2026-12-31");
             Assert.True(total.success);
             Assert.Equal(14.75.ToString(), total.valueStr);
-            Assert.True(Tools("GetStockQnty", "100").success);
+            Assert.Equal(12.5.ToString(), Tools("GetStockQnty", "100").valueStr);
         }
 
         [Fact]
