@@ -455,12 +455,10 @@ namespace CyteRo
                 DateTime d = System.DateTime.ParseExact(greg.valueStr, this.allFormats,
                                          this.enCul.DateTimeFormat,
                                          DateTimeStyles.AllowWhiteSpaces);
-                DateTime u = new DateTime(umAlQura.GetYear(d),
-                                   umAlQura.GetMonth(d), umAlQura.GetDayOfMonth(d));
-                ret.valueStr = u.ToString(format.valueStr);
-                ret.rday = int.Parse(u.ToString("dd"));
-                ret.rmonth = int.Parse(u.ToString("MM"));
-                ret.ryear = int.Parse(u.ToString("yyyy"));
+                ret.valueStr = d.ToString(format.valueStr, this.uqCul.DateTimeFormat);
+                ret.rday = umAlQura.GetDayOfMonth(d);
+                ret.rmonth = umAlQura.GetMonth(d);
+                ret.ryear = umAlQura.GetYear(d);
                 return ret;
             }
             catch (Exception e)
@@ -485,11 +483,10 @@ namespace CyteRo
                 DateTime d = DateTime.ParseExact(greg.valueStr, this.allFormats,
                                              this.enCul.DateTimeFormat,
                                              DateTimeStyles.AllowWhiteSpaces);
-                DateTime f = new DateTime(umAlQura.GetYear(d), umAlQura.GetMonth(d), umAlQura.GetDayOfMonth(d));
-                ret.valueStr = f.ToString("yyyy/MM/dd");
-                ret.rday = f.Day;
-                ret.rmonth = f.Month;
-                ret.ryear = f.Year;
+                ret.valueStr = d.ToString("yyyy/MM/dd", this.uqCul.DateTimeFormat);
+                ret.rday = umAlQura.GetDayOfMonth(d);
+                ret.rmonth = umAlQura.GetMonth(d);
+                ret.ryear = umAlQura.GetYear(d);
                 return ret;
             }
             catch (Exception e)
@@ -509,14 +506,8 @@ namespace CyteRo
                                                 this.enCul.DateTimeFormat,
                                                 DateTimeStyles.AllowWhiteSpaces);
 
-                DateTime dt = d;
-                int d2 = umAlQura.GetDayOfMonth(dt);
-                int m = umAlQura.GetMonth(dt);
-                int y = umAlQura.GetYear(dt);
-                //Convert day, month, year into Date
-                d = new DateTime(y, m, d2);
                 //Format date according to UmmulQura calendar
-                return d.ToString(format);
+                return d.ToString(format, this.uqCul.DateTimeFormat);
             }
             catch (Exception e)
             {

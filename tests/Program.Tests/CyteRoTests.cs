@@ -295,10 +295,10 @@ namespace Program.Tests
             DatesClass dates = new DatesClass();
             ParamStructH greg = dates.HijriToGreg2(1, 9, 1445);
             Assert.Equal("2024/03/11", greg.valueStr);
-            ParamStructH uq = (ParamStructH)Host.Program.Call("CyteRo.DatesClass", "GregToUmAlQura", new[] { "{\"valueStr\":\"2024/03/11\"}" });
-            Assert.Equal(new[] { 1, 9, 1445 }, new[] { uq.rday, uq.rmonth, uq.ryear });
-            Assert.Equal("1445/09/01", Host.Program.Call("CyteRo.DatesClass", "GregToUmAlQura", new[] { "2024/03/11", "yyyy/MM/dd" }));
+            ParamStructH uq = (ParamStructH)Host.Program.Call("CyteRo.DatesClass", "GregToUmAlQura", new[] { "{\"valueStr\":\"2023/09/15\"}" });
+            Assert.Equal(new[] { 30, 2, 1445 }, new[] { uq.rday, uq.rmonth, uq.ryear });
             // 30 Safar 1445, a day that Gregorian February lacks
+            Assert.Equal("1445/02/30", Host.Program.Call("CyteRo.DatesClass", "GregToUmAlQura", new[] { "2023/09/15", "yyyy/MM/dd" }));
             Assert.Equal("2023/09/15", dates.UmAlQuraToGreg2(30, 2, 1445).valueStr);
             Assert.Equal("2023/09/15", dates.UmAlQuraToGreg(new ParamStructH { valueStr = "1445/02/30" }).valueStr);
             Assert.Equal(-1, dates.Compare("2024/03/11", "2024/03/12"));
