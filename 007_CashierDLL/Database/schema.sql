@@ -598,7 +598,7 @@ CREATE TABLE cshcount (
     Start_bal DOUBLE DEFAULT 0,
     Store INT DEFAULT 0,
     F_time TEXT DEFAULT '',
-    TDate DATE,
+    TDate DATE DEFAULT '1990-01-01',
     T_time TEXT DEFAULT '',
     Closed INT DEFAULT 0,
     End_bal1 DOUBLE DEFAULT 0,

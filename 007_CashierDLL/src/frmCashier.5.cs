@@ -413,6 +413,10 @@ namespace CashierDLL
                 {
                     paymentAmounts[i] = 0;
                 }
+                // No cheque, card or Themam amount of an earlier invoice is carried into this one.
+                frmPayments.objCheq = new Cheq();
+                frmPayments.objCard = new Card();
+                frmPayments.ThemamAmount = frmPayments.CashAmount = 0;
                 RetValue = 0;
                 CustomerDiscAmount = 0;
                 CustomerDiscAmountOld = 0;

@@ -35,7 +35,8 @@ namespace CashierDLL
         public string CurrentBatch = "";
         /// <summary>
         /// These are static, so the cheque, card and amount values filled here stay on the type
-        /// after the form closes, and the next instance sees them until they are overwritten.
+        /// after the form closes for the cashier's save to read. The cashier clears them when it
+        /// starts a new invoice.
         /// </summary>
         public static Cheq objCheq = new Cheq();
         public static Card objCard = new Card();

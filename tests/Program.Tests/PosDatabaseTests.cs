@@ -223,6 +223,64 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ACashAndCardSaleAfterAChequeSaleSavesItsOwnCash()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into puaccess (User_ID, Access) values (1, 11), (1, 12)",
+                 "insert into cardtype (id, Curr, Name) values (1, 'JD', 'Visa')",
+                 "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('01', 'Fruit', -1, -1)",
+                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1) values ('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD')");
+            string invoice = null;
+            int sales = 0;
+            Action<Form> pay = payments =>
+            {
+                if (sales++ == 0)
+                {
+                    // the first sale (one apple, 2.5) by cheque
+                    Get<TabControl>(payments, "Tabs").SelectedIndex = 1;
+                    foreach (string box in new[] { "txtCustomerCode", "txtCheq", "txtBank", "txtBranch" })
+                        Get<TextBox>(payments, box).Text = "1";
+                    Get<TextBox>(payments, "txtCheqAmount").Text = "2.5";
+                    Get<Button>(payments, "btnCash").PerformClick();
+                    return;
+                }
+                // the next (two apples, 5): 2 in cash, 3 by card
+                DataGridView grid = Get<DataGridView>(payments, "gridPayments");
+                grid.CurrentCell = grid[2, 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "2";
+                grid.EndEdit();
+                Get<TabControl>(payments, "Tabs").SelectedIndex = 2;
+                Get<TextBox>(payments, "txtCardNumber").Text = "4111";
+                Get<TextBox>(payments, "txtCardAmount").Text = "3";
+                Get<Button>(payments, "btnMulti").PerformClick();
+            };
+            whenShown["frmLogin"] = null;
+            whenShown["frmPayments"] = pay;
+            whenShown["frmCashier"] = cashier =>
+            {
+                ((Button)cashier.Controls.Find("01", true).Single()).PerformClick();
+                ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
+                Get<Button>(cashier, "btnPayment").PerformClick();
+                whenShown["frmPayments"] = pay;
+                ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
+                ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
+                invoice = Get<string>(cashier, "newBatch");
+                Get<Button>(cashier, "btnPayment").PerformClick();
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Equal(2.5, Rows("select Amount from poscheq").Single()[0]);
+            Assert.Equal(new[] { new object[] { 0, 2.0 }, new object[] { 2, 3.0 } }, Rows("select PayType, Total from pdetails where Batch = '" + invoice + "' order by PayType"));
+        }
+
+        [Fact]
         public void CampaignDiscountAppliesToASaleWhenTheDiscountModuleIsLicensed()
         {
             Fill(CashierRows);
