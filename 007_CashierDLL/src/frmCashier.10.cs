@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data;
@@ -35,7 +36,7 @@ namespace CashierDLL
                 if (!Utility.ModuleExists(Utility.MAIN_M))
                     str = "select sum(if(Ret=1,total*-1,total)) as total from cashpage where cs_code=?" + " and export_date = '1990-01-01'";
                 else
-                    str = "select sum(if(Ret=1,total*-1,total)) as total from cashpage inner join cashtrns on cashpage.batch=cashtrns.batch where cs_code=?" + " and cashtrns.voucher=''";
+                    str = "select sum(if(Ret=1,total*-1,total)) as total from cashpage inner join cashtrns on cashpage.batch=cashtrns.batch where cashpage.cs_code=?" + " and cashtrns.voucher=''";
 
                 OleDbCommand cmd = new OleDbCommand(str, con);
                 AddParameter(cmd, CustomerCode);
@@ -430,7 +431,7 @@ namespace CashierDLL
                     paymonthdisc = 0;
                     ExSeq++;
                     double.TryParse(gridData.Rows[i].Cells["Amount"].Value.ToString(), out amount);
-                    DateTime date3 = DateTime.Parse(gridData.Rows[i].Cells["ExpiryDate"].Value.ToString());
+                    DateTime date3 = DateTime.ParseExact(gridData.Rows[i].Cells["ExpiryDate"].Value.ToString(), new[] { "dd/MM/yyyy", "yyyy-MM-dd", "G" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
                     string date4 = date3.ToString("yyyy-MM-dd");
                     int.TryParse(gridData.Rows[i].Cells["ExcludedDiscount"].Value.ToString(), out p);
                     // Each eligible line gets a share in proportion to its amount. For example, a

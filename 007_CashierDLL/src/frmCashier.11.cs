@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data;
 using System.Data.OleDb;
 using System.Drawing.Drawing2D;
@@ -47,7 +48,7 @@ namespace CashierDLL
                 {
                     double.TryParse(gridData.Rows[i].Cells["Amount"].Value.ToString(), out itemDiscount);
 
-                    DateTime expDate = DateTime.Parse(gridData.Rows[i].Cells["ExpiryDate"].Value.ToString());
+                    DateTime expDate = DateTime.ParseExact(gridData.Rows[i].Cells["ExpiryDate"].Value.ToString(), new[] { "dd/MM/yyyy", "yyyy-MM-dd", "G" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
 
                     string ExpDateString;
                     ExpDateString = expDate.ToString("yyyy-MM-dd");
@@ -328,11 +329,12 @@ namespace CashierDLL
             try
             {
                 // The next serial is MAX(Serial)+1 with no lock. On an empty table MAX returns
-                // DBNull, which Convert.ToInt32 turns into 0, so the first serial is 1.
+                // DBNull, taken as 0, so the first serial is 1.
                 string sql = "select Max(Serial) from POSLOG";
                 OleDbCommand cmd = new OleDbCommand();
                 cmd = new OleDbCommand(sql, con);
-                int maxSerial = Convert.ToInt32(cmd.ExecuteScalar());
+                object max = cmd.ExecuteScalar();
+                int maxSerial = max == DBNull.Value ? 0 : Convert.ToInt32(max);
                 maxSerial++;
                 DateTime date = DateTime.Now;
                 sql = "insert into poslog values(" + maxSerial.ToString() + "," + posLogType.ToString() + ",'" +

@@ -33,7 +33,8 @@ namespace Program.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("POS_DB_FOLDER", null);
-            CashierDLL.frmCashier.ServerIP = CashierDLL.frmCashier.ServerDB = "";
+            CashierDLL.frmCashier.ServerIP = CashierDLL.frmCashier.ServerDB = CashierDLL.frmCashier.CustomerCode = "";
+            typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true).GetField("Modules").SetValue(null, 0);
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
@@ -220,6 +221,110 @@ namespace Program.Tests
             Assert.Equal("A0000001", invoice);
             Assert.Equal(new object[] { 2.5, 0, 1 }, Rows("select Total, Pay_type, Cash_count_serial from cashpage where Batch = 'A0000001'").Single());
             Assert.Equal(new object[] { "00000101", 1.0, 2.5 }, Rows("select St_code1, Qnty, Price from cashtrns where Batch = 'A0000001'").Single());
+            // the cashier's log, empty before, takes serial 1 for the sale's print
+            Assert.Equal(new object[] { 1, 12, "A0000001" }, Rows("select Serial, Type, Batch from poslog").Single());
+        }
+
+        [Fact]
+        public void SellTwoExpiryBatchesOfOneItem()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A', ServerIP = 'central', ServerDB = 'main'",
+                 "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('01', 'Dairy', -1, -1)",
+                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1, \"has expiry\") values ('00000101', 'Milk', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD', 1)");
+            FillOn("central", "main",
+                "insert into stock (StockID, Name, Type, Count1) values ('00000101', 'Milk', 1, 1)",
+                "insert into spage (\"Voucher ID\", Vat_to_Store) values ('H0000001', 0)",
+                "insert into strans (\"Voucher ID\", Pos, SCode, Qnty, Bonus, UnitNum, \"Expiry Date\", Store, Stat) values " +
+                    "('H0000001', 0, '00000101', 10, 0, 0, '2027-03-01', 1, 0), ('H0000001', 1, '00000101', 6, 0, 0, '2027-06-30', 1, 0)");
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier =>
+            {
+                // each press of the item opens the batch picker: the first batch, then the second
+                int batch = 0;
+                using (var picker = new Timer { Interval = 300 })
+                {
+                    picker.Tick += (s, e) =>
+                    {
+                        Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "frmExpiryDate");
+                        if (form == null) return;
+                        DataGridView grid = Get<DataGridView>(form, "gridExpiryDate");
+                        grid.CurrentCell = grid.Rows[batch++].Cells["ExpiryDate"];
+                        Get<Button>(form, "btnOk").PerformClick();
+                    };
+                    picker.Start();
+                    ((Button)cashier.Controls.Find("01", true).Single()).PerformClick();
+                    ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
+                    ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
+                }
+                Get<Button>(cashier, "btnSave").PerformClick();
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Equal(new[] { new object[] { 1.0, new DateTime(2027, 3, 1) }, new object[] { 1.0, new DateTime(2027, 6, 30) } },
+                Rows("select Qnty, ExpiryDate from cashtrns where Batch = 'A0000001' order by ExpiryDate"));
+        }
+
+        [Fact]
+        public void ReprintThePreviousInvoiceWithItsCampaignDiscount()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into puaccess (User_ID, Access) values (1, 2), (1, 81)",
+                 "insert into stock (StockID, Name, Type, \"Unit 1\", Count1, SalePrice1) values ('00000101', 'Apple', 1, 'Piece', 1, 2.5)",
+                 "insert into cashpage (Store, Date, Time, \"User\", Batch, Total, Pay_type, total_dis_value, Cash_count_serial, Export_date, Date2) " +
+                     "values (1, date('now'), '09:30:00', '1', 'A0000007', 4.5, 0, 0.5, 1, '1990-01-01', '1990-01-01')",
+                 "insert into cashtrns (Batch, Pos, St_code, St_code1, Qnty, Price, Date, \"User\", Cash_count_serial) values ('A0000007', 0, '', '00000101', 2, 2.5, date('now'), 1, 1)");
+            System.Data.DataTable printed = null;
+            int height = 0;
+            whenShown["frmLogin"] = null;
+            // the receipt goes to the default printer (.ci/run adds one)
+            whenShown["frmCashier"] = cashier =>
+            {
+                Get<Button>(cashier, "btnPrevious").PerformClick();
+                Get<Button>(cashier, "btnPrint").PerformClick();
+                printed = Get<System.Data.DataTable>(cashier, "wStock");
+                height = Get<int>(cashier, "TotalHeight");
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Empty(messages);
+            Assert.Equal(new object[] { "A0000007", 0.5 }, new[] { printed.Rows[0]["Batch"], printed.Rows[0]["total_dis_value"] });
+            Assert.True(height > 0);
+        }
+
+        [Fact]
+        public void CustomersBalanceWithTheMainModuleCountsTheUnexportedInvoices()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into cashpage (Batch, CS_code, Ret, Total) values ('A0000005', 'C0000001', 0, 40), ('A0000006', 'C0000001', 0, 10), ('A0000007', 'C0000002', 0, 7)",
+                 "insert into cashtrns (Batch, Pos, St_code1, CS_code, Voucher) values ('A0000005', 0, '00000101', 'C0000001', ''), ('A0000006', 0, '00000101', 'C0000001', 'I0000001'), ('A0000007', 0, '00000101', 'C0000002', '')");
+            object balance = null;
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier =>
+            {
+                CashierDLL.frmCashier.CustomerCode = "C0000001";
+                balance = Call(cashier, "GetCustomerBalance");
+            };
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            }, 0x1); // MAIN_M
+            Assert.Equal(40.0, balance);
         }
 
         [Fact]
