@@ -36,7 +36,7 @@ namespace ArchivingIntegrationDll
     /// <summary>Ids of the AppSettings rows that AppSettings.GetByID reads.</summary>
     internal enum AppSettingsType
     {
-        FilesAddressDataBase = 2
+        FilesAddressDataBase = 4
     }
 
     internal static class ImportAttachment

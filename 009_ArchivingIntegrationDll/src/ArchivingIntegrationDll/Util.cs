@@ -107,12 +107,12 @@ namespace ArchivingIntegrationDll
         public enum AppSettings
         {
             StorageMethod = 1,
-            StoragePath = 2,
-            PlayConvertedMedia = 3,
-            OnlyConvertVideoAlways = 4,
-            DeleteVideoAlways = 5,
-            DeleteVideoDependsOnpercentage = 6,
-            DeleteAudioAlways = 7,
+            StoragePath = 4,
+            PlayConvertedMedia = 14,
+            OnlyConvertVideoAlways = 11,
+            DeleteVideoAlways = 9,
+            DeleteVideoDependsOnpercentage = 10,
+            DeleteAudioAlways = 8,
             ConvertMediaFiles = 8
         }
 

@@ -63,8 +63,8 @@ namespace BusinessLayer
 
         /// <summary>
         /// Runs the stored procedure and returns its first result set. The values fill the
-        /// procedure's parameters in order (missing ones are NULL); whereText, when given, filters
-        /// the rows returned (a DataView row filter).
+        /// procedure's parameters in order (missing ones are NULL); whereText, when given, is the
+        /// procedure's condition (SQL text), its first parameter.
         /// </summary>
         protected internal static DataTable Run(ELNONO_Connection con, string procedure, string whereText, bool debug,
             ELNONO_Transaction trans, int userId, object[] values)
@@ -72,6 +72,8 @@ namespace BusinessLayer
             if (debug)
                 ArchivingIntegrationDll.Util.WriteLog("SP " + procedure + " user " + userId);
             values = values ?? new object[0];
+            if (!string.IsNullOrEmpty(whereText))
+                values = new object[] { whereText }.Concat(values).ToArray();
             using (SqlCommand cmd = con.CreateCommand(procedure, trans))
             {
                 cmd.CommandType = CommandType.StoredProcedure;
@@ -87,11 +89,6 @@ namespace BusinessLayer
                 DataTable dt = new DataTable();
                 using (SqlDataAdapter da = new SqlDataAdapter(cmd))
                     da.Fill(dt);
-                if (!string.IsNullOrEmpty(whereText))
-                {
-                    dt.DefaultView.RowFilter = whereText;
-                    dt = dt.DefaultView.ToTable();
-                }
                 return dt;
             }
         }
@@ -141,7 +138,10 @@ namespace BusinessLayer
                 using (SqlCommand cmd = _con.CreateCommand(sql, trans))
                 {
                     foreach (PropertyInfo c in cols)
-                        cmd.Parameters.AddWithValue("@" + c.Name, c.GetValue(this, null) ?? DBNull.Value);
+                        if (c.PropertyType == typeof(byte[]))
+                            cmd.Parameters.Add("@" + c.Name, SqlDbType.VarBinary, -1).Value = c.GetValue(this, null) ?? DBNull.Value;
+                        else
+                            cmd.Parameters.AddWithValue("@" + c.Name, c.GetValue(this, null) ?? DBNull.Value);
                     if (insert)
                     {
                         object id = cmd.ExecuteScalar();
