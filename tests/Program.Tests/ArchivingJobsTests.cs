@@ -368,5 +368,78 @@ namespace Program.Tests
                 Assert.IsType<InvalidOperationException>(ex.InnerException);
             });
         }
+
+        [Fact]
+        public void PortalConditionGoesToTheServerWithTheProcedureCall()
+        {
+            // the condition OpneArchivePortal looks its session's file up with: SQL, for the server
+            const string condition = "FileID = (select top(1) Files.fileID from Files)";
+            InTempFolder(dir =>
+            {
+                using (ArchiveSqlServer server = new ArchiveSqlServer((proc, first) => proc == "StoredProcedure0" ? new[] { new[] { "FileID" }, new[] { "42" } } : null))
+                {
+                    DataTable dt = BusinessLayer.Files.GetData(new ELNONO_DB_Classes.ELNONO_Connection(server.Server + "DataBase=Archive;User ID=sa;Password=none;"),
+                        BusinessLayer.Files.StoreProcedures.StoredProcedure0, condition, true, null, 1);
+                    Assert.Equal(new[] { "StoredProcedure0", condition }, server.Calls.Last().Take(2));
+                    Assert.Equal("42", dt.Rows[0]["FileID"]);
+                }
+            });
+        }
+
+        [Fact]
+        public void AttachmentRowGoesWithItsContentsAsVarBinary()
+        {
+            using (ArchiveSqlServer server = new ArchiveSqlServer((proc, first) => null))
+            {
+                // as ImportDoc saves an attachment: no audio/video copy (Avdversion null)
+                BusinessLayer.FilesAttachments attach = new BusinessLayer.FilesAttachments(
+                    new ELNONO_DB_Classes.ELNONO_Connection(server.Server + "DataBase=Archive;User ID=sa;Password=none;"), false, 7)
+                { Fileid = 42, Attachname = "contract", Entrydate = DateTime.Now, Modifydate = DateTime.Now, Pdfversion = new byte[] { 1, 2, 3 } };
+                Assert.True(attach.Save());
+                Assert.Equal(1, attach.Id);
+                string declared = server.Calls.Single()[2];
+                Assert.Contains("@Avdversion varbinary(max)", declared);
+                Assert.Contains("@Pdfversion varbinary(max)", declared);
+            }
+        }
+
+        [Fact]
+        public void SharedFolderAttachmentOpensFromTheStorageRootSetting()
+        {
+            string oldStorage = Util.StorageMethod, oldTemp = Environment.GetEnvironmentVariable("TEMP");
+            InTempFolder(dir =>
+            {
+                // the archive database: attachment 42 (a PDF), the server's time, setting 4 (the storage root)
+                using (ArchiveSqlServer server = new ArchiveSqlServer((proc, first) =>
+                      proc == "GetAttachmentsInfobyiD" ? new[] { new[] { "DocType", "AttachExt", "AttachName" }, new[] { "PDF", "1", "contract" } }
+                    : proc == "GetExtentionsInfobyID" ? new[] { new[] { "Extention" }, new[] { ".pdf" } }
+                    : proc == "GetTimeFromServer" ? new[] { new[] { "Now" }, new[] { "2026-01-01 10:00:00" } }
+                    : proc == "GetAppsettingsInfo" && first == "4" ? new[] { new[] { "Value" }, new[] { Path.Combine(dir, "share") } } : null))
+                {
+                    Directory.CreateDirectory("Connection");
+                    File.WriteAllText(Path.Combine("Connection", "ConnectionString1.txt"), server.Server + "DataBase=Archive;");
+                    File.WriteAllText(Path.Combine("Connection", "ConnectionString2.txt"), Util.Encrypt("UID=sa;Password=none;", true));
+                    // the attachment as shared-folder storage keeps it: encrypted, <root>/SmartStorage/Attachments/42.pdf
+                    Directory.CreateDirectory(Path.Combine("share", "SmartStorage", "Attachments"));
+                    new EncryptionDycription().Encryption("EmptyPDF.pdf", Path.Combine("share", "SmartStorage", "Attachments", "42.pdf"));
+                    Util.StorageMethod = "File System-Shared Folder";
+                    Environment.SetEnvironmentVariable("TEMP", dir); // a Windows host's temporary folder
+                    try
+                    {
+                        // as ImportDoc views an attachment (preview_mode.ViewFile)
+                        using (Form preview = (Form)Activator.CreateInstance(T("PreviewDoc"), 42, 4))
+                        {
+                            Assert.Equal(1, ((AxDPVActiveXLib.AxDPVActiveX)Get(preview, "debenuPDFViewer")).DQPLPageCount());
+                            Assert.EndsWith("42.pdf", (string)Get(preview, "PDFPath"));
+                        }
+                    }
+                    finally
+                    {
+                        Util.StorageMethod = oldStorage;
+                        Environment.SetEnvironmentVariable("TEMP", oldTemp);
+                    }
+                }
+            });
+        }
     }
 }
