@@ -10,11 +10,7 @@ namespace CashierDLL
             {
                 components.Dispose();
             }
-            // A dialog shown with ShowDialog and never disposed reaches here from the finalizer
-            // (disposing false). Mono's Form.Dispose then detaches it from its owner and lays the
-            // owner out again on the finalizer's thread, which fails and ends the program.
-            if (disposing)
-                base.Dispose(disposing);
+            base.Dispose(disposing);
         }
 
         #region Windows Form Designer generated code
