@@ -551,8 +551,11 @@ namespace CampaignsDLL
                         {
                             gridData.DataSource = dt;
                             // After removal, the "#" column is renumbered from 1 so the numbers
-                            // stay in sequence.
-                            gridData.Rows.RemoveAt(this.gridData.CurrentRow.Index);
+                            // stay in sequence. A pending jump back to the Code cell
+                            // (gridData_SelectionChanged) is dropped: under Mono it would land on
+                            // the row being removed and leave the grid on a row it no longer has.
+                            resetRow = false;
+                            dt.Rows.RemoveAt(this.gridData.CurrentRow.Index);
                             for (int i = 0; i < gridData.RowCount; i++)
                             {
                                 gridData.Rows[i].Cells["#"].Value = (i + 1);
@@ -709,7 +712,7 @@ namespace CampaignsDLL
                         else
                         {
                             gridData2.DataSource = dt;
-                            gridData2.Rows.RemoveAt(this.gridData2.CurrentRow.Index);
+                            dt.Rows.RemoveAt(this.gridData2.CurrentRow.Index);
                             for (int i = 0; i < gridData2.RowCount; i++)
                             {
                                 gridData2.Rows[i].Cells["#"].Value = (i + 1);

@@ -17,6 +17,12 @@ namespace CampaignsDLL
         {
             InitializeComponent();
         }
+        /// <summary>Opened by the cashier (007): the search reads the cashier's server and database.</summary>
+        public frmSearchMainStock(string serverName, string dbName) : this()
+        {
+            Utility.ServerName = serverName;
+            Utility.DBName = dbName;
+        }
         OdbcConnection con = null;
         public string MainStock = "";
        

@@ -848,7 +848,9 @@ namespace CashierDLL
                 frmCustody frm = new frmCustody();
                 frm.Serial = ShiftSerial;
                 frm.userID = Utility.UserId;
-                frm.ShowDialog();
+                // A delivered custody closes the shift, and the cashier with it.
+                if (frm.ShowDialog() == DialogResult.OK)
+                    Close();
 
 
             }

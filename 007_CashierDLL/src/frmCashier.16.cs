@@ -167,8 +167,8 @@ namespace CashierDLL
             threadInProgress = true;
             try
             {
-                if (con2 == null) return;
-                if (con2.State == ConnectionState.Closed) con2.Open();
+                if (con3 == null) return;
+                if (con3.State == ConnectionState.Closed) con3.Open();
                 if (conUpload.State == ConnectionState.Closed) conUpload.Open();
 
                 List<string> batches = new List<string>();
@@ -181,13 +181,13 @@ namespace CashierDLL
 
                 foreach (string batch in batches)
                 {
-                    ServerCommand = new OleDbCommand("select count(*) from cashpage where Batch=?", con2);
+                    ServerCommand = new OleDbCommand("select count(*) from cashpage where Batch=?", con3);
                     AddTextParameter(ServerCommand, batch);
                     if (Convert.ToInt32(ServerCommand.ExecuteScalar()) > 0)
                         continue;
 
                     ServerAbort = false;
-                    ServerTransaction = con2.BeginTransaction();
+                    ServerTransaction = con3.BeginTransaction();
                     try
                     {
                         foreach (string table in new string[] { "cashpage", "cashtrns", "PosCheq", "ccard" })
@@ -238,7 +238,7 @@ namespace CashierDLL
                     if (where == "" && Array.IndexOf(RowValues(reader), batch) < 0)
                         continue;
                     string marks = string.Join(",", new string('?', reader.FieldCount).ToCharArray());
-                    ServerCommand = new OleDbCommand("insert into " + table + " values(" + marks + ")", con2, ServerTransaction);
+                    ServerCommand = new OleDbCommand("insert into " + table + " values(" + marks + ")", con3, ServerTransaction);
                     for (int i = 0; i < reader.FieldCount; i++)
                         ServerCommand.Parameters.AddWithValue("?", reader[i]);
                     if (ServerCommand.ExecuteNonQuery() <= 0)

@@ -192,7 +192,7 @@ namespace CashierDLL
                     else
                     {
                         gridData.DataSource = dt;
-                        gridData.Rows.RemoveAt(gridData.CurrentRow.Index);
+                        dt.Rows.RemoveAt(gridData.CurrentRow.Index);
                         // Rows are renumbered after removal so that "#" stays 1..N with no gaps.
                         for (int i = 0; i < gridData.RowCount; i++)
                         {

@@ -212,6 +212,7 @@ namespace CashierDLL
                 frm.Serial = Serial;
                 frm.TotalSales = total;
                 frm.ShowDialog();
+                this.DialogResult = frm.DialogResult;
                 this.Close();
             }
             catch (Exception ex)

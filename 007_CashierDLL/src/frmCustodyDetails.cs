@@ -866,7 +866,7 @@ namespace CashierDLL
 
         /// <summary>
         /// Closes the shift: stores the counted balances and differences, prints, emails the
-        /// summary, then exits the whole application.
+        /// summary, then closes with OK so that the cashier closes too.
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
@@ -946,9 +946,8 @@ namespace CashierDLL
                     }
                 }
                 
-                // This ends the whole application, not just this form. Printing and emails must
-                // finish before this point.
-                Application.Exit();
+                // The shift is closed: this form, the custody form and the cashier close in turn.
+                DialogResult = DialogResult.OK;
 
             }
             catch (Exception ex)

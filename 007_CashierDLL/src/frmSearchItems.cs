@@ -1131,7 +1131,7 @@ namespace CashierDLL
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            frmSearchMainStock frmSearchMainStock = new frmSearchMainStock();
+            frmSearchMainStock frmSearchMainStock = new frmSearchMainStock(Utility.ServerName, Utility.DBName);
             frmSearchMainStock.ShowDialog();
             txtMainStock.Text = frmSearchMainStock.MainStock;
             // This re-validates the picked group code and fills in its name, just as leaving the

@@ -71,6 +71,7 @@ namespace Program.Tests
         public void SaveNewCampaignWithItemsInBothGrids()
         {
             Fill(CampaignRows);
+            int rowsLeft = 0;
             RunManager("", form =>
             {
                 Get<TextBox>(form, "txtCampName").Text = "Summer";
@@ -80,6 +81,25 @@ namespace Program.Tests
                 // box unit of the same item in the second), each with a 20% discount
                 PutItem(Get<DataGridView>(form, "gridData"), "00000101", "Apple", "Piece", 0, 2.5);
                 PutItem(Get<DataGridView>(form, "gridData2"), "00000101", "Apple", "Box", 1, 24);
+                // a second row in the first grid, its code typed in, taken off again with a click
+                // on its delete cell (answered Yes); then a click on the first row
+                DataGridView grid = Get<DataGridView>(form, "gridData");
+                void Click(string column, int row)
+                {
+                    System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+                    var mouse = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                    Call(grid, "OnMouseDown", mouse);
+                    Call(grid, "OnMouseUp", mouse);
+                }
+                Get<Button>(form, "btnAddItem1").PerformClick();
+                grid.Focus();
+                grid.CurrentCell = grid["Code", 1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "102";
+                grid.EndEdit();
+                Click("colDelete", 1);
+                rowsLeft = grid.RowCount;
+                Click("Name", 0);
                 Get<Button>(form, "btnSave").PerformClick();
             });
             var head = Rows("select Name, Type, StopDate from camptbl where Code = 'T0000005'");
@@ -90,6 +110,7 @@ namespace Program.Tests
             Assert.Equal(new object[] { "00000101", 0, 2.5, 0 }, items[0]);
             Assert.Equal(new object[] { "00000101", 1, 24.0, 1 }, items[1]);
             Assert.Contains("تمت العملية بنجاح", messages);
+            Assert.Equal(1, rowsLeft);
         }
 
         [Fact]
@@ -200,14 +221,22 @@ namespace Program.Tests
             Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
                  "update posstat set Vch_book = 'A'",
                  "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('01', 'Fruit', -1, -1)",
-                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1) values ('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD')");
+                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1) values ('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD'), ('00000102', 'Pear', '01', 1, 'Piece', 1, 3, 3, 'JD')",
+                 "insert into puaccess (User_ID, Access) values (1, 188)");
             string invoice = null;
+            string[] shown = null;
             whenShown["frmLogin"] = null;
             whenShown["frmCashier"] = cashier =>
             {
                 // the main group's button lists its items; the item's button puts it on the invoice
                 ((Button)cashier.Controls.Find("01", true).Single()).PerformClick();
                 ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
+                // a second item, taken off again with its line's delete cell
+                ((Button)cashier.Controls.Find("00000102", true).Single()).PerformClick();
+                DataGridView grid = Get<DataGridView>(cashier, "gridData");
+                grid.CurrentCell = grid["colDelete", 1];
+                Call(cashier, "gridData_CellClick", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, 1));
+                shown = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Name"].Value).Trim()).ToArray();
                 invoice = Get<string>(cashier, "newBatch");
                 Get<Button>(cashier, "btnSave").PerformClick();
             };
@@ -217,6 +246,7 @@ namespace Program.Tests
                 Get<TextBox>(login, "txtPassword").Text = "secret";
                 Get<Button>(login, "btnOk").PerformClick();
             });
+            Assert.Equal(new[] { "Apple", "" }, shown);
             Assert.Equal("A0000001", invoice);
             Assert.Equal(new object[] { 2.5, 0, 1 }, Rows("select Total, Pay_type, Cash_count_serial from cashpage where Batch = 'A0000001'").Single());
             Assert.Equal(new object[] { "00000101", 1.0, 2.5 }, Rows("select St_code1, Qnty, Price from cashtrns where Batch = 'A0000001'").Single());
@@ -492,11 +522,23 @@ namespace Program.Tests
         {
             Fill(CashierRows);
             Fill("update posstat set ServerIP = 'central', ServerDB = 'main'",
-                 "insert into cashpage (Store, Date, Batch, Total, Pay_type, Cash_count_serial, Export_date) values (1, '2024-05-01', 'A0000007', 5, 0, 1, '1990-01-01')",
-                 "insert into cashtrns (Batch, Pos, St_code1, Qnty, Price) values ('A0000007', 0, '00000101', 2, 2.5)");
+                 "insert into cashpage (Store, Date, Batch, Total, Pay_type, Cash_count_serial, Export_date) values (1, '2024-05-01', 'A0000007', 5, 0, 1, '1990-01-01'), (1, '2024-05-01', 'A0000008', 3, 0, 1, '1990-01-01')",
+                 "insert into cashtrns (Batch, Pos, St_code1, Qnty, Price) values ('A0000007', 0, '00000101', 2, 2.5)",
+                 // a long invoice, so that the download ends while it is being sent
+                 "insert into cashtrns (Batch, Pos, St_code1, Qnty, Price) with recursive n(i) as (select 0 union all select i + 1 from n where i < 4999) select 'A0000008', i, '00000101', 1, 0.0006 from n");
             FillOn("central", "main");
             whenShown["frmLogin"] = null;
-            whenShown["frmCashier"] = cashier => Call(cashier, "SendDataToServer");
+            whenShown["frmCashier"] = cashier =>
+            {
+                // the two timers of one period start the download and the upload, each on a thread
+                Call(cashier, "WorkProcessDownload", null, null);
+                Call(cashier, "WorkProcess", null, null);
+                for (int i = 0; i < 100 && (i < 3 || Get<bool>(cashier, "threadInProgress") || Get<bool>(cashier, "threadDownloadInProgress")); i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    Application.DoEvents();
+                }
+            };
             RunLogin(login =>
             {
                 Get<TextBox>(login, "txtUserName").Text = "ali";
@@ -505,6 +547,7 @@ namespace Program.Tests
             });
             Assert.Equal(5.0, RowsOn("central", "main", "select Total from cashpage where Batch = 'A0000007'").Single()[0]);
             Assert.Equal(new object[] { "00000101", 2.0 }, RowsOn("central", "main", "select St_code1, Qnty from cashtrns where Batch = 'A0000007'").Single());
+            Assert.Equal(3.0, RowsOn("central", "main", "select Total from cashpage where Batch = 'A0000008'").Single()[0]);
         }
 
         [Fact]
@@ -546,6 +589,62 @@ namespace Program.Tests
             Assert.Contains("A0000007", listed);
             Assert.Equal("A0000007", reopened);
             Assert.Equal(1, lines);
+        }
+
+        [Fact]
+        public void DeliveringTheCustodyClosesTheShiftAndTheCashier()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into multifl (TypeFile, Pos, Names) values (500, 237, 'JD')",
+                 // rights: the custody (16), its details (326) and their print (327)
+                 "insert into puaccess (User_ID, Access) values (1, 16), (1, 326), (1, 327)");
+            bool cashierClosed = false;
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier =>
+            {
+                cashier.FormClosing += (s, e) => cashierClosed = true;
+                Call(cashier, "btnCustody_Click", cashier, EventArgs.Empty);
+                Assert.True(cashierClosed, "the cashier stays open after the custody");
+            };
+            whenShown["frmCustody"] = custody => Get<Button>(custody, "btnOk").PerformClick();
+            whenShown["frmCustodyDetails"] = details => Get<Button>(details, "btnOk").PerformClick();
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Equal(1, Convert.ToInt32(Rows("select Closed from cshcount where Serial = 1").Single()[0]));
+            Assert.Contains("تمت عملية تسليم العهدة", messages);
+        }
+
+        [Fact]
+        public void ItemSearchListsTheMainStocksOfTheCashiersDatabase()
+        {
+            // the cashier's own database, named apart from the one the campaign manager last used
+            FillOn(Server, "shop", "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('00000001', 'Fruit', -1, -1), ('00000002', 'Drinks', -1, -1)");
+            Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
+            utility.GetField("ServerName").SetValue(null, Server);
+            utility.GetField("DBName").SetValue(null, "shop");
+            var listed = new List<string>();
+            string picked = null;
+            whenShown["frmSearchMainStock"] = stocks =>
+            {
+                DataGridView grid = Get<DataGridView>(stocks, "gridItems");
+                foreach (DataGridViewRow row in grid.Rows)
+                    listed.Add(row.Cells["Code"].Value + " " + row.Cells["Name"].Value);
+                grid.CurrentCell = grid["Code", 1];
+                Get<Button>(stocks, "btnOk").PerformClick();
+            };
+            RunForm("frmSearchItems", search =>
+            {
+                Get<Button>(search, "btnClose").PerformClick();
+                picked = Get<TextBox>(search, "txtMainStock").Text + " " + Get<TextBox>(search, "txtMainName").Text;
+            }, () => new CashierDLL.frmSearchItems().ShowDialog());
+            Assert.Equal(new[] { "00000001 Fruit", "00000002 Drinks" }, listed);
+            Assert.Equal("00000002 Drinks", picked);
         }
 
         /// <summary>The stored form of a password: SHA-256 of its UTF-16 bytes in lower-case hex.</summary>
