@@ -581,7 +581,8 @@ namespace CashierDLL
                     {
                         string Book = dr["Book"].ToString();
                         // The open shift must use the station's voucher book. A mismatch lets the
-                        // user hand over custody and exit, keep the shift's book, or quit.
+                        // user hand over custody and exit, keep the shift's book, or quit: both
+                        // exits close the cashier (false), and its caller returns.
                         if (!Book.Equals(vch_book))
                         {
                             DialogResult result;
@@ -589,7 +590,7 @@ namespace CashierDLL
                            "البيع بالتجزئة", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                             if (result == DialogResult.Cancel)
                             {
-                                Application.Exit();
+                                return false;
                             }
                             if (result == DialogResult.Yes)
                             {
@@ -598,7 +599,7 @@ namespace CashierDLL
                                 f2.Serial = ShiftSerial;
                                 f2.userID = Utility.UserId;
                                 f2.ShowDialog();
-                                Application.Exit();
+                                return false;
 
                             }
                             if (result == DialogResult.No)

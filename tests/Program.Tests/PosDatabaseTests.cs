@@ -784,6 +784,26 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void AShiftOnAnotherVoucherBookIsDeliveredAtTheStartAndTheCashierCloses()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'B', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into multifl (TypeFile, Pos, Names) values (500, 237, 'JD')",
+                 "insert into puaccess (User_ID, Access) values (1, 16), (1, 325), (1, 326), (1, 327)");
+            whenShown["frmLogin"] = null;
+            whenShown["frmCustody"] = custody => Get<Button>(custody, "btnOk").PerformClick();
+            whenShown["frmCustodyDetails"] = details => Get<Button>(details, "btnOk").PerformClick();
+            RunLogin(login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            });
+            Assert.Equal(1, Convert.ToInt32(Rows("select Closed from cshcount where Serial = 1").Single()[0]));
+        }
+
+        [Fact]
         public void ItemSearchListsTheMainStocksOfTheCashiersDatabase()
         {
             // the cashier's own database, named apart from the one the campaign manager last used
