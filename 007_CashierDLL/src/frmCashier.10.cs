@@ -11,6 +11,12 @@ namespace CashierDLL
     public partial class frmCashier : Form
     {
         /// <summary>
+        /// How a line's ExpiryDate is written: by the batch picker, as the 1990-01-01 "no batch"
+        /// placeholder, or as a date loaded back from the database.
+        /// </summary>
+        private static readonly string[] ExpiryDateFormats = { "dd/MM/yyyy", "yyyy-MM-dd", "G" };
+
+        /// <summary>
         /// Every value is bound as a string under the positional name "?". OLE DB binds by order,
         /// so the AddParameter calls must follow the order of the "?" marks in the SQL text.
         /// </summary>
@@ -431,7 +437,7 @@ namespace CashierDLL
                     paymonthdisc = 0;
                     ExSeq++;
                     double.TryParse(gridData.Rows[i].Cells["Amount"].Value.ToString(), out amount);
-                    DateTime date3 = DateTime.ParseExact(gridData.Rows[i].Cells["ExpiryDate"].Value.ToString(), new[] { "dd/MM/yyyy", "yyyy-MM-dd", "G" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
+                    DateTime date3 = DateTime.ParseExact(gridData.Rows[i].Cells["ExpiryDate"].Value.ToString(), ExpiryDateFormats, CultureInfo.CurrentCulture, DateTimeStyles.None);
                     string date4 = date3.ToString("yyyy-MM-dd");
                     int.TryParse(gridData.Rows[i].Cells["ExcludedDiscount"].Value.ToString(), out p);
                     // Each eligible line gets a share in proportion to its amount. For example, a

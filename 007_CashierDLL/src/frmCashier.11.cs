@@ -48,7 +48,7 @@ namespace CashierDLL
                 {
                     double.TryParse(gridData.Rows[i].Cells["Amount"].Value.ToString(), out itemDiscount);
 
-                    DateTime expDate = DateTime.ParseExact(gridData.Rows[i].Cells["ExpiryDate"].Value.ToString(), new[] { "dd/MM/yyyy", "yyyy-MM-dd", "G" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
+                    DateTime expDate = DateTime.ParseExact(gridData.Rows[i].Cells["ExpiryDate"].Value.ToString(), ExpiryDateFormats, CultureInfo.CurrentCulture, DateTimeStyles.None);
 
                     string ExpDateString;
                     ExpDateString = expDate.ToString("yyyy-MM-dd");

@@ -290,7 +290,7 @@ namespace CashierDLL
             {
                 BarcodeSource = gridData.Rows[i].Cells["StockID"].FormattedValue.ToString();
                 UnitIDSource = int.Parse(gridData.Rows[i].Cells["UnitID"].FormattedValue.ToString());
-                expiryDate = DateTime.ParseExact(gridData.Rows[i].Cells["ExpiryDate"].FormattedValue.ToString(), new[] { "dd/MM/yyyy", "yyyy-MM-dd", "G" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
+                expiryDate = DateTime.ParseExact(gridData.Rows[i].Cells["ExpiryDate"].FormattedValue.ToString(), ExpiryDateFormats, CultureInfo.CurrentCulture, DateTimeStyles.None);
                 // Lines with an expiry date other than the 1990-01-01 placeholder are never
                 // merged, so separately dated batches of one item stay apart.
                 if (string.IsNullOrWhiteSpace(BarcodeSource) || expiryDate.ToString("yyyy-MM-dd") != "1990-01-01") continue;

@@ -503,7 +503,7 @@ private void gridData_CellEndEdit(object sender, DataGridViewCellEventArgs e)
                         }
 
                         DateTime nullDate = new DateTime(1990, 1, 1);
-                        DateTime RowExpireDate = DateTime.ParseExact(gridData.Rows[e.RowIndex].Cells["ExpiryDate"].FormattedValue.ToString(), new[] { "dd/MM/yyyy", "yyyy-MM-dd", "G" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
+                        DateTime RowExpireDate = DateTime.ParseExact(gridData.Rows[e.RowIndex].Cells["ExpiryDate"].FormattedValue.ToString(), ExpiryDateFormats, CultureInfo.CurrentCulture, DateTimeStyles.None);
                         // The stock check applies only to lines tied to a real expiry batch,
                         // meaning any date after the 1990-01-01 marker.
                         if (RowExpireDate > nullDate)

@@ -251,8 +251,8 @@ namespace Program.Tests
             Assert.Equal("A0000001", invoice);
             Assert.Equal(new object[] { 2.5, 0, 1 }, Rows("select Total, Pay_type, Cash_count_serial from cashpage where Batch = 'A0000001'").Single());
             Assert.Equal(new object[] { "00000101", 1.0, 2.5 }, Rows("select St_code1, Qnty, Price from cashtrns where Batch = 'A0000001'").Single());
-            // the cashier's log, empty before, takes serial 1 for the sale's print
-            Assert.Equal(new object[] { 1, 12, "A0000001" }, Rows("select Serial, Type, Batch from poslog").Single());
+            // the cashier's log, empty before, takes serial 1 for the deleted line, 2 for the print
+            Assert.Equal(new[] { "1 9", "2 12" }, Rows("select Serial, Type from poslog").Select(r => r[0] + " " + r[1]));
         }
 
         [Fact]
