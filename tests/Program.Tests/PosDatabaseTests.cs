@@ -754,23 +754,26 @@ namespace Program.Tests
             Assert.Equal(1, lines);
         }
 
-        [Fact]
-        public void DeliveringTheCustodyClosesTheShiftAndTheCashier()
+        [Theory]
+        [InlineData("A")] // from the cashier's custody button
+        [InlineData("B")] // at the start, where the user's open shift is on another voucher book
+        public void DeliveringTheCustodyClosesTheShiftAndTheCashier(string shiftBook)
         {
             Fill(CashierRows);
-            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, '" + shiftBook + "', date('now'), 1, '08:00:00', 0)",
                  "update posstat set Vch_book = 'A'",
                  "insert into multifl (TypeFile, Pos, Names) values (500, 237, 'JD')",
-                 // rights: the custody (16), its details (326) and their print (327)
-                 "insert into puaccess (User_ID, Access) values (1, 16), (1, 326), (1, 327)");
+                 // rights: the custody (16 from the button, 325 at the start), its details (326) and their print (327)
+                 "insert into puaccess (User_ID, Access) values (1, 16), (1, 325), (1, 326), (1, 327)");
             bool cashierClosed = false;
             whenShown["frmLogin"] = null;
-            whenShown["frmCashier"] = cashier =>
-            {
-                cashier.FormClosing += (s, e) => cashierClosed = true;
-                Call(cashier, "btnCustody_Click", cashier, EventArgs.Empty);
-                Assert.True(cashierClosed, "the cashier stays open after the custody");
-            };
+            if (shiftBook == "A")
+                whenShown["frmCashier"] = cashier =>
+                {
+                    cashier.FormClosing += (s, e) => cashierClosed = true;
+                    Call(cashier, "btnCustody_Click", cashier, EventArgs.Empty);
+                    Assert.True(cashierClosed, "the cashier stays open after the custody");
+                };
             whenShown["frmCustody"] = custody => Get<Button>(custody, "btnOk").PerformClick();
             whenShown["frmCustodyDetails"] = details => Get<Button>(details, "btnOk").PerformClick();
             RunLogin(login =>
@@ -781,26 +784,6 @@ namespace Program.Tests
             });
             Assert.Equal(1, Convert.ToInt32(Rows("select Closed from cshcount where Serial = 1").Single()[0]));
             Assert.Contains("تمت عملية تسليم العهدة", messages);
-        }
-
-        [Fact]
-        public void AShiftOnAnotherVoucherBookIsDeliveredAtTheStartAndTheCashierCloses()
-        {
-            Fill(CashierRows);
-            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'B', date('now'), 1, '08:00:00', 0)",
-                 "update posstat set Vch_book = 'A'",
-                 "insert into multifl (TypeFile, Pos, Names) values (500, 237, 'JD')",
-                 "insert into puaccess (User_ID, Access) values (1, 16), (1, 325), (1, 326), (1, 327)");
-            whenShown["frmLogin"] = null;
-            whenShown["frmCustody"] = custody => Get<Button>(custody, "btnOk").PerformClick();
-            whenShown["frmCustodyDetails"] = details => Get<Button>(details, "btnOk").PerformClick();
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            });
-            Assert.Equal(1, Convert.ToInt32(Rows("select Closed from cshcount where Serial = 1").Single()[0]));
         }
 
         [Fact]
