@@ -103,7 +103,10 @@ namespace ArchivingIntegrationDll
             اتجاه_المرفق
         }
 
-        /// <summary>Ids of the AppSettings rows.</summary>
+        /// <summary>
+        /// Ids of the AppSettings rows, as the code's own literal reads give them (1, 4, 8-11, 14);
+        /// ConvertMediaFiles has no literal read and takes an id that none of them uses.
+        /// </summary>
         public enum AppSettings
         {
             StorageMethod = 1,
@@ -113,7 +116,7 @@ namespace ArchivingIntegrationDll
             DeleteVideoAlways = 9,
             DeleteVideoDependsOnpercentage = 10,
             DeleteAudioAlways = 8,
-            ConvertMediaFiles = 8
+            ConvertMediaFiles = 12
         }
 
         /// <summary>Ids of the company settings rows.</summary>
