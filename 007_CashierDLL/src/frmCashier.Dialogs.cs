@@ -25,9 +25,10 @@ namespace CashierDLL
 
         /// <summary>
         /// Colours a dialog's button strip, its OK and Cancel buttons and its background as the
-        /// station's colours say (Utility.Colors, unless DefaultColors is set).
+        /// station's colours say (Utility.Colors, unless DefaultColors is set); the panels given
+        /// after them take the dialog's background too.
         /// </summary>
-        internal static void ApplyDialogTheme(Form dialog, Control pnlButtons, Button btnOk, Button btnCancel)
+        internal static void ApplyDialogTheme(Form dialog, Control pnlButtons, Button btnOk, Button btnCancel, params Control[] backgrounds)
         {
             try
             {
@@ -59,6 +60,8 @@ namespace CashierDLL
                         cg = (Convert.ToInt32(Utility.Colors[1]) >> 8) & 0xFF;
                         cb = (Convert.ToInt32(Utility.Colors[1]) >> 16) & 0xFF;
                         dialog.BackColor = Color.FromArgb(cl, cg, cb);
+                        foreach (Control panel in backgrounds)
+                            panel.BackColor = dialog.BackColor;
                     }
                 }
             }

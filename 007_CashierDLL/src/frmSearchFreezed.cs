@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace CashierDLL
@@ -41,44 +40,7 @@ namespace CashierDLL
 
         private void ApplyTheme()
         {
-            try
-            {
-                pnlButtons.BackColor = Color.FromArgb(69, 97, 157);
-                btnOk.BackColor = Color.FromArgb(69, 97, 157);
-                btnCancel.BackColor = Color.FromArgb(69, 97, 157);
-                btnOk.ForeColor = Color.White;
-                btnCancel.ForeColor = Color.White;
-                if (frmCashier.DefaultColors == 0)
-                {
-                    // Colour values are packed with red in the low byte, then green, then blue.
-                    int cl = Convert.ToInt32(Utility.Colors[0]) & 0xFF;
-                    int cg = (Convert.ToInt32(Utility.Colors[0]) >> 8) & 0xFF;
-                    int cb = (Convert.ToInt32(Utility.Colors[0]) >> 16) & 0xFF;
-                    btnOk.ForeColor = Color.FromArgb(cl, cg, cb);
-                    btnCancel.ForeColor = Color.FromArgb(cl, cg, cb);
-                    if (Utility.Colors[2] > 0)
-                    {
-                        cl = Convert.ToInt32(Utility.Colors[2]) & 0xFF;
-                        cg = (Convert.ToInt32(Utility.Colors[2]) >> 8) & 0xFF;
-                        cb = (Convert.ToInt32(Utility.Colors[2]) >> 16) & 0xFF;
-                        pnlButtons.BackColor = Color.FromArgb(cl, cg, cb);
-                        btnOk.BackColor = Color.FromArgb(cl, cg, cb);
-                        btnCancel.BackColor = Color.FromArgb(cl, cg, cb);
-                    }
-                    if (Utility.Colors[1] > 0)
-                    {
-                        cl = Convert.ToInt32(Utility.Colors[1]) & 0xFF;
-                        cg = (Convert.ToInt32(Utility.Colors[1]) >> 8) & 0xFF;
-                        cb = (Convert.ToInt32(Utility.Colors[1]) >> 16) & 0xFF;
-                        this.BackColor = Color.FromArgb(cl, cg, cb);
-                        pnlFilter.BackColor = Color.FromArgb(cl, cg, cb);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                Utility.WriteLog(ex.ToString());
-            }
+            frmCashier.ApplyDialogTheme(this, pnlButtons, btnOk, btnCancel, pnlFilter);
         }
 
         private void frmSearchFreezed_Shown(object sender, EventArgs e)
