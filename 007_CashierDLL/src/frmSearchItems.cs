@@ -322,11 +322,9 @@ namespace CashierDLL
                 gridItems.Columns["Barcode"].Width = 170;
                 gridItems.Columns["Barcode"].ReadOnly = true;
                 gridItems.Columns["Barcode"].HeaderText = "الباركود";
-                gridItems.Columns["HaveDiscount"].Width = 0;
                 gridItems.Columns["HaveDiscount"].ReadOnly = true;
                 gridItems.Columns["HaveDiscount"].Visible=false;
                 gridItems.Columns["HaveDiscount"].HeaderText = "HaveDiscount";
-                gridItems.Columns["ExcludedDiscount"].Width = 0;
                 gridItems.Columns["ExcludedDiscount"].ReadOnly = true;
                 gridItems.Columns["ExcludedDiscount"].Visible=false;
                 gridItems.Columns["ExcludedDiscount"].HeaderText = "ExcludedDiscount";

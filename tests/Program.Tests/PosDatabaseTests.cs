@@ -574,6 +574,8 @@ namespace Program.Tests
             utility.GetField("DBName").SetValue(null, Db);
             utility.GetField("UserId").SetValue(null, 1);
             var found = new List<string>();
+            string[] headers = null;
+            int headerColour = 0;
             var search = new CashierDLL.frmSearchItems();
             RunForm("frmSearchItems", form =>
             {
@@ -581,6 +583,8 @@ namespace Program.Tests
                 name.Text = "app";
                 Call(form, "txtName_KeyDown", name, new KeyEventArgs(Keys.Return));
                 DataGridView grid = Get<DataGridView>(form, "gridItems");
+                headers = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).ToArray();
+                headerColour = grid.ColumnHeadersDefaultCellStyle.BackColor.ToArgb();
                 foreach (DataGridViewRow row in grid.Rows)
                     found.Add(Convert.ToString(row.Cells["Name"].Value).Trim());
                 grid.CurrentCell = grid.Rows[0].Cells["Name"];
@@ -591,6 +595,9 @@ namespace Program.Tests
                 Get<Button>(form, "btnOk").PerformClick();
             }, () => search.ShowDialog());
             Assert.Equal(new[] { "Apple" }, found);
+            // the grid's set-up runs to its end: only the visible columns, their headers, the grid's colours
+            Assert.Equal(new[] { "اختر", "رقم الصنف", "اسم الصنف", "الوحدة", "السعر", "الباركود" }, headers);
+            Assert.Equal(System.Drawing.Color.FromArgb(240, 248, 255).ToArgb(), headerColour);
             Assert.True(search.isDone);
             Assert.Equal("00000101", search.listOfItems.Single().Code.Trim());
         }
