@@ -16,6 +16,8 @@ namespace Pervasive
         string connectionString = "";
         ConnectionState state = ConnectionState.Closed;
         internal SqliteConnection Inner;
+        // Close and a command's (or its reader's) calls on Inner from another thread wait for each other.
+        internal readonly object Sync = new object();
 
         protected PvConnection(string connectionString) { this.connectionString = connectionString ?? ""; }
 
@@ -50,13 +52,16 @@ namespace Pervasive
 
         public override void Close()
         {
-            if (Inner != null)
+            lock (Sync)
             {
-                Inner.Close();
-                Inner.Dispose();
-                Inner = null;
+                if (Inner != null)
+                {
+                    Inner.Close();
+                    Inner.Dispose();
+                    Inner = null;
+                }
+                state = ConnectionState.Closed;
             }
-            state = ConnectionState.Closed;
         }
 
         public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
@@ -206,6 +211,7 @@ namespace Pervasive
         public override void Cancel() { }
         public override void Prepare() { }
         protected override DbParameter CreateDbParameter() { return MakeParameter(); }
+        object Sync { get { return connection != null ? connection.Sync : this; } }
 
         SqliteCommand Build(string method)
         {
@@ -225,8 +231,9 @@ namespace Pervasive
 
         public override int ExecuteNonQuery()
         {
-            using (SqliteCommand cmd = Build("ExecuteNonQuery"))
-                return cmd.ExecuteNonQuery();
+            lock (Sync)
+                using (SqliteCommand cmd = Build("ExecuteNonQuery"))
+                    return cmd.ExecuteNonQuery();
         }
 
         public override object ExecuteScalar()
@@ -237,12 +244,15 @@ namespace Pervasive
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
-            SqliteCommand cmd = Build("ExecuteReader");
-            SqliteDataReader inner = cmd.ExecuteReader(behavior & ~CommandBehavior.CloseConnection);
-            PvDataReader reader = MakeReader(inner, behavior);
-            reader.Command = cmd;
-            reader.Connection = connection;
-            return reader;
+            lock (Sync)
+            {
+                SqliteCommand cmd = Build("ExecuteReader");
+                SqliteDataReader inner = cmd.ExecuteReader(behavior & ~CommandBehavior.CloseConnection);
+                PvDataReader reader = MakeReader(inner, behavior);
+                reader.Command = cmd;
+                reader.Connection = connection;
+                return reader;
+            }
         }
     }
 
@@ -267,16 +277,19 @@ namespace Pervasive
         public override object this[int ordinal] { get { return GetValue(ordinal); } }
         public override object this[string name] { get { return GetValue(GetOrdinal(name)); } }
 
-        public override bool Read() { return inner.Read(); }
-        public override bool NextResult() { return inner.NextResult(); }
+        public override bool Read() { lock (Connection.Sync) return inner.Read(); }
+        public override bool NextResult() { lock (Connection.Sync) return inner.NextResult(); }
 
         public override void Close()
         {
-            if (inner.IsClosed) return;
-            inner.Close();
-            if (Command != null) Command.Dispose();
-            if ((behavior & CommandBehavior.CloseConnection) != 0 && Connection != null)
-                Connection.Close();
+            lock (Connection.Sync)
+            {
+                if (inner.IsClosed) return;
+                inner.Close();
+                if (Command != null) Command.Dispose();
+                if ((behavior & CommandBehavior.CloseConnection) != 0 && Connection != null)
+                    Connection.Close();
+            }
         }
 
         protected override void Dispose(bool disposing)
@@ -299,8 +312,11 @@ namespace Pervasive
         /// </summary>
         public override object GetValue(int ordinal)
         {
-            try { return inner.GetValue(ordinal); }
-            catch (FormatException) { return inner.GetString(ordinal); }
+            lock (Connection.Sync)
+            {
+                try { return inner.GetValue(ordinal); }
+                catch (FormatException) { return inner.GetString(ordinal); }
+            }
         }
 
         public override int GetValues(object[] values)
