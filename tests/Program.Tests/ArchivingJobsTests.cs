@@ -337,6 +337,13 @@ namespace Program.Tests
                     Control dock = (Control)Get(form, "radDock1");
                     Assert.True(dock.Width > 400 && dock.Height > 300);
                     Assert.True(((Control)Get(form, "gbx_docInfo")).Visible);
+                    // on a 1024x768 screen, each field's label beside its value, no designer's placeholder text
+                    Assert.True(form.Height <= 768);
+                    foreach (string[] pair in new[] { new[] { "lbl_FolderName", "txt_folderName" }, new[] { "lbl_className", "tbx_className" }, new[] { "label1", "txt_docName" } })
+                        Assert.Equal(((Control)Get(form, pair[1])).Top, ((Control)Get(form, pair[0])).Top);
+                    Func<Control, bool> placeholder = null;
+                    placeholder = c => System.Text.RegularExpressions.Regex.IsMatch(c.Text, @"^(label|tool Window)\d+$|^status$") || c.Controls.Cast<Control>().Any(placeholder);
+                    Assert.False(placeholder(form));
                     form.Hide();
                 }
             });
