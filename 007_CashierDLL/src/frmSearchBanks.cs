@@ -149,7 +149,6 @@ namespace CashierDLL
                 // The bank and branch columns stay hidden. They only carry values for account
                 // picks (Type 2). Shift search (Type 4) reuses the bank column to show the user
                 // name.
-                gridBanks.Columns["AccBankID"].Width = 0;
                 gridBanks.Columns["AccBankID"].ReadOnly = true;
                 gridBanks.Columns["AccBankID"].Visible = false;
                 gridBanks.Columns["AccBankID"].HeaderText = "رقم البنك";
@@ -160,7 +159,6 @@ namespace CashierDLL
                     gridBanks.Columns["AccBankID"].HeaderText = "المستخدم";
                     gridBanks.Columns["AccBankID"].Visible = true;
                 }
-                gridBanks.Columns["AccBranchID"].Width = 0;
                 gridBanks.Columns["AccBranchID"].ReadOnly = true;
                 gridBanks.Columns["AccBranchID"].Visible = false;
                 gridBanks.Columns["AccBranchID"].HeaderText = "رقم الفرع";

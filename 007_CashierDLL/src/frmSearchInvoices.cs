@@ -321,9 +321,8 @@ namespace CashierDLL
                 gridItems.Columns["Name"].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
                 gridItems.Columns["Unit"].HeaderText = "الوحدة";
 
-                // Width 0 together with Visible false keeps these data columns bound for the
-                // caller to read without showing them.
-                gridItems.Columns["UnitID"].Width = 0;
+                // Visible false keeps these data columns bound for the caller to read
+                // without showing them.
                 gridItems.Columns["UnitID"].ReadOnly = true;
                 gridItems.Columns["UnitID"].Visible = false;
                 gridItems.Columns["UnitID"].HeaderText = "UnitID";
@@ -354,28 +353,23 @@ namespace CashierDLL
                 gridItems.Columns["Amount"].HeaderText = "مبلغ";
                 gridItems.Columns["Amount"].DefaultCellStyle.Format = "N2";
 
-                gridItems.Columns["StockID"].Width = 0;
                 gridItems.Columns["StockID"].ReadOnly = true;
                 gridItems.Columns["StockID"].Visible = false;
                 gridItems.Columns["StockID"].HeaderText = "StockID";
 
-                gridItems.Columns["Campaign"].Width = 0;
                 gridItems.Columns["Campaign"].ReadOnly = true;
                 gridItems.Columns["Campaign"].Visible = false;
                 gridItems.Columns["Campaign"].HeaderText = "Campaign";
 
 
-                gridItems.Columns["HaveDiscount"].Width = 0;
                 gridItems.Columns["HaveDiscount"].ReadOnly = true;
                 gridItems.Columns["HaveDiscount"].Visible = false;
                 gridItems.Columns["HaveDiscount"].HeaderText = "HaveDiscount";
 
-                gridItems.Columns["ExcludedDiscount"].Width = 0;
                 gridItems.Columns["ExcludedDiscount"].ReadOnly = true;
                 gridItems.Columns["ExcludedDiscount"].Visible = false;
                 gridItems.Columns["ExcludedDiscount"].HeaderText = "ExcludedDiscount";
 
-                gridItems.Columns["ExpiryDate"].Width = 0;
                 gridItems.Columns["ExpiryDate"].ReadOnly = true;
                 gridItems.Columns["ExpiryDate"].Visible = false;
                 gridItems.Columns["ExpiryDate"].HeaderText = "ExpiryDate";
