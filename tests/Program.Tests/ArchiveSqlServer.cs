@@ -13,15 +13,15 @@ namespace Program.Tests
     /// Stands in for the archive's SQL Server on 127.0.0.1 for 009's tests: it speaks as much TDS as
     /// SqlClient needs to sign in, call stored procedures and run statements in transactions. Every procedure takes four nvarchar
     /// parameters (what DeriveParameters learns); a call is answered with the rows that answer(procedure,
-    /// first parameter's value) gives (first row: column names), none when it gives null. Statements
-    /// (sp_executesql) are answered with the value 1. Each call is recorded, procedure and values.
+    /// first parameter's value) gives (first row: column names), none when it gives null. A statement
+    /// (sp_executesql, its text first) that answer gives null for is answered with the value 1. Each call is recorded, procedure and values.
     /// </summary>
     public sealed class ArchiveSqlServer : IDisposable
     {
         private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         private readonly Func<string, string, string[][]> answer;
 
-        /// <summary>The calls received: the procedure's name (sp_executesql for a statement), then its text values.</summary>
+        /// <summary>The calls received: the procedure's name (sp_executesql for a statement), then its text values; "commit" and "rollback".</summary>
         public readonly List<string[]> Calls = new List<string[]>();
 
         public ArchiveSqlServer(Func<string, string, string[][]> answer)
@@ -68,10 +68,16 @@ namespace Program.Tests
                         else if (m[0] == 0x10) // login: the collation, then the login acknowledgement (TDS 7.4)
                             Send(s, new byte[] { 0xE3, 8, 0, 7, 5, 9, 4, 0xD0, 0, 0x34, 0, 0xAD, 0x12, 0, 1, 0x74, 0, 0, 4 }
                                 .Concat(Name("Fake")).Concat(new byte[] { 11, 0, 0, 0 }).Concat(Done(0xFD)).ToArray());
-                        else if (m[0] == 0x0E) // transaction request: begin (5) gets descriptor 1; commit (7), rollback (8) end it
-                            Send(s, (m[1 + BitConverter.ToInt32(m, 1)] == 5 ? new byte[] { 0xE3, 11, 0, 8, 8, 1, 0, 0, 0, 0, 0, 0, 0, 0 }
-                                : new byte[] { 0xE3, 11, 0, (byte)(m[1 + BitConverter.ToInt32(m, 1)] == 7 ? 9 : 10), 0, 8, 1, 0, 0, 0, 0, 0, 0, 0 })
+                        else if (m[0] == 0x0E) // transaction request: begin (5) gets descriptor 1; commit (7), rollback (8) end it (recorded)
+                        {
+                            byte request = m[1 + BitConverter.ToInt32(m, 1)];
+                            if (request != 5)
+                                lock (Calls)
+                                    Calls.Add(new[] { request == 7 ? "commit" : "rollback" });
+                            Send(s, (request == 5 ? new byte[] { 0xE3, 11, 0, 8, 8, 1, 0, 0, 0, 0, 0, 0, 0, 0 }
+                                : new byte[] { 0xE3, 11, 0, (byte)(request == 7 ? 9 : 10), 0, 8, 1, 0, 0, 0, 0, 0, 0, 0 })
                                 .Concat(Done(0xFD)).ToArray());
+                        }
                         else
                             Send(s, Call(m));
                     }
@@ -110,7 +116,7 @@ namespace Program.Tests
             }
             lock (Calls)
                 Calls.Add(values.ToArray());
-            string[][] rows = proc == "sp_executesql" ? new[] { new[] { "" }, new[] { "1" } } : answer(proc, values.ElementAtOrDefault(1));
+            string[][] rows = answer(proc, values.ElementAtOrDefault(1)) ?? (proc == "sp_executesql" ? new[] { new[] { "" }, new[] { "1" } } : null);
             return rows == null ? new byte[] { 0x79, 0, 0, 0, 0 }.Concat(Done(0xFE)).ToArray() : Rows(rows);
         }
 

@@ -5,7 +5,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using ArchivingIntegrationDll;
 using ArchivingIntegrationDll.clacess_filesysem;
@@ -446,6 +449,181 @@ namespace Program.Tests
                         Environment.SetEnvironmentVariable("TEMP", oldTemp);
                     }
                 }
+            });
+        }
+
+        /// <summary>
+        /// The archive database as the chains below read it (procedure, or procedure#first value, or a
+        /// statement's beginning; columns; values): user 7 (Third-Party) with task 3, file 42 (a PDF of
+        /// class 3 in folder 2) kept in shared-folder storage under share/, one class field that the
+        /// task fills from its data source.
+        /// </summary>
+        private static readonly string[][] Archive =
+        {
+            new[] { "StoredProcedure2", "UserID", "7" },
+            new[] { "StoredProcedure21", "UserRole", "Third-Party" },
+            new[] { "StoredProcedure4", "ID", "3" },
+            new[] { "StoredProcedure18", "FileID", "42" },
+            new[] { "StoredProcedure35", "FileID", "42" },
+            new[] { "GetSettingByID", "Value", "File System-Shared Folder" },
+            new[] { "AllAppSettings", "Value", "{service}" },
+            new[] { "_SP_ArchivingSetting_GetSetting#4", "Value", "share" },
+            new[] { "GetPageByID#4", "Value", "share" },
+            new[] { "getSP_Setting#4", "Value", "share" },
+            new[] { "_SP_Document_Get_DocByID", "FileName;FileExt;ParentFolderID;ClassID;Description;EntryUserID;EntryDate;DocType", "contract;1;2;3;;7;2026-01-01 10:00;PDF" },
+            new[] { "_SP_Extintions_Get_ExtByID", "Extention", ".pdf" },
+            new[] { "Filter_By_ID", "FileName;FileExt;ParentFolderID;ClassID;FileVersionNo;CurrentPath;OriginalPath;Size;DocType", "contract;1;2;3;1;;;12;PDF" },
+            new[] { "sp_executesql#SELECT * FROM [Files]", "Fileid;Entrydate;Deletiondate;Documentstatusdate;Exporteddate;Fileversiondate;Modifydate", "42;2026-01-01;2026-01-01;2026-01-01;2026-01-01;2026-01-01;2026-01-01" },
+            new[] { "sp_executesql#SELECT COUNT(*) FROM [PendingFiles]", "", "0" },
+            new[] { "GetTimeFromServer", "Now", "2026-01-01 10:00" },
+            new[] { "GetFileVersionTime", "Now", "2026-01-01 10:00" },
+            new[] { "getServerDateTime", "Now", "2026-01-01 10:00" },
+            new[] { "TimeAndDate", "Now", "2026-01-01 10:00" },
+            new[] { "Integration_SelectByID", "FolderID;ClassID;DataSourceID;ValuesSourceName;MasterKey", "2;3;4;Contracts;ContractNo" },
+            new[] { "Select#4", "ServerAddress;ConnectionType;OwnerName", "DSN=crm;ODBC;dbo" },
+            new[] { "Integration_SelectByParentID", "ClassFieldID;DataSourceFieldValue", "11;Customer" },
+            new[] { "GetClassFieldsByClassId", "FieldID;FieldName;ValueType;FieldType;Required;FieldMaxSize;FieldStatus;HighligtedFlag;DeafultLang;DefaultClassName", "11;Customer;Text;Text;False;50;True;False;;True" },
+            new[] { "getSP_foldersPermissions", "FolderID", "2" },
+            new[] { "getSP_CompareExtention", "ID", "1" },
+        };
+
+        /// <summary>
+        /// Runs a chain as the Host does (Login, then the call) against the archive's SQL Server and
+        /// integration service, with README's TEMP, in a folder of its own that holds file 42's storage;
+        /// each modal form goes to onForm (by default it is closed).
+        /// </summary>
+        private static void ArchiveChain(Func<ArchivingIntegration, ArchivingIntegration.FileSave> chain,
+            Action<ArchivingIntegration.FileSave, ArchiveSqlServer> check, Action<Form, ArchiveSqlServer> onForm = null)
+        {
+            string oldStorage = Util.StorageMethod, oldTemp = Environment.GetEnvironmentVariable("TEMP");
+            InTempFolder(dir =>
+            {
+                using (ArchiveService service = new ArchiveService())
+                using (ArchiveSqlServer server = new ArchiveSqlServer((proc, first) => Archive
+                    .Where(r => r[0] == proc || r[0].StartsWith(proc + "#") && (proc + "#" + first).StartsWith(r[0]))
+                    .Select(r => new[] { r[1].Split(';'), r[2].Replace("{service}", service.Url).Split(';') }).FirstOrDefault()))
+                {
+                    Directory.CreateDirectory("Connection");
+                    File.WriteAllText(Path.Combine("Connection", "ConnectionString1.txt"), server.Server + "DataBase=Archive;");
+                    File.WriteAllText(Path.Combine("Connection", "ConnectionString2.txt"), Util.Encrypt("UID=sa;Password=none;", true));
+                    Directory.CreateDirectory(Path.Combine("share", "SmartStorage", "Versions"));
+                    Directory.CreateDirectory(Path.Combine("share", "SmartStorage", "Docs"));
+                    new EncryptionDycription().Encryption("EmptyPDF.pdf", Path.Combine("share", "SmartStorage", "Docs", "42.pdf"));
+                    Environment.SetEnvironmentVariable("TEMP", dir);
+                    try
+                    {
+                        ArchivingIntegration.FileSave saved = null;
+                        WithDialogs(() =>
+                        {
+                            ArchivingIntegration archive = new ArchivingIntegration();
+                            Assert.True(archive.Login("user", "secret"));
+                            saved = chain(archive);
+                        }, onForm == null ? (Action<Form>)null : f => onForm(f, server));
+                        check(saved, server);
+                    }
+                    finally
+                    {
+                        Util.StorageMethod = oldStorage;
+                        Environment.SetEnvironmentVariable("TEMP", oldTemp);
+                    }
+                }
+            });
+        }
+
+        /// <summary>Whether the server ran the statement that begins so.</summary>
+        private static int Statement(ArchiveSqlServer server, string beginning)
+        {
+            return server.Calls.FindIndex(c => c[0] == "sp_executesql" && c[1].StartsWith(beginning));
+        }
+
+        /// <summary>
+        /// Stands in for the archive's integration web service (SOAP, WSAccessores' calls): every call
+        /// is answered as done (Success true), with the value Acme where a value is asked for.
+        /// </summary>
+        private sealed class ArchiveService : IDisposable
+        {
+            private readonly HttpListener listener = new HttpListener();
+            public readonly string Url;
+
+            public ArchiveService()
+            {
+                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+                free.Start();
+                string root = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+                free.Stop();
+                listener.Prefixes.Add(root);
+                listener.Start();
+                Url = root + "Service1.svc";
+                new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            HttpListenerContext call = listener.GetContext();
+                            string operation = call.Request.Headers["SOAPAction"].Trim('"').Split('/').Last();
+                            byte[] answer = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + operation
+                                + "Response xmlns=\"http://tempuri.org/\"><" + operation + "Result xmlns:a=\"http://schemas.datacontract.org/2004/07/ArchiveWcfService\">"
+                                + "<a:Success>true</a:Success><a:Value>Acme</a:Value></" + operation + "Result></" + operation + "Response></s:Body></s:Envelope>");
+                            call.Response.ContentType = "text/xml; charset=utf-8";
+                            call.Response.OutputStream.Write(answer, 0, answer.Length);
+                            call.Response.Close();
+                        }
+                    }
+                    catch (HttpListenerException) { }
+                    catch (ObjectDisposedException) { }
+                }) { IsBackground = true }.Start();
+            }
+
+            public void Dispose()
+            {
+                listener.Close();
+            }
+        }
+
+        [Fact]
+        public void PagesAppendedSilentlyMakeANewVersionOfTheArchivedFile()
+        {
+            ArchiveChain(archive => archive.AppendPagesSilentMoodLast(42, Path.GetFullPath("EmptyPDF.pdf"), 5), (saved, server) =>
+            {
+                Assert.True(saved.Success);
+                Assert.Equal(42, saved.FileID);
+                Assert.True(Statement(server, "INSERT INTO [HistoryFiles]") >= 0);
+                // the old version kept as version 1, the file now its page and the appended one
+                Assert.True(File.Exists(Path.Combine("share", "SmartStorage", "Versions", "1.pdf")));
+                new EncryptionDycription().Dycription(Path.Combine("share", "SmartStorage", "Docs", "42.pdf"), "now.pdf");
+                Assert.Equal(2, Pages("now.pdf"));
+            });
+        }
+
+        [Fact]
+        public void SilentAddCommitsTheFileWithItsFieldValueFromTheDataSource()
+        {
+            ArchiveChain(archive => archive.ArchiveDocument(3, 0, "M-100", "S-1", 5, Path.GetFullPath("EmptyPDF.pdf"), "ADD", "Silent"), (saved, server) =>
+            {
+                Assert.True(saved.Success);
+                Assert.Equal(1, saved.FileID);
+                int file = Statement(server, "INSERT INTO [Files]"), value = Statement(server, "INSERT INTO [DocumentFieldsValues]");
+                Assert.True(file >= 0 && value > file && server.Calls.FindIndex(c => c[0] == "commit") > value);
+                Assert.Contains(server.Calls, c => c[0] == "sp_executesql" && c.Contains("Acme"));
+                Assert.True(File.Exists(Path.Combine("share", "SmartStorage", "Docs", "1.pdf")));
+            });
+        }
+
+        [Fact]
+        public void ViewShowsTheArchivedDocumentAndLogsIt()
+        {
+            int pages = 0, ticks = 0;
+            ArchiveChain(archive => archive.ArchiveDocument(3, 42, "", "", 5, "", "View", ""), (saved, server) =>
+            {
+                Assert.Equal(1, pages);
+                Assert.True(Statement(server, "INSERT INTO [LogFile]") >= 0);
+            }, (form, server) =>
+            {
+                // the document form, once its Load timer has shown the document and logged the view
+                if (form.GetType().Name != "ImportDoc" || ++ticks > 50
+                    || (pages = ((AxDPVActiveXLib.AxDPVActiveX)Get(form, "debenuPDFViewer")).DQPLPageCount()) > 0 && Statement(server, "INSERT INTO [LogFile]") >= 0)
+                    form.Close();
             });
         }
     }

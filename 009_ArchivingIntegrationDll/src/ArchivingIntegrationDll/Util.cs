@@ -128,16 +128,16 @@ namespace ArchivingIntegrationDll
         /// <summary>Ids of the user item settings (DefaultSettings / User_ItemsSettings).</summary>
         public enum ItemsSettingsNames
         {
-            Print = 5,
-            SaveAs = 6
+            Print = 6,
+            SaveAs = 5
         }
 
-        /// <summary>How a document is uploaded: ImportDoc's mood.</summary>
+        /// <summary>How a document is saved: ImportDoc's moods 2 (edit), 3 (new version), 4 (a viewed document's annotations).</summary>
         public enum DocUploadMood
         {
-            import_file = 1,
-            at_archive = 2,
-            edit_file = 3
+            edit_file = 2,
+            import_file = 3,
+            at_archive = 4
         }
 
         #endregion

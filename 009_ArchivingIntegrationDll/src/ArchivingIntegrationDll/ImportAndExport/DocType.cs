@@ -61,8 +61,8 @@ namespace ArchivingIntegrationDll.ImportAndExport
         /// </summary>
         Document,   //Entire Pdf or image file
         Attachment, //pdf or image as attachment.
-        NewDoc = Document, AddNewInCurrentTree = Document, Doc = Document, Main = Document, // other names of Document
-        Scan = 2, scan = Scan // scanning: never assigned
+        NewDoc = Document, AddNewInCurrentTree = Document, Doc = Document, Main = Document, scan = Document, // other names of Document
+        Scan = 2 // scanning: never assigned
     }
 
 }

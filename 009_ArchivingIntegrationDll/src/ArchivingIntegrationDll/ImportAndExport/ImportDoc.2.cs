@@ -876,9 +876,6 @@ namespace ArchivingIntegrationDll.ImportAndExport
                     AVDFile = System.IO.Path.Combine(Dir, "ViewHistory" + FileTextAndDate + Util.UserId);
                 }
 
-                DirectorySecurity sec = new DirectorySecurity();
-                var account = new NTAccount(WindowsIdentity.GetCurrent().Name);
-                sec.SetOwner(account);
                 if (!Directory.Exists(AVDFile))
                 {
                     Directory.CreateDirectory(AVDFile);

@@ -341,7 +341,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
       tsmi_SavePDF.Visible = true;
       tsmi_SavePDF.Text = "نسخة PDF";
       tsmi_SaveOriginal.Text = "نسخة اصلية";
-      // A scanned document uses its pre-conversion extension. Any other document takes the
+      // The main document uses its pre-conversion extension. An attachment takes the
       // extension from the attachment row under the grid's current row.
       if (InsertMode == insertMode.scan)
       {

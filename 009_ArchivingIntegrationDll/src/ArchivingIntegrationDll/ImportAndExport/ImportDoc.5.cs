@@ -347,9 +347,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
                 GetDocumentName();
                 GetFileClassNaming(classId);
                 // In silent mode there is no background worker, so task info and the mapped field
-                // values are loaded here directly.
+                // values are loaded here directly, on the form's own connection.
                 if (_____saveMood.Equals("Silent"))
                 {
+                    _WorkerCon = _con;
                     this.GetTaskInfo(integTaskID, integMasterKey);
                     AddIntegrationFieldsToGrid();
                 }

@@ -1032,11 +1032,6 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                 ArchiveMessageBox.Show("تم انشاء الوثيقة بنجاح");
                                             tsmi_Save.Enabled = false;
                                             IntegSaveSuccess = true;
-                                            // DialogResult is OK on success and also on storage
-                                            // failure. Callers tell the two apart through
-                                            // IntegSaveSuccess and IntegSaveFileID.
-                                            DialogResult = DialogResult.OK;
-
                                             // The working folders are removed only after commit. A
                                             // failed save leaves them on disk for a retry.
                                             DeleteDocFolders();
@@ -1160,6 +1155,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                 GetFileClassNaming(classId);
                                                 GetDocumentName();
                                             }
+                                            // DialogResult is OK on success and also on storage
+                                            // failure. Callers tell the two apart through
+                                            // IntegSaveSuccess and IntegSaveFileID.
+                                            DialogResult = DialogResult.OK;
                                             Close();
                                         }
                                         else
