@@ -416,38 +416,17 @@ namespace Program.Tests
         [Fact]
         public void SharedFolderAttachmentOpensFromTheStorageRootSetting()
         {
-            string oldStorage = Util.StorageMethod, oldTemp = Environment.GetEnvironmentVariable("TEMP");
-            InTempFolder(dir =>
+            InArchive(server =>
             {
-                // the archive database: attachment 42 (a PDF), the server's time, setting 4 (the storage root)
-                using (ArchiveSqlServer server = new ArchiveSqlServer((proc, first) =>
-                      proc == "GetAttachmentsInfobyiD" ? new[] { new[] { "DocType", "AttachExt", "AttachName" }, new[] { "PDF", "1", "contract" } }
-                    : proc == "GetExtentionsInfobyID" ? new[] { new[] { "Extention" }, new[] { ".pdf" } }
-                    : proc == "GetTimeFromServer" ? new[] { new[] { "Now" }, new[] { "2026-01-01 10:00:00" } }
-                    : proc == "GetAppsettingsInfo" && first == "4" ? new[] { new[] { "Value" }, new[] { Path.Combine(dir, "share") } } : null))
+                // the attachment as shared-folder storage keeps it: encrypted, <root>/SmartStorage/Attachments/42.pdf
+                Directory.CreateDirectory(Path.Combine("share", "SmartStorage", "Attachments"));
+                new EncryptionDycription().Encryption("EmptyPDF.pdf", Path.Combine("share", "SmartStorage", "Attachments", "42.pdf"));
+                Util.StorageMethod = "File System-Shared Folder";
+                // as ImportDoc views an attachment (preview_mode.ViewFile)
+                using (Form preview = (Form)Activator.CreateInstance(T("PreviewDoc"), 42, 4))
                 {
-                    Directory.CreateDirectory("Connection");
-                    File.WriteAllText(Path.Combine("Connection", "ConnectionString1.txt"), server.Server + "DataBase=Archive;");
-                    File.WriteAllText(Path.Combine("Connection", "ConnectionString2.txt"), Util.Encrypt("UID=sa;Password=none;", true));
-                    // the attachment as shared-folder storage keeps it: encrypted, <root>/SmartStorage/Attachments/42.pdf
-                    Directory.CreateDirectory(Path.Combine("share", "SmartStorage", "Attachments"));
-                    new EncryptionDycription().Encryption("EmptyPDF.pdf", Path.Combine("share", "SmartStorage", "Attachments", "42.pdf"));
-                    Util.StorageMethod = "File System-Shared Folder";
-                    Environment.SetEnvironmentVariable("TEMP", dir); // a Windows host's temporary folder
-                    try
-                    {
-                        // as ImportDoc views an attachment (preview_mode.ViewFile)
-                        using (Form preview = (Form)Activator.CreateInstance(T("PreviewDoc"), 42, 4))
-                        {
-                            Assert.Equal(1, ((AxDPVActiveXLib.AxDPVActiveX)Get(preview, "debenuPDFViewer")).DQPLPageCount());
-                            Assert.EndsWith("42.pdf", (string)Get(preview, "PDFPath"));
-                        }
-                    }
-                    finally
-                    {
-                        Util.StorageMethod = oldStorage;
-                        Environment.SetEnvironmentVariable("TEMP", oldTemp);
-                    }
+                    Assert.Equal(1, ((AxDPVActiveXLib.AxDPVActiveX)Get(preview, "debenuPDFViewer")).DQPLPageCount());
+                    Assert.EndsWith("42.pdf", (string)Get(preview, "PDFPath"));
                 }
             });
         }
@@ -456,7 +435,7 @@ namespace Program.Tests
         /// The archive database as the chains below read it (procedure, or procedure#first value, or a
         /// statement's beginning; columns; values): user 7 (Third-Party) with task 3, file 42 (a PDF of
         /// class 3 in folder 2) kept in shared-folder storage under share/, one class field that the
-        /// task fills from its data source.
+        /// task fills from its data source, attachment 42 (a PDF).
         /// </summary>
         private static readonly string[][] Archive =
         {
@@ -472,6 +451,9 @@ namespace Program.Tests
             new[] { "getSP_Setting#4", "Value", "share" },
             new[] { "_SP_Document_Get_DocByID", "FileName;FileExt;ParentFolderID;ClassID;Description;EntryUserID;EntryDate;DocType", "contract;1;2;3;;7;2026-01-01 10:00;PDF" },
             new[] { "_SP_Extintions_Get_ExtByID", "Extention", ".pdf" },
+            new[] { "GetAttachmentsInfobyiD", "DocType;AttachExt;AttachName", "PDF;1;contract" },
+            new[] { "GetExtentionsInfobyID", "Extention", ".pdf" },
+            new[] { "GetAppsettingsInfo#4", "Value", "share" },
             new[] { "Filter_By_ID", "FileName;FileExt;ParentFolderID;ClassID;FileVersionNo;CurrentPath;OriginalPath;Size;DocType", "contract;1;2;3;1;;;12;PDF" },
             new[] { "sp_executesql#SELECT * FROM [Files]", "Fileid;Entrydate;Deletiondate;Documentstatusdate;Exporteddate;Fileversiondate;Modifydate", "42;2026-01-01;2026-01-01;2026-01-01;2026-01-01;2026-01-01;2026-01-01" },
             new[] { "sp_executesql#SELECT COUNT(*) FROM [PendingFiles]", "", "0" },
@@ -488,12 +470,11 @@ namespace Program.Tests
         };
 
         /// <summary>
-        /// Runs a chain as the Host does (Login, then the call) against the archive's SQL Server and
-        /// integration service, with README's TEMP, in a folder of its own that holds file 42's storage;
-        /// each modal form goes to onForm (by default it is closed).
+        /// Runs the body in a folder of its own against the archive's SQL Server (the rows above) and
+        /// integration service, with README's TEMP, file 42's storage in share/ and the storage method
+        /// put back afterwards.
         /// </summary>
-        private static void ArchiveChain(Func<ArchivingIntegration, ArchivingIntegration.FileSave> chain,
-            Action<ArchivingIntegration.FileSave, ArchiveSqlServer> check, Action<Form, ArchiveSqlServer> onForm = null)
+        private static void InArchive(Action<ArchiveSqlServer> body)
         {
             string oldStorage = Util.StorageMethod, oldTemp = Environment.GetEnvironmentVariable("TEMP");
             InTempFolder(dir =>
@@ -512,14 +493,7 @@ namespace Program.Tests
                     Environment.SetEnvironmentVariable("TEMP", dir);
                     try
                     {
-                        ArchivingIntegration.FileSave saved = null;
-                        WithDialogs(() =>
-                        {
-                            ArchivingIntegration archive = new ArchivingIntegration();
-                            Assert.True(archive.Login("user", "secret"));
-                            saved = chain(archive);
-                        }, onForm == null ? (Action<Form>)null : f => onForm(f, server));
-                        check(saved, server);
+                        body(server);
                     }
                     finally
                     {
@@ -530,7 +504,27 @@ namespace Program.Tests
             });
         }
 
-        /// <summary>Whether the server ran the statement that begins so.</summary>
+        /// <summary>
+        /// Runs a chain as the Host does (Login, then the call) in the archive above; each modal form
+        /// goes to onForm (by default it is closed).
+        /// </summary>
+        private static void ArchiveChain(Func<ArchivingIntegration, ArchivingIntegration.FileSave> chain,
+            Action<ArchivingIntegration.FileSave, ArchiveSqlServer> check, Action<Form, ArchiveSqlServer> onForm = null)
+        {
+            InArchive(server =>
+            {
+                ArchivingIntegration.FileSave saved = null;
+                WithDialogs(() =>
+                {
+                    ArchivingIntegration archive = new ArchivingIntegration();
+                    Assert.True(archive.Login("user", "secret"));
+                    saved = chain(archive);
+                }, onForm == null ? (Action<Form>)null : f => onForm(f, server));
+                check(saved, server);
+            });
+        }
+
+        /// <summary>Where the server ran the statement that begins so: its index in the calls, -1 if it did not.</summary>
         private static int Statement(ArchiveSqlServer server, string beginning)
         {
             return server.Calls.FindIndex(c => c[0] == "sp_executesql" && c[1].StartsWith(beginning));

@@ -241,12 +241,7 @@ namespace Program.Tests
                 invoice = Get<string>(cashier, "newBatch");
                 Get<Button>(cashier, "btnSave").PerformClick();
             };
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            });
+            RunLogin();
             Assert.Equal(new[] { "Apple", "" }, shown);
             Assert.Equal("A0000001", invoice);
             Assert.Equal(new object[] { 2.5, 0, 1 }, Rows("select Total, Pay_type, Cash_count_serial from cashpage where Batch = 'A0000001'").Single());
@@ -290,12 +285,7 @@ namespace Program.Tests
                 }
                 Get<Button>(cashier, "btnSave").PerformClick();
             };
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            });
+            RunLogin();
             Assert.Equal(new[] { new object[] { 1.0, new DateTime(2027, 3, 1) }, new object[] { 1.0, new DateTime(2027, 6, 30) } },
                 Rows("select Qnty, ExpiryDate from cashtrns where Batch = 'A0000001' order by ExpiryDate"));
         }
@@ -322,12 +312,7 @@ namespace Program.Tests
                 printed = Get<System.Data.DataTable>(cashier, "wStock");
                 height = Get<int>(cashier, "TotalHeight");
             };
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            });
+            RunLogin();
             Assert.Empty(messages);
             Assert.Equal(new object[] { "A0000007", 0.5 }, new[] { printed.Rows[0]["Batch"], printed.Rows[0]["total_dis_value"] });
             Assert.True(height > 0);
@@ -348,12 +333,7 @@ namespace Program.Tests
                 CashierDLL.frmCashier.CustomerCode = "C0000001";
                 balance = Call(cashier, "GetCustomerBalance");
             };
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            }, 0x1); // MAIN_M
+            RunLogin(0x1); // MAIN_M
             Assert.Equal(40.0, balance);
         }
 
@@ -405,12 +385,7 @@ namespace Program.Tests
                 invoice = Get<string>(cashier, "newBatch");
                 Get<Button>(cashier, "btnPayment").PerformClick();
             };
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            });
+            RunLogin();
             Assert.Equal(2.5, Rows("select Amount from poscheq").Single()[0]);
             Assert.Equal(new[] { new object[] { 0, 2.0 }, new object[] { 2, 3.0 } }, Rows("select PayType, Total from pdetails where Batch = '" + invoice + "' order by PayType"));
         }
@@ -434,12 +409,7 @@ namespace Program.Tests
                 DataGridViewRow row = Get<DataGridView>(cashier, "gridData").Rows[0];
                 line = new[] { row.Cells["Campaign"].Value, Convert.ToDouble(row.Cells["CampDiscount"].Value), Convert.ToDouble(row.Cells["Amount"].Value) };
             };
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            }, 0x80); // DISCOUNT_M
+            RunLogin(0x80); // DISCOUNT_M
             Assert.Equal(new object[] { "T0000001", 0.5, 2.0 }, line);
         }
 
@@ -464,12 +434,7 @@ namespace Program.Tests
                 DataGridViewRow row = grid.Rows[0];
                 line = new[] { "StockID", "Name", "Unit", "Price" }.Select(c => Convert.ToString(row.Cells[c].Value).Trim()).ToArray();
             };
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            });
+            RunLogin();
             Assert.Equal(new[] { "00000101", "Apple\\Box", "Box", "24" }, line);
         }
 
@@ -674,12 +639,7 @@ namespace Program.Tests
                     finished = i > 2 && !Get<bool>(cashier, "threadDownloadInProgress");
                 }
             };
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            });
+            RunLogin();
             Assert.True(finished);
             Assert.Equal(new object[] { "Banana", 1.75 }, Rows("select Name, SalePrice1 from stock where StockID = '00000201'").Single());
             Assert.Equal("00000201", Rows("select Code from units where Barcode = '6290000000024'").Single()[0]);
@@ -709,12 +669,7 @@ namespace Program.Tests
                     Application.DoEvents();
                 }
             };
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            });
+            RunLogin();
             Assert.Equal(5.0, RowsOn("central", "main", "select Total from cashpage where Batch = 'A0000007'").Single()[0]);
             Assert.Equal(new object[] { "00000101", 2.0 }, RowsOn("central", "main", "select St_code1, Qnty from cashtrns where Batch = 'A0000007'").Single());
             Assert.Equal(3.0, RowsOn("central", "main", "select Total from cashpage where Batch = 'A0000008'").Single()[0]);
@@ -750,12 +705,7 @@ namespace Program.Tests
                 reopened = Get<string>(cashier, "newBatch");
                 lines = Get<DataGridView>(cashier, "gridData").Rows.Cast<DataGridViewRow>().Count(r => Convert.ToString(r.Cells["StockID"].Value) == "00000101");
             };
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            });
+            RunLogin();
             Assert.Contains("A0000007", listed);
             Assert.Equal("A0000007", reopened);
             Assert.Equal(1, lines);
@@ -783,12 +733,7 @@ namespace Program.Tests
                 };
             whenShown["frmCustody"] = custody => Get<Button>(custody, "btnOk").PerformClick();
             whenShown["frmCustodyDetails"] = details => Get<Button>(details, "btnOk").PerformClick();
-            RunLogin(login =>
-            {
-                Get<TextBox>(login, "txtUserName").Text = "ali";
-                Get<TextBox>(login, "txtPassword").Text = "secret";
-                Get<Button>(login, "btnOk").PerformClick();
-            });
+            RunLogin();
             Assert.Equal(1, Convert.ToInt32(Rows("select Closed from cshcount where Serial = 1").Single()[0]));
             Assert.Contains("تمت عملية تسليم العهدة", messages);
         }
@@ -827,9 +772,15 @@ namespace Program.Tests
                 return string.Concat(sha.ComputeHash(System.Text.Encoding.Unicode.GetBytes(password)).Select(b => b.ToString("x2")));
         }
 
-        private void RunLogin(Action<Form> act, int modules = 0)
+        /// <summary>Starts the cashier as the program does and signs in as ali, with the modules given licensed.</summary>
+        private void RunLogin(int modules = 0)
         {
-            RunForm("frmLoginCahier", act, () => CashierDLL.Startup.StartApp("", "", Directory.GetCurrentDirectory(), modules, "", "", Stations, "", ""));
+            RunForm("frmLoginCahier", login =>
+            {
+                Get<TextBox>(login, "txtUserName").Text = "ali";
+                Get<TextBox>(login, "txtPassword").Text = "secret";
+                Get<Button>(login, "btnOk").PerformClick();
+            }, () => CashierDLL.Startup.StartApp("", "", Directory.GetCurrentDirectory(), modules, "", "", Stations, "", ""));
         }
 
         // ---- helpers ----
