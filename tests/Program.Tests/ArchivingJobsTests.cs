@@ -6,9 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using ArchivingIntegrationDll;
 using ArchivingIntegrationDll.clacess_filesysem;
@@ -534,45 +532,22 @@ namespace Program.Tests
         /// Stands in for the archive's integration web service (SOAP, WSAccessores' calls): every call
         /// is answered as done (Success true), with the value Acme where a value is asked for.
         /// </summary>
-        private sealed class ArchiveService : IDisposable
+        private sealed class ArchiveService : ToolServers.HttpServer, IDisposable
         {
-            private readonly HttpListener listener = new HttpListener();
-            public readonly string Url;
+            public ArchiveService() : base(0, ".") { Start(); }
 
-            public ArchiveService()
+            public string Url { get { return BaseUrl + "/Service1.svc"; } }
+
+            protected override ToolServers.Reply Handle(HttpListenerRequest request, string body)
             {
-                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-                free.Start();
-                string root = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
-                free.Stop();
-                listener.Prefixes.Add(root);
-                listener.Start();
-                Url = root + "Service1.svc";
-                new System.Threading.Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            HttpListenerContext call = listener.GetContext();
-                            string operation = call.Request.Headers["SOAPAction"].Trim('"').Split('/').Last();
-                            byte[] answer = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + operation
-                                + "Response xmlns=\"http://tempuri.org/\"><" + operation + "Result xmlns:a=\"http://schemas.datacontract.org/2004/07/ArchiveWcfService\">"
-                                + "<a:Success>true</a:Success><a:Value>Acme</a:Value></" + operation + "Result></" + operation + "Response></s:Body></s:Envelope>");
-                            call.Response.ContentType = "text/xml; charset=utf-8";
-                            call.Response.OutputStream.Write(answer, 0, answer.Length);
-                            call.Response.Close();
-                        }
-                    }
-                    catch (HttpListenerException) { }
-                    catch (ObjectDisposedException) { }
-                }) { IsBackground = true }.Start();
+                string operation = request.Headers["SOAPAction"].Trim('"').Split('/').Last();
+                return new ToolServers.Reply("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + operation
+                    + "Response xmlns=\"http://tempuri.org/\"><" + operation + "Result xmlns:a=\"http://schemas.datacontract.org/2004/07/ArchiveWcfService\">"
+                    + "<a:Success>true</a:Success><a:Value>Acme</a:Value></" + operation + "Result></" + operation + "Response></s:Body></s:Envelope>",
+                    "text/xml; charset=utf-8");
             }
 
-            public void Dispose()
-            {
-                listener.Close();
-            }
+            public void Dispose() { Stop(); }
         }
 
         [Fact]
