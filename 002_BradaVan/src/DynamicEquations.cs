@@ -21,6 +21,9 @@ namespace BradaVan
                     else
                         if (singleValue is Int32)
                             myStruct.valueStr = ((Int32)singleValue).ToString();
+                        else
+                            if (singleValue is Int64 || singleValue is Boolean)
+                                myStruct.valueStr = singleValue.ToString();
                 return myStruct;
             }
             catch (Exception e)

@@ -270,15 +270,16 @@ namespace CyteRo
                     // example, "2*(3+4)" yields the int 14.
                     object result = table.Compute(expressionAsStr, "");
 
-                    // Only double, decimal and int results are formatted. Any other result type
-                    // leaves valueStr null while success stays true. ToString uses the current
-                    // culture, so the decimal separator may be a comma.
+                    // Double, decimal, int, long and bool results are formatted. ToString uses
+                    // the current culture, so the decimal separator may be a comma.
                     if (result is double)
                         ss.valueStr = ((double)result).ToString();
                     else if (result is decimal)
                         ss.valueStr = ((decimal)result).ToString();
                     else if (result is int)
                         ss.valueStr = ((int)result).ToString();
+                    else if (result is long || result is bool)
+                        ss.valueStr = result.ToString();
                     return ss;
 
 

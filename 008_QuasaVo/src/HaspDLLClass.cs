@@ -217,8 +217,7 @@ namespace QuasaVo
                     object result =_dddd.Compute(expressionAsStr, String.Empty);
 
 
-                    // Only double, decimal and int are turned into text. Any other result type
-                    // still reports success but leaves valueStr null.
+                    // Double, decimal, int, long and bool are turned into text.
                     if (result is double)
                     {
                         _my.valueStr = ((double)result).ToString();
@@ -230,6 +229,10 @@ namespace QuasaVo
                     else if (result is int)
                     {
                         _my.valueStr = ((int)result).ToString();
+                    }
+                    else if (result is long || result is bool)
+                    {
+                        _my.valueStr = result.ToString();
                     }
                     return _my;
                 }

@@ -311,6 +311,7 @@ namespace Program.Tests
             MyStruct ret = (MyStruct)Host.Program.Call("CyteRo.DynamicEquations", "GetEquationResult", new[] { "2*(3+4)" });
             Assert.True(ret.success);
             Assert.Equal("14", ret.valueStr);
+            Assert.Equal("True", new DynamicEquations().GetEquationResult("1<2").valueStr);
             Assert.False(new DynamicEquations().GetEquationResult("2*(").success);
         }
 
