@@ -45,6 +45,8 @@ namespace BradaVan
                         {
                             v = t2[i].ToString().Replace("/Date(", "");
                             v = v.Replace(")/", "");
+                            int offsetIndex = v.IndexOfAny(new[] { '+', '-' }, 1);
+                            if (offsetIndex > 0) v = v.Substring(0, offsetIndex);
                             DateTime s = FromUnixEpoch(long.Parse(v));
                             s = DateTime.Parse(s.ToShortDateString());
                             t2[i] = s;
