@@ -448,8 +448,7 @@ namespace BradaVan
 
         /// <summary>
         /// Splits on spaces. The first token is the executable and the rest become the arguments.
-        /// The tokens are joined with no separator, so "a.exe x y" passes the argument "xy", and
-        /// paths that contain spaces do not work.
+        /// The arguments are joined with single spaces, and paths that contain spaces do not work.
         /// </summary>
         private ParamStructCommon CallExe(string path)
         {
@@ -460,7 +459,7 @@ namespace BradaVan
             myProcess.StartInfo.FileName = ss[0];
             string args = "";
             for (int i = 1; i < ss.Length; i++ )
-            { args += ss[i]; }
+            { args += (i > 1 ? " " : "") + ss[i]; }
             myProcess.StartInfo.Arguments = args;
             myProcess.Start();
 
@@ -782,16 +781,16 @@ namespace BradaVan
             if (printerName.Trim().Length>0)
             { wordApp.ActivePrinter = printerName; }
             Utility.WriteLog("ReplaceWordInMSWord 7");
-            // Saving writes the replaced values back into the template file itself, so the
-            // placeholders are gone for later runs.
-            document.Save();
+            // The replaced values are not saved into the template file itself, so the
+            // placeholders stay for later runs.
+            document.Saved = true;
             Utility.WriteLog("ReplaceWordInMSWord 8");
             //код для вывода на печать
             document.PrintOut(Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value,
                 Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value,
                 Missing.Value, Missing.Value, Missing.Value);
             Utility.WriteLog("ReplaceWordInMSWord 9");
-            document.Close(Missing.Value, Missing.Value, Missing.Value);
+            document.Close(Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges, Missing.Value, Missing.Value);
             Utility.WriteLog("ReplaceWordInMSWord 10");
             return new ParamStruct { };
         }
