@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 
 namespace CyteRo
 {
@@ -307,7 +308,7 @@ namespace CyteRo
         public static string ConvertToSqlDate(DateTime date)
         {
             DateTime UsDate = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0);
-            string enDate = string.Format("{0:MM/dd/yyyy}", UsDate);
+            string enDate = string.Format(CultureInfo.InvariantCulture, "{0:MM/dd/yyyy}", UsDate);
             return enDate;
         }
     }
