@@ -116,7 +116,7 @@ namespace BradaVan
                     init_fonts();
                     BookmarkRoot = Document.GetBookmarksRoot();
                     prgbar.Show();
-                    for (i = 1;i < src.Length ; ++i)
+                    for (i = 1;i <= src.Length ; ++i)
                     {
                         // 
                         // set up the output page for the image and apply an 
