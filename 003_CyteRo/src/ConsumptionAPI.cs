@@ -3,6 +3,7 @@ using System.Net;
 using System.Xml.Linq;
 using System.IO;
 using System.Linq;
+using System.Globalization;
 
 namespace CyteRo
 {
@@ -125,17 +126,17 @@ namespace CyteRo
                            AD = row.Element("AD").Value,
                            METER_ID = row.Element("METER_ID") == null ? "" : row.Element("METER_ID").Value,
                            MONTHDATE = row.Element("MONTHDATE").Value,
-                           ConsumptionLevel1 = double.Parse(row.Element("CONLIMIT1").Value),
-                           ConsumptionLevel2 = double.Parse(row.Element("CONLIMIT2").Value),
-                           ConsumptionLevel3 = double.Parse(row.Element("CONLIMIT3").Value),
-                           ConsumptionLevel4 = double.Parse(row.Element("CONLIMIT4").Value),
-                           ConsumptionLevel5 = double.Parse(row.Element("CONLIMIT5").Value),
-                           Priceclass1 = double.Parse(row.Element("TARIFE_1_TUTAR").Value),
-                           Priceclass2 = double.Parse(row.Element("TARIFE_2_TUTAR").Value),
-                           Priceclass3 = double.Parse(row.Element("TARIFE_3_TUTAR").Value),
-                           Priceclass4 = double.Parse(row.Element("TARIFE_4_TUTAR").Value),
-                           Priceclass5 = double.Parse(row.Element("TARIFE_5_TUTAR").Value),
-                           total = double.Parse(row.Element("CONSUMPTION_M3").Value),
+                           ConsumptionLevel1 = double.Parse(row.Element("CONLIMIT1").Value, CultureInfo.InvariantCulture),
+                           ConsumptionLevel2 = double.Parse(row.Element("CONLIMIT2").Value, CultureInfo.InvariantCulture),
+                           ConsumptionLevel3 = double.Parse(row.Element("CONLIMIT3").Value, CultureInfo.InvariantCulture),
+                           ConsumptionLevel4 = double.Parse(row.Element("CONLIMIT4").Value, CultureInfo.InvariantCulture),
+                           ConsumptionLevel5 = double.Parse(row.Element("CONLIMIT5").Value, CultureInfo.InvariantCulture),
+                           Priceclass1 = double.Parse(row.Element("TARIFE_1_TUTAR").Value, CultureInfo.InvariantCulture),
+                           Priceclass2 = double.Parse(row.Element("TARIFE_2_TUTAR").Value, CultureInfo.InvariantCulture),
+                           Priceclass3 = double.Parse(row.Element("TARIFE_3_TUTAR").Value, CultureInfo.InvariantCulture),
+                           Priceclass4 = double.Parse(row.Element("TARIFE_4_TUTAR").Value, CultureInfo.InvariantCulture),
+                           Priceclass5 = double.Parse(row.Element("TARIFE_5_TUTAR").Value, CultureInfo.InvariantCulture),
+                           total = double.Parse(row.Element("CONSUMPTION_M3").Value, CultureInfo.InvariantCulture),
                            MAHALLE_ID = row.Element("MAHALLE_ID").Value,
                            MAHALLE_NAME = row.Element("MAHALLENAME").Value
                        };

@@ -304,6 +304,18 @@ namespace Program.Tests
             Assert.Equal("Ann", ((Consumption)byId[2]).CustName);
             object[] none = Chain("CyteRo.ConsumptionAPI", new[] { "SetURL", api.Url }, new[] { "GetById", "99", "5" }, new[] { "HasError" });
             Assert.Equal(true, none[2]);
+            // a comma-decimal culture reads the service's dot decimals alike
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                object[] german = Chain("CyteRo.ConsumptionAPI", new[] { "SetURL", api.Url }, new[] { "GetById", "17", "5" }, new[] { "Get", "0" });
+                Assert.Equal(1.5, ((Consumption)german[2]).Priceclass1);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         private ReceiptSocket ReceiptServer()
