@@ -250,9 +250,12 @@ namespace CyteRo
             // The media argument is overwritten, so every order goes out as "digital".
             _media = "digital";
             token = _token;
-            // Clears all flags so the object can be reused, but the tick counters are never reset
-            // here.
+            // Clears all flags and the tick counters, and stops the earlier order's timers, so the
+            // object can be reused.
             isSendingSuccess = isDelivered = isAuthenticationOK = false;
+            if (tmrSending != null) tmrSending.Stop();
+            if (tmrDelivering != null) tmrDelivering.Stop();
+            timerCounterSending = timerCounterDelivering = 0;
             timeOutSending = _timeOutSending;
             timeOutDelivering = _timeOutDelivering;
             url = _url;
