@@ -22,9 +22,9 @@ namespace CyteRo
             barcodeWriter.Format = (BarcodeFormat)type;
             barcodeWriter.Options = new QrCodeEncodingOptions
             {
-                Height = 300,
-                Width = 300,
-                Margin = 1,
+                Height = Height,
+                Width = Width,
+                Margin = Margin,
                 CharacterSet = "UTF-8",
                 ErrorCorrection = ZXing.QrCode.Internal.ErrorCorrectionLevel.M
             };
@@ -41,9 +41,9 @@ namespace CyteRo
             byte[] array = convertFromString(returnedData);
 
             _text = Convert.ToBase64String(array);
-            var result = new Bitmap(barcodeWriter.Write(Var0));
+            var result = new Bitmap(barcodeWriter.Write(_text));
 
-            result.SetResolution(192, 192);
+            result.SetResolution(resolution, resolution);
             result.Save(path, ImageFormat.Bmp);
             result.Dispose();
 

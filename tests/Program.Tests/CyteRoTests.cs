@@ -253,9 +253,9 @@ namespace Program.Tests
             string[] values = { "Seller name", "300012345600003", "2024-03-11T10:00:00", "115.00", "15.00", "", "" };
             MyStringHolder holder = new MyStringHolder();
             holder.SetText(values[0], values[1], values[2], values[3], values[4], values[5], values[6], qr, 300, 300, 1, 192, 2048);
-            Assert.Equal("Seller name", Decode(qr));
-            // GetText: the Base64 of tag (1..7), length, UTF-8 value for each value
+            // the QR code and GetText: the Base64 of tag (1..7), length, UTF-8 value for each value
             byte[] tlv = values.SelectMany((v, i) => new[] { (byte)(i + 1), (byte)System.Text.Encoding.UTF8.GetByteCount(v) }.Concat(System.Text.Encoding.UTF8.GetBytes(v))).ToArray();
+            Assert.Equal(Convert.ToBase64String(tlv), Decode(qr));
             Assert.Equal(Convert.ToBase64String(tlv), holder.GetText());
         }
 
