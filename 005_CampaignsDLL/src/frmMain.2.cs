@@ -82,6 +82,8 @@ namespace CampaignsDLL
                                 {
                                     MessageBox.Show("صنف مستثنى من الخصم لا يمكن عمل حملة عليه ");
                                     gridData.Rows[row].Cells["Code"].Value = "";
+                                    rdr.Close();
+                                    con.Close();
                                     return;
                                 }
                                 if (dt == null) return;
@@ -152,6 +154,10 @@ namespace CampaignsDLL
                                         {
                                             MessageBox.Show("صنف مستثنى من الخصم لا يمكن عمل حملة عليه ");
                                             gridData.Rows[row].Cells["Code"].Value = "";
+                                            dr2.Close();
+                                            dr.Close();
+                                            rdr.Close();
+                                            con.Close();
                                             return;
                                         }
                                         DataRow dr1 = dt2.NewRow();
@@ -449,6 +455,8 @@ namespace CampaignsDLL
                             {
                                 MessageBox.Show("صنف مستثنى من الخصم لا يمكن عمل حملة عليه ");
                                 gridData2.Rows[row].Cells["Code"].Value = "";
+                                rdr.Close();
+                                con.Close();
                                 return;
                             }
                             DataRow dr1 = dt.NewRow();
@@ -506,6 +514,10 @@ namespace CampaignsDLL
                                     {
                                         MessageBox.Show("صنف مستثنى من الخصم لا يمكن عمل حملة عليه ");
                                         gridData2.Rows[row].Cells["Code"].Value = "";
+                                        dr2.Close();
+                                        dr.Close();
+                                        rdr.Close();
+                                        con.Close();
                                         return;
                                     }
 
@@ -883,6 +895,7 @@ namespace CampaignsDLL
             try
             {
                 // Digit filtering applies only to the four numeric columns.
+                e.Control.KeyPress -= new KeyPressEventHandler(Control_Press);
                 if (gridData.CurrentCell.OwningColumn.Name == "Qnty" ||
                    gridData.CurrentCell.OwningColumn.Name == "DiscountAmount" ||
                    gridData.CurrentCell.OwningColumn.Name == "DiscountPerc"||
