@@ -51,7 +51,7 @@ namespace CampaignsDLL
                     // The handler gets synthetic event args that name a fixed column index. It
                     // must keep matching the DiscountAmount position once the image columns are
                     // inserted.
-                    DataGridViewCellEventArgs exc = new DataGridViewCellEventArgs(8, rowIndex);
+                    DataGridViewCellEventArgs exc = new DataGridViewCellEventArgs(gridData.Columns["DiscountAmount"].Index, rowIndex);
                     gridData_CellEndEdit(sender, exc);
                     rowIndex++;
                 }
@@ -304,7 +304,7 @@ namespace CampaignsDLL
                     _grid_list_cellEndEdit = true;
                     // Same synthetic end-edit call as the amount copy, but with the fixed index
                     // for the percent column. Both indices must move if the column layout changes.
-                    DataGridViewCellEventArgs exc = new DataGridViewCellEventArgs(9, rowIndex);
+                    DataGridViewCellEventArgs exc = new DataGridViewCellEventArgs(gridData.Columns["DiscountPerc"].Index, rowIndex);
                     gridData_CellEndEdit(sender, exc);
                     rowIndex++;
                 }
@@ -444,9 +444,9 @@ namespace CampaignsDLL
         {
             try
             {
-                // The 5-point font is disposed when the using block ends, while the "#" column
-                // style still holds a reference to it.
-                using (Font fnt = new Font(gridData.DefaultCellStyle.Font.FontFamily, 5))
+                // The "#" column style keeps its own 5-point font for as long as the column
+                // exists.
+                Font fnt = new Font(gridData.DefaultCellStyle.Font.FontFamily, 5);
                 {
                     gridData.Columns["#"].DefaultCellStyle.Font = fnt;
                 }
