@@ -224,6 +224,7 @@ namespace CampaignsDLL
                     frmProgress.BringToFront();
                     if (!frmProgress.IsDisposed)
                     {
+                        frmProgress.Shown += delegate(object s, EventArgs ea) { if (workerLoding.CancellationPending) ((Form)s).Close(); };
                         // Blocks until the loading form closes; only then does the worker finish
                         // and raise RunWorkerCompleted.
                         Application.Run(frmProgress);
@@ -248,12 +249,13 @@ namespace CampaignsDLL
             try
             {
                 this.Cursor = Cursors.Default;
+                if (workerLoding.WorkerSupportsCancellation) workerLoding.CancelAsync();
                 // frmProgress is dereferenced before its null check, so this line requires
                 // StartProgress to have created the form.
                 if (frmProgress.InvokeRequired)
                 // If called from a different thread (we're doing cross-threading)
                 {
-                    this.Invoke(new MethodInvoker(delegate
+                    frmProgress.Invoke(new MethodInvoker(delegate
                     {
                         // We're on the same thread now - no cross-threading anymore, safe to work with the form objects and variables :
                         if (frmProgress != null && !frmProgress.IsDisposed) frmProgress.Close();
@@ -628,8 +630,8 @@ namespace CampaignsDLL
                                 {                                    
                                     string code = f.listOfItems[i].Code.Substring(0, f.listOfItems[i].Code.Length);
 
-                                    // Items are written from the clicked row downward, overwriting
-                                    // existing rows from that position.
+                                    // Items are written from the clicked row downward; new rows are
+                                    // inserted below it so existing rows are kept.
                                     dt.Rows[fromRow]["#"] = fromRow + 1;
                                     dt.Rows[fromRow]["Code"] = code.Trim();
                                     dt.Rows[fromRow]["Name"] = f.listOfItems[i].Name.Trim();
@@ -646,7 +648,8 @@ namespace CampaignsDLL
                                     if (i < f.listOfItems.Count - 1)
                                     {
                                         gridData.DataSource = dt;
-                                        dt.Rows.Add(drTest);
+                                        dt.Rows.InsertAt(dt.NewRow(), fromRow + 1);
+                                        for (int r = fromRow + 1; r < dt.Rows.Count; r++) dt.Rows[r]["#"] = r + 1;
                                     }
 
                                     dt.AcceptChanges();
@@ -789,7 +792,8 @@ namespace CampaignsDLL
                                     if (i < f.listOfItems.Count - 1)
                                     {
                                         gridData2.DataSource = dt;
-                                        dt.Rows.Add(drTest);
+                                        dt.Rows.InsertAt(dt.NewRow(), fromRow + 1);
+                                        for (int r = fromRow + 1; r < dt.Rows.Count; r++) dt.Rows[r]["#"] = r + 1;
                                     }
 
                                     dt.AcceptChanges();
