@@ -480,9 +480,10 @@ namespace CampaignsDLL
             }
             catch (Exception ex)
             {
-                // Any exception is only logged here. It sets bErrors, so finally rolls back and no
-                // success message is shown.
+                // Any exception is logged and its message is shown to the user. It sets bErrors,
+                // so finally rolls back and no success message is shown.
                 Utility.WriteLog(ex.ToString());
+                MessageBox.Show(ex.Message);
                 bErrors = true;
             }
             finally
