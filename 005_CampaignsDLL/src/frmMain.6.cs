@@ -676,6 +676,11 @@ namespace CampaignsDLL
                 Utility.WriteLog(ex.ToString());
 
                     }
+            finally
+            {
+                if (myReader != null && !myReader.IsClosed)
+                    myReader.Close();
+            }
         }
 
         private void btnNext_Click(object sender, EventArgs e)
@@ -704,6 +709,7 @@ namespace CampaignsDLL
                 {
                     txtCampCode.Text = myReader["Code"].ToString().Trim();
                     string Code = txtCampCode.Text.Trim();
+                    myReader.Close();
                     DisplayCampaign(Code, 0);
                     txtCampCode.Enabled = true;
                 }
@@ -714,6 +720,11 @@ namespace CampaignsDLL
             {
                  Utility.WriteLog(ex.ToString());
 
+            }
+            finally
+            {
+                if (myReader != null && !myReader.IsClosed)
+                    myReader.Close();
             }
         }
 
@@ -814,14 +825,13 @@ namespace CampaignsDLL
                     if (con2.State == ConnectionState.Closed)
                         con2.Open();
 
-                    // Item and campaign codes are matched with surrounding wildcards, so they are
-                    // substring matches rather than exact matches.
-                    string sqlCmd = "select * from CampItem where ItemCode like ? and unit=? and CampaignCode not like ?";
+                    // Item and campaign codes are matched exactly.
+                    string sqlCmd = "select * from CampItem where ItemCode = ? and unit=? and CampaignCode <> ?";
 
                     myCommand.CommandText = sqlCmd;
-                    myCommand.Parameters.AddWithValue("@ItemCode", "%" + StockID.Trim() + "%");
+                    myCommand.Parameters.AddWithValue("@ItemCode", StockID.Trim());
                     myCommand.Parameters.AddWithValue("@unit", unitID);
-                    myCommand.Parameters.AddWithValue("@CampaignCode", "%" + txtCampCode.Text.Trim() + "%");
+                    myCommand.Parameters.AddWithValue("@CampaignCode", txtCampCode.Text.Trim());
                     myCommand.Connection = con2;
                     myReader = myCommand.ExecuteReader();
 
@@ -829,10 +839,10 @@ namespace CampaignsDLL
 
                     while (myReader.Read())
                     {
-                        sqlCmd = "select * from CampTbl where Code like ?";
+                        sqlCmd = "select * from CampTbl where Code = ?";
                         myCommand2.CommandText = sqlCmd;
                         myCommand2.Parameters.Clear();
-                        myCommand2.Parameters.AddWithValue("@Code", "%" + myReader["CampaignCode"].ToString() + "%");
+                        myCommand2.Parameters.AddWithValue("@Code", myReader["CampaignCode"].ToString().Trim());
                         myCommand2.Connection = con2;
                         myReader2 = myCommand2.ExecuteReader();
 
