@@ -28,10 +28,11 @@ namespace CampaignsDLL
        
         /// <summary>
         /// Takes the Code cell of the current row; with no rows CurrentCell is null and the click
-        /// throws, since nothing here catches it.
+        /// does nothing.
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
+            if (gridItems.CurrentCell == null) return;
             // Concatenating with an empty string turns a null cell value into an empty string
             // instead of throwing.
             MainStock = gridItems.Rows[ gridItems.CurrentCell.RowIndex ].Cells["Code"].Value + "";
