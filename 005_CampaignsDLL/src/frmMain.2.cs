@@ -66,12 +66,11 @@ namespace CampaignsDLL
                         if (iselected == 0) iselected = 1;
                         var saleprice = "saleprice" + iselected;
                         OdbcDataReader dr = null, dr2 = null;
-                        // The stock match is a LIKE with wildcards on both sides, so the first row
-                        // read is taken even when several stock ids contain the padded code.
-                        string sql = "select * from stock where stockid like ?";
+                        // The stock id is matched exactly with the padded code.
+                        string sql = "select * from stock where stockid = ?";
                         using (OdbcCommand command = new OdbcCommand(sql, con))
                         {
-                            command.Parameters.AddWithValue("@stockid", "%" + Code + "%");
+                            command.Parameters.AddWithValue("@stockid", Code);
                             OdbcDataReader rdr = command.ExecuteReader();
                             if (rdr.Read())
                             {
@@ -142,10 +141,10 @@ namespace CampaignsDLL
                                 {
 
                                     OdbcCommand stComd = new OdbcCommand();
-                                    sql = "select * from stock where stockid like ?";
+                                    sql = "select * from stock where stockid = ?";
                                     stComd.CommandText = sql;
                                     stComd.Connection = con;
-                                    stComd.Parameters.AddWithValue("@stockid", "%" + dr["Code"].ToString().Trim() + "%");
+                                    stComd.Parameters.AddWithValue("@stockid", dr["Code"].ToString().Trim());
                                     DataTable dt3 = this.gridData.DataSource as DataTable;
                                     dr2 = stComd.ExecuteReader();
                                     if (dr2.Read())
@@ -443,10 +442,10 @@ namespace CampaignsDLL
                     if (iselected == 0) iselected = 1;
                     var saleprice = "saleprice" + iselected;
                     OdbcDataReader dr = null, dr2 = null;
-                    string sql = "select * from stock where stockid like ?";
+                    string sql = "select * from stock where stockid = ?";
                     using (OdbcCommand command = new OdbcCommand(sql, con))
                     {
-                        command.Parameters.AddWithValue("@stockid", "%" + Code + "%");
+                        command.Parameters.AddWithValue("@stockid", Code);
                         DataTable dt = this.gridData2.DataSource as DataTable;
                         OdbcDataReader rdr = command.ExecuteReader();
                         if (rdr.Read())
@@ -502,10 +501,10 @@ namespace CampaignsDLL
                             {
 
                                 OdbcCommand stComd = new OdbcCommand();
-                                sql = "select * from stock where stockid like ?";
+                                sql = "select * from stock where stockid = ?";
                                 stComd.CommandText = sql;
                                 stComd.Connection = con;
-                                stComd.Parameters.AddWithValue("@stockid", "%" + dr["Code"].ToString().Trim() + "%");
+                                stComd.Parameters.AddWithValue("@stockid", dr["Code"].ToString().Trim());
                                 DataTable dt3 = this.gridData2.DataSource as DataTable;
                                 dr2 = stComd.ExecuteReader();
                                 if (dr2.Read())

@@ -70,12 +70,11 @@ namespace CampaignsDLL
                 // close call below.
                 con = new OdbcConnection("DSN=" + Utility.DBName.Trim() + ";ServerName=" + Utility.ServerName.Trim() + ";uid=<db-user>;Pwd=<db-password>");
                 con.Open();
-                string sql = "select * from stock where stockID like ?";
+                string sql = "select * from stock where stockID = ?";
                 using (OdbcCommand cmd = new OdbcCommand(sql, con))
                 {
-                    // The stock code is matched with surrounding wildcards, so a short code can
-                    // match several items; only the first row read is used.
-                    cmd.Parameters.AddWithValue("@stock", "%" + Stock.Trim() + "%");
+                    // The stock code is matched exactly, so only the requested item is read.
+                    cmd.Parameters.AddWithValue("@stock", Stock.Trim());
                     DataTable dtItems = new DataTable();
                     dtItems.Columns.Add("UnitID");
                     dtItems.Columns.Add("Unit");
@@ -103,9 +102,10 @@ namespace CampaignsDLL
                             drow["UnitID"] = (String.Format("{0}", i - 1)).Trim();
                             drow["Unit"] = (String.Format("{0}", reader[unit])).Trim();
                             drow["Rels"] = (String.Format("{0}", reader[count])).Trim();
-                            // The price text goes into a double column; an empty price cannot be
-                            // converted, so the exception ends the fill and is logged.
-                            drow["Price"] = (String.Format("{0}", reader[price])).Trim();
+                            // The price text goes into a double column; an empty price is stored
+                            // as no value.
+                            string priceText = (String.Format("{0}", reader[price])).Trim();
+                            drow["Price"] = priceText == "" ? (object)DBNull.Value : priceText;
 
                             dtItems.Rows.Add(drow);
                         }
@@ -141,7 +141,8 @@ namespace CampaignsDLL
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
-            // CurrentRow is null when the grid has no rows, and this handler catches nothing.
+            // CurrentRow is null when the grid has no rows, so nothing is picked then.
+            if (gridUnits.CurrentRow == null) return;
             unitID = gridUnits.Rows[gridUnits.CurrentRow.Index].Cells["UnitID"].FormattedValue.ToString();
             unitName = gridUnits.Rows[gridUnits.CurrentRow.Index].Cells["Unit"].FormattedValue.ToString();
             if (unitName.Trim() == "")
@@ -305,6 +306,7 @@ namespace CampaignsDLL
         /// </summary>
         private void gridUnits_DoubleClick(object sender, EventArgs e)
         {
+            if (gridUnits.CurrentRow == null) return;
             unitID = gridUnits.Rows[gridUnits.CurrentRow.Index].Cells["UnitID"].FormattedValue.ToString();
             unitName = gridUnits.Rows[gridUnits.CurrentRow.Index].Cells["Unit"].FormattedValue.ToString();
             if (unitName.Trim() == "")
