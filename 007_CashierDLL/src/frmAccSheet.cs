@@ -619,9 +619,8 @@ namespace CashierDLL
                                         // voucher's converted amount. Dividing the stored price by
                                         // it rescales the price into the report currency. For
                                         // example, a net total of 200 against a converted amount
-                                        // of 50 gives btmp 4, so a price of 20 shows as 5 before
-                                        // the CustRate factor is applied. If both amounts are 0,
-                                        // the price stays 0.
+                                        // of 50 gives btmp 4, so a price of 20 shows as 5. If
+                                        // both amounts are 0, the price stays 0.
                                         if (CreditTrans > 0)
                                         {
                                             btmp = itemBalance / CreditTrans;
@@ -634,9 +633,6 @@ namespace CashierDLL
                                         {
                                             ItmPrice = double.Parse(reader2["Price"].ToString()) / btmp;
                                         }
-
-                                        
-                                        ItmPrice = ItmPrice * CustRate;
 
                                         row["Debit"] = Math.Round(ItmPrice, 3);
 
@@ -865,6 +861,11 @@ namespace CashierDLL
 				if(components != null)
 				{
 					components.Dispose();
+				}
+				if(Servcon != null)
+				{
+					Servcon.Dispose();
+					Servcon = null;
 				}
 			}
 			base.Dispose( disposing );
