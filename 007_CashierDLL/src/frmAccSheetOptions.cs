@@ -101,6 +101,8 @@ namespace CashierDLL
             {
 
 
+                if (con != null)
+                    con.Dispose();
             }
         }
 
