@@ -132,10 +132,10 @@ namespace CashierDLL
                // On 64-bit Windows the keyboard is taken from the first amd64 on-screen keyboard
                // folder under winsxs. If no such folder exists, indexing [0] throws, and the catch
                // block only logs it, so nothing opens.
-               string file = Path.Combine(Directory.GetDirectories(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "winsxs"), "amd64_microsoft-windows-osk_*")[0], "osk.exe");
+               string file = Environment.Is64BitOperatingSystem ? Path.Combine(Directory.GetDirectories(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "winsxs"), "amd64_microsoft-windows-osk_*")[0], "osk.exe") : "";
                string x86File = @"C:\windows\system32\osk.exe";
-               // The winsxs path is built before the bitness check, so on a 32-bit system its
-               // lookup can still throw before the system32 path is ever used.
+               // The winsxs path is looked up only on a 64-bit system, so a 32-bit system goes
+               // straight to the system32 path.
                string openWith = (Environment.Is64BitOperatingSystem ? file : x86File);
 
                // Process.Start is skipped silently when the chosen file is missing; no message is
@@ -825,9 +825,9 @@ void DoCeilingDiscount()
      void   gridData_DoubleClick(object sender, EventArgs e)
        {
          
-             // The stock id is read before the column check, so a row whose StockID cell is null
-             // throws here even in other columns.
-             string stock_id = gridData.Rows[gridData.CurrentRow.Index].Cells["StockID"].Value.ToString();
+             // The stock id is read before the column check; a null StockID cell reads as an
+             // empty id.
+             string stock_id = Convert.ToString(gridData.Rows[gridData.CurrentRow.Index].Cells["StockID"].Value);
             // Only column 4 (item definition) and column 5 (unit change) react to a double-click.
             if (gridData.CurrentCell.ColumnIndex != 4 && gridData.CurrentCell.ColumnIndex != 5)
                 return;
