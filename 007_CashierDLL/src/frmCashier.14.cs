@@ -27,7 +27,8 @@ namespace CashierDLL
                 string RemotePath = "Provider=PervasiveOLEDB;Data Source=" + Utility.DBName.Trim() + "; Location=" + Utility.ServerName.Trim() + ";User ID=<user>;Password=<password>";
                 if (!Utility.ModuleExists(Utility.MAIN_M))
                     RemotePath = "Provider=PervasiveOLEDB;Data Source=" + ServerDB + "; Location=" + ServerIP + ";User ID=<user>;Password=<password>";
-                OleDbConnection RemoteCon = new OleDbConnection(RemotePath);
+                using (OleDbConnection RemoteCon = new OleDbConnection(RemotePath))
+                {
 
                 try
                 {
@@ -243,6 +244,7 @@ namespace CashierDLL
                 else
                     tempStockQnty = mainUnitQnty;
                 return tempStockQnty;
+                }
             }
             catch (Exception ex)
             {
