@@ -88,123 +88,123 @@ namespace CashierDLL
                                 {
                                     #region
 
-                                    DateTime? bdy = DateTime.Parse(reader2[39].ToString());
-                                    DateTime? sup = DateTime.Parse(reader2[67].ToString());
-                                    DateTime? sup2 = DateTime.Parse(reader2[68].ToString());
-                                    DateTime? sup3 = DateTime.Parse(reader2[69].ToString());
-                                    DateTime? lut = DateTime.Parse(reader2[83].ToString());
+                                    DateTime? bdy = ParseDate(reader2[39]);
+                                    DateTime? sup = ParseDate(reader2[67]);
+                                    DateTime? sup2 = ParseDate(reader2[68]);
+                                    DateTime? sup3 = ParseDate(reader2[69]);
+                                    DateTime? lut = ParseDate(reader2[83]);
 
                                     {
-                                        sql = "insert into stock values('" + reader2[0]?.ToString()
-                                                 + "','" + reader2[1]?.ToString()
-                                                 + "','" + reader2[2]?.ToString()
-                                                 + "','" + reader2[3]?.ToString()
-                                                 + "','" + reader2[4]?.ToString()
-                                                 + "','" + reader2[5]?.ToString()
-                                                 + "','" + reader2[6]?.ToString()
-                                                 + "','" + reader2[7]?.ToString()
-                                                 + "','" + reader2[8]?.ToString()
-                                                 + "','" + reader2[9]?.ToString()
-                                                 + "','" + reader2[10]?.ToString()
-                                                 + "','" + reader2[11]?.ToString()
-                                                 + "','" + reader2[12]?.ToString()
-                                                 + "','" + reader2[13]?.ToString()
-                                                 + "','" + reader2[14]?.ToString()
-                                                 + "','" + reader2[15]?.ToString()
-                                                 + "','" + reader2[16]?.ToString()
-                                                 + "','" + reader2[17]?.ToString()
-                                                 + "','" + reader2[18]?.ToString() //18
-                                                 + "','" + reader2[19]?.ToString()
-                                                 + "','" + reader2[20]?.ToString()
-                                                 + "','" + reader2[21]?.ToString()
-                                                 + "','" + reader2[22]?.ToString() //22
-                                                 + "','" + reader2[23]?.ToString() //23
-                                                 + "','" + reader2[24]?.ToString() //24
-                                                 + "','" + reader2[25]?.ToString() //25
-                                                 + "','" + reader2[26]?.ToString() //26
-                                                 + "','" + reader2[27]?.ToString() //27
-                                                 + "','" + reader2[28]?.ToString() //28
-                                                 + "','" + reader2[29]?.ToString() //29
-                                                 + "','" + reader2[30]?.ToString() //30
-                                                 + "','" + reader2[31]?.ToString() //31
-                                                 + "','" + reader2[32]?.ToString() //32
-                                                 + "','" + reader2[33]?.ToString() //33
-                                                 + "','" + reader2[34]?.ToString() //34
-                                                 + "','" + reader2[35]?.ToString() //35
-                                                 + "','" + reader2[36]?.ToString() //36
-                                                 + "','" + reader2[37]?.ToString() //37
-                                                 + "','" + reader2[38]?.ToString() //38
+                                        sql = "insert into stock values('" + SqlText(reader2[0])
+                                                 + "','" + SqlText(reader2[1])
+                                                 + "','" + SqlText(reader2[2])
+                                                 + "','" + SqlText(reader2[3])
+                                                 + "','" + SqlText(reader2[4])
+                                                 + "','" + SqlText(reader2[5])
+                                                 + "','" + SqlText(reader2[6])
+                                                 + "','" + SqlText(reader2[7])
+                                                 + "','" + SqlText(reader2[8])
+                                                 + "','" + SqlText(reader2[9])
+                                                 + "','" + SqlText(reader2[10])
+                                                 + "','" + SqlText(reader2[11])
+                                                 + "','" + SqlText(reader2[12])
+                                                 + "','" + SqlText(reader2[13])
+                                                 + "','" + SqlText(reader2[14])
+                                                 + "','" + SqlText(reader2[15])
+                                                 + "','" + SqlText(reader2[16])
+                                                 + "','" + SqlText(reader2[17])
+                                                 + "','" + SqlText(reader2[18]) //18
+                                                 + "','" + SqlText(reader2[19])
+                                                 + "','" + SqlText(reader2[20])
+                                                 + "','" + SqlText(reader2[21])
+                                                 + "','" + SqlText(reader2[22]) //22
+                                                 + "','" + SqlText(reader2[23]) //23
+                                                 + "','" + SqlText(reader2[24]) //24
+                                                 + "','" + SqlText(reader2[25]) //25
+                                                 + "','" + SqlText(reader2[26]) //26
+                                                 + "','" + SqlText(reader2[27]) //27
+                                                 + "','" + SqlText(reader2[28]) //28
+                                                 + "','" + SqlText(reader2[29]) //29
+                                                 + "','" + SqlText(reader2[30]) //30
+                                                 + "','" + SqlText(reader2[31]) //31
+                                                 + "','" + SqlText(reader2[32]) //32
+                                                 + "','" + SqlText(reader2[33]) //33
+                                                 + "','" + SqlText(reader2[34]) //34
+                                                 + "','" + SqlText(reader2[35]) //35
+                                                 + "','" + SqlText(reader2[36]) //36
+                                                 + "','" + SqlText(reader2[37]) //37
+                                                 + "','" + SqlText(reader2[38]) //38
                                                  + "','" + bdy?.ToString("yyyy-MM-dd") //39
-                                                 + "','" + reader2[40]?.ToString() //40
-                                                 + "','" + reader2[41]?.ToString() //41
-                                                 + "','" + reader2[42]?.ToString() //42
-                                                 + "','" + reader2[43]?.ToString() //43
-                                                 + "','" + reader2[44]?.ToString() //44
-                                                 + "','" + reader2[45]?.ToString() //45
-                                                 + "','" + reader2[46]?.ToString() //46
-                                                 + "','" + reader2[47]?.ToString() //47
-                                                 + "','" + reader2[48]?.ToString() //48
-                                                 + "','" + reader2[49]?.ToString() //49
-                                                 + "','" + reader2[50]?.ToString() //50
-                                                 + "','" + reader2[51]?.ToString() //51
-                                                 + "','" + reader2[52]?.ToString() //52
-                                                 + "','" + reader2[53]?.ToString() //53
-                                                 + "','" + reader2[54]?.ToString() //54
-                                                 + "','" + reader2[55]?.ToString() //55
-                                                 + "','" + reader2[56]?.ToString() //56
-                                                 + "','" + reader2[57]?.ToString() //57
-                                                 + "','" + reader2[58]?.ToString() //58
-                                                 + "','" + reader2[59]?.ToString() //59
-                                                 + "','" + reader2[60]?.ToString() //60
-                                                 + "','" + reader2[61]?.ToString() //61
-                                                 + "','" + reader2[62]?.ToString() //62
-                                                 + "','" + reader2[63]?.ToString() //63
-                                                 + "','" + reader2[64]?.ToString() //64
-                                                 + "','" + reader2[65]?.ToString() //65
-                                                 + "','" + reader2[66]?.ToString() //66
+                                                 + "','" + SqlText(reader2[40]) //40
+                                                 + "','" + SqlText(reader2[41]) //41
+                                                 + "','" + SqlText(reader2[42]) //42
+                                                 + "','" + SqlText(reader2[43]) //43
+                                                 + "','" + SqlText(reader2[44]) //44
+                                                 + "','" + SqlText(reader2[45]) //45
+                                                 + "','" + SqlText(reader2[46]) //46
+                                                 + "','" + SqlText(reader2[47]) //47
+                                                 + "','" + SqlText(reader2[48]) //48
+                                                 + "','" + SqlText(reader2[49]) //49
+                                                 + "','" + SqlText(reader2[50]) //50
+                                                 + "','" + SqlText(reader2[51]) //51
+                                                 + "','" + SqlText(reader2[52]) //52
+                                                 + "','" + SqlText(reader2[53]) //53
+                                                 + "','" + SqlText(reader2[54]) //54
+                                                 + "','" + SqlText(reader2[55]) //55
+                                                 + "','" + SqlText(reader2[56]) //56
+                                                 + "','" + SqlText(reader2[57]) //57
+                                                 + "','" + SqlText(reader2[58]) //58
+                                                 + "','" + SqlText(reader2[59]) //59
+                                                 + "','" + SqlText(reader2[60]) //60
+                                                 + "','" + SqlText(reader2[61]) //61
+                                                 + "','" + SqlText(reader2[62]) //62
+                                                 + "','" + SqlText(reader2[63]) //63
+                                                 + "','" + SqlText(reader2[64]) //64
+                                                 + "','" + SqlText(reader2[65]) //65
+                                                 + "','" + SqlText(reader2[66]) //66
                                                  + "','" + sup?.ToString("yyyy-MM-dd")
                                                  + "','" + sup2?.ToString("yyyy-MM-dd")
                                                  + "','" + sup3?.ToString("yyyy-MM-dd")
-                                                 + "','" + reader2[70]?.ToString()
-                                                 + "','" + reader2[71]?.ToString()
-                                                 + "','" + reader2[72]?.ToString()
-                                                 + "','" + reader2[73]?.ToString()
-                                                 + "','" + reader2[74]?.ToString()
-                                                 + "','" + reader2[75]?.ToString()
-                                                 + "','" + reader2[76]?.ToString()
-                                                 + "','" + reader2[77]?.ToString()
-                                                 + "','" + reader2[78]?.ToString()
-                                                 + "','" + reader2[79]?.ToString()
-                                                 + "','" + reader2[80]?.ToString()
-                                                 + "','" + reader2[81]?.ToString()
-                                                 + "','" + reader2[82]?.ToString()
+                                                 + "','" + SqlText(reader2[70])
+                                                 + "','" + SqlText(reader2[71])
+                                                 + "','" + SqlText(reader2[72])
+                                                 + "','" + SqlText(reader2[73])
+                                                 + "','" + SqlText(reader2[74])
+                                                 + "','" + SqlText(reader2[75])
+                                                 + "','" + SqlText(reader2[76])
+                                                 + "','" + SqlText(reader2[77])
+                                                 + "','" + SqlText(reader2[78])
+                                                 + "','" + SqlText(reader2[79])
+                                                 + "','" + SqlText(reader2[80])
+                                                 + "','" + SqlText(reader2[81])
+                                                 + "','" + SqlText(reader2[82])
                                                  + "','" + lut?.ToString("yyyy-MM-dd")
-                                                 + "','" + reader2[84]?.ToString()
-                                                 + "','" + reader2[85]?.ToString()
-                                                 + "','" + reader2[86]?.ToString()
-                                                 + "','" + reader2[87]?.ToString()
-                                                 + "','" + reader2[88]?.ToString()
-                                                 + "','" + reader2[89]?.ToString()
-                                                 + "','" + reader2[90]?.ToString()
-                                                 + "','" + reader2[91]?.ToString()
-                                                 + "','" + reader2[92]?.ToString()
-                                                 + "','" + reader2[93]?.ToString()
-                                                 + "','" + reader2[94]?.ToString()
-                                                 + "','" + reader2[95]?.ToString()
-                                                 + "','" + reader2[96]?.ToString()
-                                                 + "','" + reader2[97]?.ToString()
-                                                 + "','" + reader2[98]?.ToString()
-                                                 + "','" + reader2[99]?.ToString()
-                                                 + "','" + reader2[100]?.ToString()
-                                                 + "','" + reader2[101]?.ToString()
-                                                 + "','" + reader2[102]?.ToString()
-                                                 + "','" + reader2[103]?.ToString()
-                                                 + "','" + reader2[104]?.ToString()
-                                                 + "','" + reader2[105]?.ToString()
-                                                 + "','" + reader2[106]?.ToString()
-                                                 + "','" + reader2[107]?.ToString()
-                                                 + "','" + reader2[108]?.ToString()
-                                                 + "','" + reader2[109]?.ToString()
+                                                 + "','" + SqlText(reader2[84])
+                                                 + "','" + SqlText(reader2[85])
+                                                 + "','" + SqlText(reader2[86])
+                                                 + "','" + SqlText(reader2[87])
+                                                 + "','" + SqlText(reader2[88])
+                                                 + "','" + SqlText(reader2[89])
+                                                 + "','" + SqlText(reader2[90])
+                                                 + "','" + SqlText(reader2[91])
+                                                 + "','" + SqlText(reader2[92])
+                                                 + "','" + SqlText(reader2[93])
+                                                 + "','" + SqlText(reader2[94])
+                                                 + "','" + SqlText(reader2[95])
+                                                 + "','" + SqlText(reader2[96])
+                                                 + "','" + SqlText(reader2[97])
+                                                 + "','" + SqlText(reader2[98])
+                                                 + "','" + SqlText(reader2[99])
+                                                 + "','" + SqlText(reader2[100])
+                                                 + "','" + SqlText(reader2[101])
+                                                 + "','" + SqlText(reader2[102])
+                                                 + "','" + SqlText(reader2[103])
+                                                 + "','" + SqlText(reader2[104])
+                                                 + "','" + SqlText(reader2[105])
+                                                 + "','" + SqlText(reader2[106])
+                                                 + "','" + SqlText(reader2[107])
+                                                 + "','" + SqlText(reader2[108])
+                                                 + "','" + SqlText(reader2[109])
                                                  + "')";
                                         ClientDownloadCommand.CommandText = sql;
                                         Utility.WriteLog(sql);
@@ -230,14 +230,14 @@ namespace CashierDLL
                                 reader2 = ServerDownloadCommand.ExecuteReader();
                                 while (reader2.Read())
                                 {
-                                    sql = "insert into units values('" + reader2[0]?.ToString() +
-                                                  "','" + reader2[1]?.ToString() +
-                                                  "','" + reader2[2]?.ToString() +
-                                                  "','" + reader2[3]?.ToString() +
-                                                  "'," + reader2[4]?.ToString() +
-                                                  ",'" + reader2[5]?.ToString() +
-                                                  "','" + reader2[6]?.ToString() +
-                                                  "'," + reader2[7]?.ToString() +
+                                    sql = "insert into units values('" + SqlText(reader2[0]) +
+                                                  "','" + SqlText(reader2[1]) +
+                                                  "','" + SqlText(reader2[2]) +
+                                                  "','" + SqlText(reader2[3]) +
+                                                  "'," + SqlText(reader2[4]) +
+                                                  ",'" + SqlText(reader2[5]) +
+                                                  "','" + SqlText(reader2[6]) +
+                                                  "'," + SqlText(reader2[7]) +
                                                   ")";
                                     ClientDownloadCommand.CommandText = sql;
                                     ClientDownloadCommand.Connection = conDownload;
@@ -316,18 +316,18 @@ namespace CashierDLL
                                     eedate = dt.ToString("yyyy-MM-dd");
                                 }
 
-                                sql = "insert into MStock values('" + reader2[0]?.ToString() +
-                                       "','" + reader2[1]?.ToString() +
-                                       "','" + reader2[2]?.ToString() +
-                                       "','" + reader2[3]?.ToString() +
-                                       "','" + reader2[4]?.ToString() +
+                                sql = "insert into MStock values('" + SqlText(reader2[0]) +
+                                       "','" + SqlText(reader2[1]) +
+                                       "','" + SqlText(reader2[2]) +
+                                       "','" + SqlText(reader2[3]) +
+                                       "','" + SqlText(reader2[4]) +
                                        "','" + eedate.ToString() + "'" +
-                                       ",'" + reader2[6]?.ToString() +
-                                       "','" + reader2[7]?.ToString() +
-                                       "','" + reader2[8]?.ToString() +
-                                       "','" + reader2[9]?.ToString() +
-                                       "','" + reader2[10]?.ToString() +
-                                       "','" + reader2[11]?.ToString() +
+                                       ",'" + SqlText(reader2[6]) +
+                                       "','" + SqlText(reader2[7]) +
+                                       "','" + SqlText(reader2[8]) +
+                                       "','" + SqlText(reader2[9]) +
+                                       "','" + SqlText(reader2[10]) +
+                                       "','" + SqlText(reader2[11]) +
                                        "')";
 
 
@@ -449,101 +449,101 @@ namespace CashierDLL
                                 reader2 = ServerDownloadCommand.ExecuteReader();
                                 if (reader2.Read())
                                 {
-                                    DateTime? bdy = DateTime.Parse(reader2[32].ToString());
-                                    DateTime? d3 = DateTime.Parse(reader2[33].ToString());
-                                    DateTime? m3 = DateTime.Parse(reader2[34].ToString());
-                                    DateTime? m32 = DateTime.Parse(reader2[35].ToString());
-                                    DateTime? supplierkycdate2 = DateTime.Parse(reader2[51].ToString());
-                                    DateTime? lut = DateTime.Parse(reader2[82].ToString());
-                                    DateTime? bnlut = DateTime.Parse(reader2[83].ToString());
+                                    DateTime? bdy = ParseDate(reader2[32]);
+                                    DateTime? d3 = ParseDate(reader2[33]);
+                                    DateTime? m3 = ParseDate(reader2[34]);
+                                    DateTime? m32 = ParseDate(reader2[35]);
+                                    DateTime? supplierkycdate2 = ParseDate(reader2[51]);
+                                    DateTime? lut = ParseDate(reader2[82]);
+                                    DateTime? bnlut = ParseDate(reader2[83]);
 
 
-                                    sql = "insert into customer values('" + reader2[0]?.ToString() +
-                                       "','" + reader2[1]?.ToString() +
-                                       "','" + reader2[2]?.ToString() +
-                                       "','" + reader2[3]?.ToString() +
-                                       "','" + reader2[4]?.ToString() +
-                                       "','" + reader2[5]?.ToString() +
-                                       "','" + reader2[6]?.ToString() +
-                                       "','" + reader2[7]?.ToString() +
-                                       "','" + reader2[8]?.ToString() +
-                                       "','" + reader2[9]?.ToString() +
-                                       "','" + reader2[10]?.ToString() +
-                                       "','" + reader2[11]?.ToString() +
-                                       "','" + reader2[12]?.ToString() +
-                                       "','" + reader2[13]?.ToString() +
-                                       "','" + reader2[14]?.ToString() +
-                                       "','" + reader2[15]?.ToString() +
-                                       "','" + reader2[16]?.ToString() +
-                                       "','" + reader2[17]?.ToString() +
-                                       "','" + reader2[18]?.ToString() +
-                                       "','" + reader2[19]?.ToString() +
-                                       "','" + reader2[20]?.ToString() +
-                                       "','" + reader2[21]?.ToString() +
-                                       "','" + reader2[22]?.ToString() +
-                                       "','" + reader2[23]?.ToString() +
-                                       "','" + reader2[24]?.ToString() +
-                                       "','" + reader2[25]?.ToString() +
-                                       "','" + reader2[26]?.ToString() +
-                                       "','" + reader2[27]?.ToString() +
-                                       "','" + reader2[28]?.ToString() +
-                                       "','" + reader2[29]?.ToString() +
-                                       "','" + reader2[30]?.ToString() +
-                                       "','" + reader2[31]?.ToString() +
-                                    "','" + bdy.Value.ToString("yyyy-MM-dd") +
-                                    "','" + d3.Value.ToString("yyyy-MM-dd") +
-                                    "','" + m3.Value.ToString("yyyy-MM-dd") +
-                                    "','" + m32.Value.ToString("yyyy-MM-dd") +
-                                       "','" + reader2[36]?.ToString() +
-                                       "','" + reader2[37]?.ToString() +
-                                       "','" + reader2[38]?.ToString() +
-                                       "','" + reader2[39]?.ToString() +
-                                       "','" + reader2[40]?.ToString() +
-                                       "','" + reader2[41]?.ToString() +
-                                       "','" + reader2[42]?.ToString() +
-                                       "','" + reader2[43]?.ToString() +
-                                       "','" + reader2[44]?.ToString() +
-                                       "','" + reader2[45]?.ToString() +
-                                       "','" + reader2[46]?.ToString() +
-                                       "','" + reader2[47]?.ToString() +
-                                       "','" + reader2[48]?.ToString() +
-                                       "','" + reader2[49]?.ToString() +
-                                       "','" + reader2[50]?.ToString() +
-                                       "','" + supplierkycdate2.Value.ToString("yyyy-MM-dd") +
-                                       "','" + reader2[52]?.ToString() +
-                                       "','" + reader2[53]?.ToString() +
-                                       "','" + reader2[54]?.ToString() +
-                                       "','" + reader2[55]?.ToString() +
-                                       "','" + reader2[56]?.ToString() +
-                                       "','" + reader2[57]?.ToString() +
-                                       "','" + reader2[58]?.ToString() +
-                                       "','" + reader2[59]?.ToString() +
-                                       "','" + reader2[60]?.ToString() +
-                                       "','" + reader2[61]?.ToString() +
-                                       "','" + reader2[62]?.ToString() +
-                                       "','" + reader2[63]?.ToString() +
-                                       "','" + reader2[64]?.ToString() +
-                                       "','" + reader2[65]?.ToString() +
-                                       "','" + reader2[66]?.ToString() +
-                                       "','" + reader2[67]?.ToString() +
-                                       "','" + reader2[68]?.ToString() +
-                                       "','" + reader2[69]?.ToString() +
-                                       "','" + reader2[70]?.ToString() +
-                                       "','" + reader2[71]?.ToString() +
-                                       "','" + reader2[72]?.ToString() +
-                                       "','" + reader2[73]?.ToString() +
-                                       "','" + reader2[74]?.ToString() +
-                                       "','" + reader2[75]?.ToString() +
-                                       "','" + reader2[76]?.ToString() +
-                                       "','" + reader2[77]?.ToString() +
-                                       "','" + reader2[78]?.ToString() +
-                                       "','" + reader2[79]?.ToString() +
-                                       "','" + reader2[80]?.ToString() +
-                                       "','" + reader2[81]?.ToString() +
-                                       "','" + lut.Value.ToString("yyyy-MM-dd") +
-                                       "','" + bnlut.Value.ToString("yyyy-MM-dd") +
-                                       "','" + reader2[84]?.ToString() +
-                                       "','" + reader2[85]?.ToString() +
+                                    sql = "insert into customer values('" + SqlText(reader2[0]) +
+                                       "','" + SqlText(reader2[1]) +
+                                       "','" + SqlText(reader2[2]) +
+                                       "','" + SqlText(reader2[3]) +
+                                       "','" + SqlText(reader2[4]) +
+                                       "','" + SqlText(reader2[5]) +
+                                       "','" + SqlText(reader2[6]) +
+                                       "','" + SqlText(reader2[7]) +
+                                       "','" + SqlText(reader2[8]) +
+                                       "','" + SqlText(reader2[9]) +
+                                       "','" + SqlText(reader2[10]) +
+                                       "','" + SqlText(reader2[11]) +
+                                       "','" + SqlText(reader2[12]) +
+                                       "','" + SqlText(reader2[13]) +
+                                       "','" + SqlText(reader2[14]) +
+                                       "','" + SqlText(reader2[15]) +
+                                       "','" + SqlText(reader2[16]) +
+                                       "','" + SqlText(reader2[17]) +
+                                       "','" + SqlText(reader2[18]) +
+                                       "','" + SqlText(reader2[19]) +
+                                       "','" + SqlText(reader2[20]) +
+                                       "','" + SqlText(reader2[21]) +
+                                       "','" + SqlText(reader2[22]) +
+                                       "','" + SqlText(reader2[23]) +
+                                       "','" + SqlText(reader2[24]) +
+                                       "','" + SqlText(reader2[25]) +
+                                       "','" + SqlText(reader2[26]) +
+                                       "','" + SqlText(reader2[27]) +
+                                       "','" + SqlText(reader2[28]) +
+                                       "','" + SqlText(reader2[29]) +
+                                       "','" + SqlText(reader2[30]) +
+                                       "','" + SqlText(reader2[31]) +
+                                    "','" + bdy?.ToString("yyyy-MM-dd") +
+                                    "','" + d3?.ToString("yyyy-MM-dd") +
+                                    "','" + m3?.ToString("yyyy-MM-dd") +
+                                    "','" + m32?.ToString("yyyy-MM-dd") +
+                                       "','" + SqlText(reader2[36]) +
+                                       "','" + SqlText(reader2[37]) +
+                                       "','" + SqlText(reader2[38]) +
+                                       "','" + SqlText(reader2[39]) +
+                                       "','" + SqlText(reader2[40]) +
+                                       "','" + SqlText(reader2[41]) +
+                                       "','" + SqlText(reader2[42]) +
+                                       "','" + SqlText(reader2[43]) +
+                                       "','" + SqlText(reader2[44]) +
+                                       "','" + SqlText(reader2[45]) +
+                                       "','" + SqlText(reader2[46]) +
+                                       "','" + SqlText(reader2[47]) +
+                                       "','" + SqlText(reader2[48]) +
+                                       "','" + SqlText(reader2[49]) +
+                                       "','" + SqlText(reader2[50]) +
+                                       "','" + supplierkycdate2?.ToString("yyyy-MM-dd") +
+                                       "','" + SqlText(reader2[52]) +
+                                       "','" + SqlText(reader2[53]) +
+                                       "','" + SqlText(reader2[54]) +
+                                       "','" + SqlText(reader2[55]) +
+                                       "','" + SqlText(reader2[56]) +
+                                       "','" + SqlText(reader2[57]) +
+                                       "','" + SqlText(reader2[58]) +
+                                       "','" + SqlText(reader2[59]) +
+                                       "','" + SqlText(reader2[60]) +
+                                       "','" + SqlText(reader2[61]) +
+                                       "','" + SqlText(reader2[62]) +
+                                       "','" + SqlText(reader2[63]) +
+                                       "','" + SqlText(reader2[64]) +
+                                       "','" + SqlText(reader2[65]) +
+                                       "','" + SqlText(reader2[66]) +
+                                       "','" + SqlText(reader2[67]) +
+                                       "','" + SqlText(reader2[68]) +
+                                       "','" + SqlText(reader2[69]) +
+                                       "','" + SqlText(reader2[70]) +
+                                       "','" + SqlText(reader2[71]) +
+                                       "','" + SqlText(reader2[72]) +
+                                       "','" + SqlText(reader2[73]) +
+                                       "','" + SqlText(reader2[74]) +
+                                       "','" + SqlText(reader2[75]) +
+                                       "','" + SqlText(reader2[76]) +
+                                       "','" + SqlText(reader2[77]) +
+                                       "','" + SqlText(reader2[78]) +
+                                       "','" + SqlText(reader2[79]) +
+                                       "','" + SqlText(reader2[80]) +
+                                       "','" + SqlText(reader2[81]) +
+                                       "','" + lut?.ToString("yyyy-MM-dd") +
+                                       "','" + bnlut?.ToString("yyyy-MM-dd") +
+                                       "','" + SqlText(reader2[84]) +
+                                       "','" + SqlText(reader2[85]) +
                                        "')";
                                     ClientDownloadCommand.CommandText = sql;
                                     ClientDownloadCommand.Connection = conDownload;
@@ -566,50 +566,50 @@ namespace CashierDLL
                                 reader2 = ServerDownloadCommand.ExecuteReader();
                                 if (reader2.Read())
                                 {
-                                    DateTime? bdy = DateTime.Parse(reader2[9].ToString());
+                                    DateTime? bdy = ParseDate(reader2[9]);
 
 
-                                    sql = "insert into accounts values('" + reader2[0]?.ToString() + "','" +
-                                        reader2[1]?.ToString() + "','" +
-                                        reader2[2]?.ToString() + "','" +
-                                        reader2[3]?.ToString() + "','" +
-                                        reader2[4]?.ToString() + "','" +
-                                        reader2[5]?.ToString() + "','" +
-                                        reader2[6]?.ToString() + "','" +
-                                        reader2[7]?.ToString() + "','" +
-                                        reader2[8]?.ToString() + "','" +
+                                    sql = "insert into accounts values('" + SqlText(reader2[0]) + "','" +
+                                        SqlText(reader2[1]) + "','" +
+                                        SqlText(reader2[2]) + "','" +
+                                        SqlText(reader2[3]) + "','" +
+                                        SqlText(reader2[4]) + "','" +
+                                        SqlText(reader2[5]) + "','" +
+                                        SqlText(reader2[6]) + "','" +
+                                        SqlText(reader2[7]) + "','" +
+                                        SqlText(reader2[8]) + "','" +
                                         bdy?.ToString("yyyy-MM-dd") + "','" +
-                                        reader2[10]?.ToString() + "','" +
-                                        reader2[11]?.ToString() + "','" +
-                                        reader2[12]?.ToString() + "','" +
-                                        reader2[13]?.ToString() + "','" +
-                                        reader2[14]?.ToString() + "','" +
-                                        reader2[15]?.ToString() + "','" +
-                                        reader2[16]?.ToString() + "','" +
-                                        reader2[17]?.ToString() + "','" +
-                                        reader2[18]?.ToString() + "','" +
-                                        reader2[19]?.ToString() + "','" +
-                                        reader2[20]?.ToString() + "','" +
-                                        reader2[21]?.ToString() + "','" +
-                                        reader2[22]?.ToString() + "','" +
-                                        reader2[23]?.ToString() + "','" +
-                                        reader2[24]?.ToString() + "','" +
-                                        reader2[25]?.ToString() + "','" +
-                                        reader2[26]?.ToString() + "','" +
-                                        reader2[27]?.ToString() + "','" +
-                                        reader2[28]?.ToString() + "','" +
-                                        reader2[29]?.ToString() + "','" +
-                                        reader2[30]?.ToString() + "','" +
-                                        reader2[31]?.ToString() + "','" +
-                                        reader2[32]?.ToString() + "','" +
-                                        reader2[33]?.ToString() + "','" +
-                                        reader2[34]?.ToString() + "','" +
-                                        reader2[35]?.ToString() + "','" +
-                                        reader2[36]?.ToString() + "','" +
-                                        reader2[37]?.ToString() + "','" +
-                                        reader2[38]?.ToString() + "','" +
-                                        reader2[39]?.ToString() + "','" +
-                                        reader2[40]?.ToString() + "')";
+                                        SqlText(reader2[10]) + "','" +
+                                        SqlText(reader2[11]) + "','" +
+                                        SqlText(reader2[12]) + "','" +
+                                        SqlText(reader2[13]) + "','" +
+                                        SqlText(reader2[14]) + "','" +
+                                        SqlText(reader2[15]) + "','" +
+                                        SqlText(reader2[16]) + "','" +
+                                        SqlText(reader2[17]) + "','" +
+                                        SqlText(reader2[18]) + "','" +
+                                        SqlText(reader2[19]) + "','" +
+                                        SqlText(reader2[20]) + "','" +
+                                        SqlText(reader2[21]) + "','" +
+                                        SqlText(reader2[22]) + "','" +
+                                        SqlText(reader2[23]) + "','" +
+                                        SqlText(reader2[24]) + "','" +
+                                        SqlText(reader2[25]) + "','" +
+                                        SqlText(reader2[26]) + "','" +
+                                        SqlText(reader2[27]) + "','" +
+                                        SqlText(reader2[28]) + "','" +
+                                        SqlText(reader2[29]) + "','" +
+                                        SqlText(reader2[30]) + "','" +
+                                        SqlText(reader2[31]) + "','" +
+                                        SqlText(reader2[32]) + "','" +
+                                        SqlText(reader2[33]) + "','" +
+                                        SqlText(reader2[34]) + "','" +
+                                        SqlText(reader2[35]) + "','" +
+                                        SqlText(reader2[36]) + "','" +
+                                        SqlText(reader2[37]) + "','" +
+                                        SqlText(reader2[38]) + "','" +
+                                        SqlText(reader2[39]) + "','" +
+                                        SqlText(reader2[40]) + "')";
 
 
                                     ClientDownloadCommand.CommandText = sql;
@@ -629,28 +629,28 @@ namespace CashierDLL
                                 reader2 = ServerDownloadCommand.ExecuteReader();
                                 if (reader2.Read())
                                 {
-                                    DateTime? rd = DateTime.Parse(reader2[5].ToString());
-                                    DateTime? rd2 = DateTime.Parse(reader2[6].ToString());
-                                    DateTime? ldt = DateTime.Parse(reader2[7].ToString());
+                                    DateTime? rd = ParseDate(reader2[5]);
+                                    DateTime? rd2 = ParseDate(reader2[6]);
+                                    DateTime? ldt = ParseDate(reader2[7]);
 
-                                    sql = "insert into csinfo values('" + reader2[0]?.ToString() +
-                                       "','" + reader2[1]?.ToString() +
-                                       "','" + reader2[2]?.ToString() +
-                                       "','" + reader2[3]?.ToString() +
-                                       "','" + reader2[4]?.ToString() +
-                                         "','" + rd.Value.ToString("yyyy-MM-dd") +
-                                    "','" + rd2.Value.ToString("yyyy-MM-dd") +
-                                    "','" + ldt.Value.ToString("yyyy-MM-dd") +
-                                       "','" + reader2[8]?.ToString() +
-                                       "','" + reader2[9]?.ToString() +
-                                       "','" + reader2[10]?.ToString() +
-                                       "','" + reader2[11]?.ToString() +
-                                       "','" + reader2[12]?.ToString() +
-                                       "','" + reader2[13]?.ToString() +
-                                       "','" + reader2[14]?.ToString() +
-                                       "','" + reader2[15]?.ToString() +
-                                       "','" + reader2[16]?.ToString() +
-                                       "','" + reader2[17]?.ToString() +
+                                    sql = "insert into csinfo values('" + SqlText(reader2[0]) +
+                                       "','" + SqlText(reader2[1]) +
+                                       "','" + SqlText(reader2[2]) +
+                                       "','" + SqlText(reader2[3]) +
+                                       "','" + SqlText(reader2[4]) +
+                                         "','" + rd?.ToString("yyyy-MM-dd") +
+                                    "','" + rd2?.ToString("yyyy-MM-dd") +
+                                    "','" + ldt?.ToString("yyyy-MM-dd") +
+                                       "','" + SqlText(reader2[8]) +
+                                       "','" + SqlText(reader2[9]) +
+                                       "','" + SqlText(reader2[10]) +
+                                       "','" + SqlText(reader2[11]) +
+                                       "','" + SqlText(reader2[12]) +
+                                       "','" + SqlText(reader2[13]) +
+                                       "','" + SqlText(reader2[14]) +
+                                       "','" + SqlText(reader2[15]) +
+                                       "','" + SqlText(reader2[16]) +
+                                       "','" + SqlText(reader2[17]) +
                                        "')";
                                     ClientDownloadCommand.CommandText = sql;
                                     ClientDownloadCommand.Connection = conDownload;
@@ -669,17 +669,17 @@ namespace CashierDLL
                                 reader2 = ServerDownloadCommand.ExecuteReader();
                                 while (reader2.Read())
                                 {
-                                    DateTime ldt = DateTime.Parse(reader2[7].ToString());
+                                    DateTime? ldt = ParseDate(reader2[7]);
 
-                                    sql = "insert into balances values('" + reader2[0]?.ToString() +
-                                       "','" + reader2[1]?.ToString() +
-                                       "','" + reader2[2]?.ToString() +
-                                       "','" + reader2[3]?.ToString() +
-                                       "','" + reader2[4]?.ToString() +
-                                       "','" + reader2[5]?.ToString() +
-                                       "','" + reader2[6]?.ToString() +
-                                       "','" + ldt.ToString("yyyy-MM-dd") +
-                                          "','" + reader2[8]?.ToString() +
+                                    sql = "insert into balances values('" + SqlText(reader2[0]) +
+                                       "','" + SqlText(reader2[1]) +
+                                       "','" + SqlText(reader2[2]) +
+                                       "','" + SqlText(reader2[3]) +
+                                       "','" + SqlText(reader2[4]) +
+                                       "','" + SqlText(reader2[5]) +
+                                       "','" + SqlText(reader2[6]) +
+                                       "','" + ldt?.ToString("yyyy-MM-dd") +
+                                          "','" + SqlText(reader2[8]) +
                                        "')";
                                     ClientDownloadCommand.CommandText = sql;
                                     ClientDownloadCommand.Connection = conDownload;
@@ -697,13 +697,13 @@ namespace CashierDLL
                                 reader2 = ServerDownloadCommand.ExecuteReader();
                                 while (reader2.Read())
                                 {
-                                    DateTime ldt = DateTime.Parse(reader2[4].ToString());
-                                    sql = "insert into userprms values('" + reader2[0]?.ToString() +
-                                       "','" + reader2[1]?.ToString() +
-                                       "','" + reader2[2]?.ToString() +
-                                       "','" + reader2[3]?.ToString() +
-                                          "','" + ldt.ToString("yyyy-MM-dd") +
-                                       "','" + reader2[5]?.ToString() +
+                                    DateTime? ldt = ParseDate(reader2[4]);
+                                    sql = "insert into userprms values('" + SqlText(reader2[0]) +
+                                       "','" + SqlText(reader2[1]) +
+                                       "','" + SqlText(reader2[2]) +
+                                       "','" + SqlText(reader2[3]) +
+                                          "','" + ldt?.ToString("yyyy-MM-dd") +
+                                       "','" + SqlText(reader2[5]) +
                                        "')";
                                     ClientDownloadCommand.CommandText = sql;
                                     ClientDownloadCommand.Connection = conDownload;
@@ -721,10 +721,10 @@ namespace CashierDLL
                                 reader2 = ServerDownloadCommand.ExecuteReader();
                                 while (reader2.Read())
                                 {
-                                    sql = "insert into enamefl values('" + reader2[0]?.ToString() +
-                                       "','" + reader2[1]?.ToString() +
-                                       "','" + reader2[2]?.ToString() +
-                                       "','" + reader2[3]?.ToString() +
+                                    sql = "insert into enamefl values('" + SqlText(reader2[0]) +
+                                       "','" + SqlText(reader2[1]) +
+                                       "','" + SqlText(reader2[2]) +
+                                       "','" + SqlText(reader2[3]) +
                                        "')";
                                     ClientDownloadCommand.CommandText = sql;
                                     ClientDownloadCommand.Connection = conDownload;
@@ -793,9 +793,9 @@ namespace CashierDLL
                                     ClientDownloadAbort = true;
                                 }
 
-                                sql = "insert into Banks values('" + reader[0]?.ToString() +
-                                              "','" + reader[1]?.ToString() +
-                                              "','" + reader[2]?.ToString() +
+                                sql = "insert into Banks values('" + SqlText(reader[0]) +
+                                              "','" + SqlText(reader[1]) +
+                                              "','" + SqlText(reader[2]) +
                                               "')";
                                 ClientDownloadCommand.CommandText = sql;
                                 ClientDownloadCommand.Connection = conDownload;
@@ -860,18 +860,18 @@ namespace CashierDLL
                                     ClientDownloadAbort = true;
                                 }
 
-                                sql = "insert into branches values('" + reader[0]?.ToString() +
-                                              "','" + reader[1]?.ToString() +
-                                              "','" + reader[2]?.ToString() +
-                                              "','" + reader[3]?.ToString() +
-                                              "','" + reader[4]?.ToString() + "'" +
-                                              ",'" + reader[5]?.ToString() + "'" +
-                                              ",'" + reader[6]?.ToString() + "'" +
-                                              ",'" + reader[7]?.ToString() + "'" +
-                                              ",'" + reader[8]?.ToString() + "'" +
-                                              ",'" + reader[9]?.ToString() + "'" +
-                                              ",'" + reader[10]?.ToString() + "'" +
-                                              ",'" + reader[11]?.ToString() +
+                                sql = "insert into branches values('" + SqlText(reader[0]) +
+                                              "','" + SqlText(reader[1]) +
+                                              "','" + SqlText(reader[2]) +
+                                              "','" + SqlText(reader[3]) +
+                                              "','" + SqlText(reader[4]) + "'" +
+                                              ",'" + SqlText(reader[5]) + "'" +
+                                              ",'" + SqlText(reader[6]) + "'" +
+                                              ",'" + SqlText(reader[7]) + "'" +
+                                              ",'" + SqlText(reader[8]) + "'" +
+                                              ",'" + SqlText(reader[9]) + "'" +
+                                              ",'" + SqlText(reader[10]) + "'" +
+                                              ",'" + SqlText(reader[11]) +
                                               "')";
                                 ClientDownloadCommand.CommandText = sql;
                                 ClientDownloadCommand.Connection = conDownload;
@@ -936,21 +936,21 @@ namespace CashierDLL
                                     ClientDownloadAbort = true;
                                 }
 
-                                sql = "insert into CardType values('" + reader[0]?.ToString() +
-                                           "','" + reader[1]?.ToString() +
-                                           "','" + reader[2]?.ToString() +
-                                           "','" + reader[3]?.ToString() +
-                                           "','" + reader[4]?.ToString() +
-                                           "','" + reader[5]?.ToString() +
-                                           "','" + reader[6]?.ToString() +
-                                           "','" + reader[7]?.ToString() +
-                                           "','" + reader[8]?.ToString() + "'" +
-                                           ",'" + reader[9]?.ToString() + "'" +
-                                           ",'" + reader[10]?.ToString() + "'" +
-                                           ",'" + reader[11]?.ToString() + "'" +
-                                           ",'" + reader[12]?.ToString() + "'" +
-                                           ",'" + reader[13]?.ToString() + "'" +
-                                           ",'" + reader[14]?.ToString() +
+                                sql = "insert into CardType values('" + SqlText(reader[0]) +
+                                           "','" + SqlText(reader[1]) +
+                                           "','" + SqlText(reader[2]) +
+                                           "','" + SqlText(reader[3]) +
+                                           "','" + SqlText(reader[4]) +
+                                           "','" + SqlText(reader[5]) +
+                                           "','" + SqlText(reader[6]) +
+                                           "','" + SqlText(reader[7]) +
+                                           "','" + SqlText(reader[8]) + "'" +
+                                           ",'" + SqlText(reader[9]) + "'" +
+                                           ",'" + SqlText(reader[10]) + "'" +
+                                           ",'" + SqlText(reader[11]) + "'" +
+                                           ",'" + SqlText(reader[12]) + "'" +
+                                           ",'" + SqlText(reader[13]) + "'" +
+                                           ",'" + SqlText(reader[14]) +
                                            "')";
                                 ClientDownloadCommand.CommandText = sql;
                                 ClientDownloadCommand.Connection = conDownload;
@@ -1024,31 +1024,31 @@ namespace CashierDLL
                                     ClientDownloadAbort = true;
                                 }
 
-                                sql = "insert into multifl values('" + reader[0]?.ToString() +
-                                               "','" + reader[1]?.ToString() +
-                                               "','" + reader[2]?.ToString() +
-                                               "','" + reader[3]?.ToString() +
-                                               "','" + reader[4]?.ToString() +
-                                               "','" + reader[5]?.ToString() +
-                                               "','" + reader[6]?.ToString() +
-                                               "','" + reader[7]?.ToString() +
-                                                     "','" + reader[8]?.ToString() + "'" +
-                                               ",'" + reader[9]?.ToString() + "'" +
-                                               ",'" + reader[10]?.ToString() + "'" +
-                                               ",'" + reader[11]?.ToString() + "'" +
-                                               ",'" + reader[12]?.ToString() + "'" +
-                                               ",'" + reader[13]?.ToString() + "'" +
-                                               ",'" + reader[14]?.ToString() + "'" +
-                                               ",'" + reader[15]?.ToString() + "'" +
-                                               ",'" + reader[16]?.ToString() + "'" +
-                                               ",'" + reader[17]?.ToString() + "'" +
-                                               ",'" + reader[18]?.ToString() + "'" +
-                                               ",'" + reader[19]?.ToString() + "'" +
-                                               ",'" + reader[20]?.ToString() + "'" +
-                                               ",'" + reader[21]?.ToString() + "'" +
-                                               ",'" + reader[22]?.ToString() + "'" +
-                                               ",'" + reader[23]?.ToString() + "'" +
-                                               ",'" + reader[24]?.ToString() +
+                                sql = "insert into multifl values('" + SqlText(reader[0]) +
+                                               "','" + SqlText(reader[1]) +
+                                               "','" + SqlText(reader[2]) +
+                                               "','" + SqlText(reader[3]) +
+                                               "','" + SqlText(reader[4]) +
+                                               "','" + SqlText(reader[5]) +
+                                               "','" + SqlText(reader[6]) +
+                                               "','" + SqlText(reader[7]) +
+                                                     "','" + SqlText(reader[8]) + "'" +
+                                               ",'" + SqlText(reader[9]) + "'" +
+                                               ",'" + SqlText(reader[10]) + "'" +
+                                               ",'" + SqlText(reader[11]) + "'" +
+                                               ",'" + SqlText(reader[12]) + "'" +
+                                               ",'" + SqlText(reader[13]) + "'" +
+                                               ",'" + SqlText(reader[14]) + "'" +
+                                               ",'" + SqlText(reader[15]) + "'" +
+                                               ",'" + SqlText(reader[16]) + "'" +
+                                               ",'" + SqlText(reader[17]) + "'" +
+                                               ",'" + SqlText(reader[18]) + "'" +
+                                               ",'" + SqlText(reader[19]) + "'" +
+                                               ",'" + SqlText(reader[20]) + "'" +
+                                               ",'" + SqlText(reader[21]) + "'" +
+                                               ",'" + SqlText(reader[22]) + "'" +
+                                               ",'" + SqlText(reader[23]) + "'" +
+                                               ",'" + SqlText(reader[24]) +
                                                "')";
                                 insertSql = sql;
                                 ClientDownloadCommand.CommandText = sql;
@@ -1121,12 +1121,12 @@ namespace CashierDLL
                                     ClientDownloadAbort = true;
                                 }
 
-                                sql = "insert into Rates values('" + reader[0]?.ToString() +
+                                sql = "insert into Rates values('" + SqlText(reader[0]) +
                                 "','" + ratedate.ToString("yyyy-MM-dd") +
-                                     "','" + reader[2]?.ToString() +
-                                     "','" + reader[3]?.ToString() +
-                                     "','" + reader[4]?.ToString() +
-                                     "','" + reader[5]?.ToString() +
+                                     "','" + SqlText(reader[2]) +
+                                     "','" + SqlText(reader[3]) +
+                                     "','" + SqlText(reader[4]) +
+                                     "','" + SqlText(reader[5]) +
                                      "')";
                                 ClientDownloadCommand.CommandText = sql;
                                 ClientDownloadCommand.Connection = conDownload;
@@ -1216,17 +1216,17 @@ namespace CashierDLL
                                 reader2 = ServerDownloadCommand.ExecuteReader();
                                 while (reader2.Read())
                                 {
-                                    sql = "insert into campitem values('" + reader2[0]?.ToString() +
-                                       "','" + reader2[1]?.ToString() +
-                                       "','" + reader2[2]?.ToString() +
-                                       "','" + reader2[3]?.ToString() +
-                                       "','" + reader2[4]?.ToString() +
-                                       "','" + reader2[5]?.ToString() +
-                                       "','" + reader2[6]?.ToString() +
-                                       "','" + reader2[7]?.ToString() +
-                                       "','" + reader2[8]?.ToString() +
-                                       "','" + reader2[9]?.ToString() +
-                                       "','" + reader2[10]?.ToString() +
+                                    sql = "insert into campitem values('" + SqlText(reader2[0]) +
+                                       "','" + SqlText(reader2[1]) +
+                                       "','" + SqlText(reader2[2]) +
+                                       "','" + SqlText(reader2[3]) +
+                                       "','" + SqlText(reader2[4]) +
+                                       "','" + SqlText(reader2[5]) +
+                                       "','" + SqlText(reader2[6]) +
+                                       "','" + SqlText(reader2[7]) +
+                                       "','" + SqlText(reader2[8]) +
+                                       "','" + SqlText(reader2[9]) +
+                                       "','" + SqlText(reader2[10]) +
                                        "')";
                                     ClientDownloadCommand.CommandText = sql;
                                     ClientDownloadCommand.Connection = conDownload;
@@ -1247,32 +1247,32 @@ namespace CashierDLL
                                 ed2 = DateTime.Parse(reader[4].ToString());
                                 ed4 = DateTime.Parse(reader[8].ToString());
 
-                                sql = "insert into Camptbl values('" + reader[0]?.ToString() +
-                                    "','" + reader[1]?.ToString() +
-                                    "','" + reader[2]?.ToString() +
+                                sql = "insert into Camptbl values('" + SqlText(reader[0]) +
+                                    "','" + SqlText(reader[1]) +
+                                    "','" + SqlText(reader[2]) +
                                     "','" + ed1.ToString("yyyy-MM-dd") +
                                     "','" + ed2.ToString("yyyy-MM-dd") +
-                                    "','" + reader[5]?.ToString() +
-                                    "','" + reader[6]?.ToString() +
-                                    "','" + reader[7]?.ToString() +
+                                    "','" + SqlText(reader[5]) +
+                                    "','" + SqlText(reader[6]) +
+                                    "','" + SqlText(reader[7]) +
                                     "','" + ed4.ToString("yyyy-MM-dd") +
-                                    "','" + reader[9]?.ToString() +
-                                    "','" + reader[10]?.ToString() +
-                                    "','" + reader[11]?.ToString() +
-                                    "','" + reader[12]?.ToString() +
-                                    "','" + reader[13]?.ToString() +
-                                    "','" + reader[14]?.ToString() +
-                                    "','" + reader[15]?.ToString() +
-                                    "','" + reader[16]?.ToString() +
-                                    "','" + reader[17]?.ToString() +
-                                         "','" + reader[18]?.ToString() +
-                                         "','" + reader[19]?.ToString() +
-                                         "','" + reader[20]?.ToString() +
-                                         "','" + reader[21]?.ToString() +
-                                         "','" + reader[22]?.ToString() +
-                                         "','" + reader[23]?.ToString() +
-                                         "','" + reader[24]?.ToString() +
-                                         "','" + reader[25]?.ToString() +
+                                    "','" + SqlText(reader[9]) +
+                                    "','" + SqlText(reader[10]) +
+                                    "','" + SqlText(reader[11]) +
+                                    "','" + SqlText(reader[12]) +
+                                    "','" + SqlText(reader[13]) +
+                                    "','" + SqlText(reader[14]) +
+                                    "','" + SqlText(reader[15]) +
+                                    "','" + SqlText(reader[16]) +
+                                    "','" + SqlText(reader[17]) +
+                                         "','" + SqlText(reader[18]) +
+                                         "','" + SqlText(reader[19]) +
+                                         "','" + SqlText(reader[20]) +
+                                         "','" + SqlText(reader[21]) +
+                                         "','" + SqlText(reader[22]) +
+                                         "','" + SqlText(reader[23]) +
+                                         "','" + SqlText(reader[24]) +
+                                         "','" + SqlText(reader[25]) +
                                     "')";
 
 
@@ -1342,65 +1342,65 @@ namespace CashierDLL
                                     ClientDownloadAbort = true;
                                 }
 
-                                sql = "insert into POSStat values('" + reader[0]?.ToString() +
-                                      "','" + reader[1]?.ToString() +
-                                      "','" + reader[2]?.ToString() +
-                                      "','" + reader[3]?.ToString() +
-                                      "','" + reader[4]?.ToString() +
-                                      "','" + reader[5]?.ToString() +
-                                      "','" + reader[6]?.ToString() +
-                                      "','" + reader[7]?.ToString() +
-                                      "','" + reader[8]?.ToString() +
-                                      "','" + reader[9]?.ToString() + "'" +
-                                      ",'" + reader[10]?.ToString() + "'" +
-                                      ",'" + reader[11]?.ToString() + "'" +
-                                      ",'" + reader[12]?.ToString() + "'" +
-                                      ",'" + reader[13]?.ToString() + "'" +
-                                      ",'" + reader[14]?.ToString() + "'" +
-                                      ",'" + reader[15]?.ToString() + "'" +
-                                      ",'" + reader[16]?.ToString() + "'" +
-                                      ",'" + reader[17]?.ToString() + "'" +
-                                      ",'" + reader[18]?.ToString() + "'" +
-                                      ",'" + reader[19]?.ToString() + "'" +
-                                      ",'" + reader[20]?.ToString() + "'" +
-                                      ",'" + reader[21]?.ToString() + "'" +
-                                      ",'" + reader[22]?.ToString() + "'" +
-                                      ",'" + reader[23]?.ToString() + "'" +
-                                      ",'" + reader[24]?.ToString() + "'" +
-                                      ",'" + reader[25]?.ToString() + "'" +
-                                      ",'" + reader[26]?.ToString() + "'" +
-                                      ",'" + reader[27]?.ToString() + "'" +
-                                      ",'" + reader[28]?.ToString() + "'" +
-                                      ",'" + reader[29]?.ToString() + "'" +
-                                      ",'" + reader[30]?.ToString() + "'" +
-                                      ",'" + reader[31]?.ToString() + "'" +
-                                      ",'" + reader[32]?.ToString() + "'" +
-                                      ",'" + reader[33]?.ToString() + "'" +
-                                      ",'" + reader[34]?.ToString() + "'" +
-                                      ",'" + reader[35]?.ToString() + "'" +
-                                      ",'" + reader[36]?.ToString() + "'" +
-                                      ",'" + reader[37]?.ToString() + "'" +
-                                      ",'" + reader[38]?.ToString() + "'" +
-                                      ",'" + reader[39]?.ToString() + "'" +
-                                      ",'" + reader[40]?.ToString() + "'" +
-                                      ",'" + reader[41]?.ToString() + "'" +
-                                      ",'" + reader[42]?.ToString() + "'" +
-                                      ",'" + reader[43]?.ToString() + "'" +
-                                      ",'" + reader[44]?.ToString() + "'" +
-                                      ",'" + reader[45]?.ToString() + "'" +
-                                      ",'" + reader[46]?.ToString() + "'" +
-                                      ",'" + reader[47]?.ToString() + "'" +
-                                      ",'" + reader[48]?.ToString() + "'" +
-                                      ",'" + reader[49]?.ToString() + "'" +
-                                      ",'" + reader[50]?.ToString() + "'" +
-                                      ",'" + reader[51]?.ToString() + "'" +
-                                      ",'" + reader[52]?.ToString() + "'" +
-                                      ",'" + reader[53]?.ToString() + "'" +
-                                      ",'" + reader[54]?.ToString() + "'" +
-                                      ",'" + reader[55]?.ToString() + "'" +
-                                      ",'" + reader[56]?.ToString() + "'" +
-                                      ",'" + reader[57]?.ToString() + "'" +
-                                      ",'" + reader[58]?.ToString() + "'" +
+                                sql = "insert into POSStat values('" + SqlText(reader[0]) +
+                                      "','" + SqlText(reader[1]) +
+                                      "','" + SqlText(reader[2]) +
+                                      "','" + SqlText(reader[3]) +
+                                      "','" + SqlText(reader[4]) +
+                                      "','" + SqlText(reader[5]) +
+                                      "','" + SqlText(reader[6]) +
+                                      "','" + SqlText(reader[7]) +
+                                      "','" + SqlText(reader[8]) +
+                                      "','" + SqlText(reader[9]) + "'" +
+                                      ",'" + SqlText(reader[10]) + "'" +
+                                      ",'" + SqlText(reader[11]) + "'" +
+                                      ",'" + SqlText(reader[12]) + "'" +
+                                      ",'" + SqlText(reader[13]) + "'" +
+                                      ",'" + SqlText(reader[14]) + "'" +
+                                      ",'" + SqlText(reader[15]) + "'" +
+                                      ",'" + SqlText(reader[16]) + "'" +
+                                      ",'" + SqlText(reader[17]) + "'" +
+                                      ",'" + SqlText(reader[18]) + "'" +
+                                      ",'" + SqlText(reader[19]) + "'" +
+                                      ",'" + SqlText(reader[20]) + "'" +
+                                      ",'" + SqlText(reader[21]) + "'" +
+                                      ",'" + SqlText(reader[22]) + "'" +
+                                      ",'" + SqlText(reader[23]) + "'" +
+                                      ",'" + SqlText(reader[24]) + "'" +
+                                      ",'" + SqlText(reader[25]) + "'" +
+                                      ",'" + SqlText(reader[26]) + "'" +
+                                      ",'" + SqlText(reader[27]) + "'" +
+                                      ",'" + SqlText(reader[28]) + "'" +
+                                      ",'" + SqlText(reader[29]) + "'" +
+                                      ",'" + SqlText(reader[30]) + "'" +
+                                      ",'" + SqlText(reader[31]) + "'" +
+                                      ",'" + SqlText(reader[32]) + "'" +
+                                      ",'" + SqlText(reader[33]) + "'" +
+                                      ",'" + SqlText(reader[34]) + "'" +
+                                      ",'" + SqlText(reader[35]) + "'" +
+                                      ",'" + SqlText(reader[36]) + "'" +
+                                      ",'" + SqlText(reader[37]) + "'" +
+                                      ",'" + SqlText(reader[38]) + "'" +
+                                      ",'" + SqlText(reader[39]) + "'" +
+                                      ",'" + SqlText(reader[40]) + "'" +
+                                      ",'" + SqlText(reader[41]) + "'" +
+                                      ",'" + SqlText(reader[42]) + "'" +
+                                      ",'" + SqlText(reader[43]) + "'" +
+                                      ",'" + SqlText(reader[44]) + "'" +
+                                      ",'" + SqlText(reader[45]) + "'" +
+                                      ",'" + SqlText(reader[46]) + "'" +
+                                      ",'" + SqlText(reader[47]) + "'" +
+                                      ",'" + SqlText(reader[48]) + "'" +
+                                      ",'" + SqlText(reader[49]) + "'" +
+                                      ",'" + SqlText(reader[50]) + "'" +
+                                      ",'" + SqlText(reader[51]) + "'" +
+                                      ",'" + SqlText(reader[52]) + "'" +
+                                      ",'" + SqlText(reader[53]) + "'" +
+                                      ",'" + SqlText(reader[54]) + "'" +
+                                      ",'" + SqlText(reader[55]) + "'" +
+                                      ",'" + SqlText(reader[56]) + "'" +
+                                      ",'" + SqlText(reader[57]) + "'" +
+                                      ",'" + SqlText(reader[58]) + "'" +
                                       "')";
                                 ClientDownloadCommand.CommandText = sql;
                                 ClientDownloadCommand.Connection = conDownload;
@@ -1452,6 +1452,17 @@ namespace CashierDLL
                 btnRefresh.ImageAlign = ContentAlignment.MiddleLeft;
 
             }
+        }
+
+        private static DateTime? ParseDate(object value)
+        {
+            string s = value?.ToString();
+            return string.IsNullOrEmpty(s) ? (DateTime?)null : DateTime.Parse(s);
+        }
+
+        private static string SqlText(object value)
+        {
+            return value?.ToString().Replace("'", "''");
         }
         #endregion
 

@@ -623,6 +623,8 @@ namespace Program.Tests
             FillOn("central", "main",
                 "insert into stock (StockID, Name, Type, \"Unit 1\", Count1, SalePrice1, \"Birth Date\", \"Supply Date\", \"Supply Date2\", \"Supply Date3\", lastUpdatedate) " +
                     "values ('00000201', 'Banana', 1, 'Piece', 1, 1.75, '2020-01-01', '2020-01-01', '2020-01-01', '2020-01-01', '2024-05-01')",
+                // a name with an apostrophe and no dates
+                "insert into stock (StockID, Name, Type, \"Unit 1\", Count1, SalePrice1, lastUpdatedate) values ('00000202', 'Children''s juice', 1, 'Piece', 1, 2.5, '2024-05-01')",
                 "insert into units (Code, Barcode, Price, Num, PelvalixUnit) values ('00000201', '6290000000024', 1.75, 0, 0)",
                 "insert into camptbl (id, Code, Name, StartDate, EndDate, StopDate, lastUpdatedate) values (1, 'T0000001', 'Summer', '2024-05-01', '2024-06-30', '1990-01-01', 45413)",
                 "insert into campitem (id, CampaignCode, ItemCode, Unit, UnitDiscountValue) values (1, 'T0000001', '00000201', 1, 10)");
@@ -642,6 +644,7 @@ namespace Program.Tests
             RunLogin();
             Assert.True(finished);
             Assert.Equal(new object[] { "Banana", 1.75 }, Rows("select Name, SalePrice1 from stock where StockID = '00000201'").Single());
+            Assert.Equal("Children's juice", Rows("select Name from stock where StockID = '00000202'").Single()[0]);
             Assert.Equal("00000201", Rows("select Code from units where Barcode = '6290000000024'").Single()[0]);
             Assert.Equal(new object[] { "Summer", new DateTime(2024, 5, 1), new DateTime(2024, 6, 30) }, Rows("select Name, StartDate, EndDate from camptbl where Code = 'T0000001'").Single());
             Assert.Equal("00000201", Rows("select ItemCode from campitem where CampaignCode = 'T0000001'").Single()[0]);
