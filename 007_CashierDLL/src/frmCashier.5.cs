@@ -115,6 +115,7 @@ namespace CashierDLL
                             // menu holds the remaining categories.
                             dynamicButton.Text = "المزيد";
                             dynamicButton.Name = "Others";
+                            lastRowStock[last] = null;
                             panel4.Controls.Add(dynamicButton);
                             dynamicButton.ContextMenuStrip = contextMenuStrip2;
                             resizeControls(rect, dynamicButton);
@@ -243,6 +244,7 @@ namespace CashierDLL
                         menuitem.Text = dr[1].ToString();
                         contextMenuStrip2.Items.Add(menuitem);
                     }
+                    dr.Close();
                     // The menu always ends with the "no main stock" entry, whose empty name marks
                     // that choice.
                     ToolStripMenuItem menuitem2 = new ToolStripMenuItem();
