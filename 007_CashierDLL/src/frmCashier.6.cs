@@ -61,6 +61,9 @@ namespace CashierDLL
                                 // customer's class are already on the grid.
                                 priceClass = priceClassBackup;
                                 CustDiscountPer = 0;
+                                batchDiscountAmount = Math.Max(0, batchDiscountAmount - CustomerDiscAmount);
+                                CustomerDiscAmount = 0;
+                                RecalculateBatch();
                             }
 
                         }
@@ -116,7 +119,7 @@ namespace CashierDLL
                     PriceColName += (priceClass + 1).ToString();
                     CurrColName += (priceClass + 1).ToString();
 
-                    OleDbDataReader dr = cmd.ExecuteReader();
+                    using (OleDbDataReader dr = cmd.ExecuteReader())
                     if (dr.Read())
                     {
                         changed = true;
@@ -301,7 +304,7 @@ namespace CashierDLL
                         // The customer percentage applies only to the total of rows not flagged
                         // ExcludedDiscount, after campaign discounts are taken off. For example,
                         // 100 eligible minus 10 campaign discount at 5% gives 4.5.
-                        CustomerDiscAmount = (IndTotalDiscount - CampTotalDiscount - TotalCampDiscount) * CustDiscountPer / 100;
+                        CustomerDiscAmount = (IndTotalDiscount - CampTotalDiscount) * CustDiscountPer / 100;
                         // batchDiscountAmount may also hold a manual batch discount. Only the
                         // change from the previous customer discount is added, so repeated
                         // recalculations don't stack it. This depends on CustomerDiscAmount always
