@@ -105,12 +105,13 @@ namespace CashierDLL
                     // The row wraps once the counter passes 5. The counter starts at 1 and is
                     // reset to 0, so the first row gets six buttons. Later rows get seven, and
                     // they restart 55 px in rather than 60.
+                    if (w1 == 1)
+                        plHeight += Btn.Height + 45;
                     if (w1 > 5)
                     {
                         height += 45;
                         width = Panel4Size.Width - 55;
                         w1 = 0;
-                        plHeight += Btn.Height + 45;
                     }
                     Btn.Click += new System.EventHandler(this.dynamicbtn_Click);
                     w1++;
@@ -138,8 +139,8 @@ namespace CashierDLL
                 resizeControls(MStockpnlRectangle, MStockpnl);
                 alreadyResized = true;
 
-                // Panel height is the sum of Btn.Height + 45 for each wrapped row. With no wrap it
-                // stays 0.
+                // Panel height is the sum of Btn.Height + 45 for each row, including a partial last
+                // row. With no buttons it stays 0.
                 MStockpnl.Height = plHeight;
 
             }
@@ -274,7 +275,8 @@ namespace CashierDLL
                         cmd.Parameters.AddWithValue("?", "%" + stock2 + "%");
                         cmd.Parameters.AddWithValue("?", "%" + stock3 + "%");
                     }
-                    OleDbDataReader ds = cmd.ExecuteReader();
+                    using (OleDbDataReader ds = cmd.ExecuteReader())
+                    {
                     while (ds.Read())
                     {
                         Button _dynamicbtn = new Button();
@@ -360,9 +362,10 @@ namespace CashierDLL
                         }
 
                     }
-                    // The reader is closed only on success. An exception skips the close, so the
-                    // next ExecuteReader on con can fail while this reader is still open.
+                    // The reader is closed here on success, and by the using block when an
+                    // exception is thrown.
                     ds.Close();
+                    }
                 }
             }
             catch (Exception ex)
@@ -559,9 +562,8 @@ namespace CashierDLL
 
             try
             {
-                // The 5 pt font is disposed when the using block ends, while the column style
-                // still refers to it.
-                using (Font f = new Font(gridData.DefaultCellStyle.Font.FontFamily, 5)) {
+                // The 5 pt font stays alive while the column style refers to it.
+                Font f = new Font(gridData.DefaultCellStyle.Font.FontFamily, 5); {
                     gridData.Columns["#"].DefaultCellStyle.Font = f;
                     
                 }
@@ -976,13 +978,14 @@ namespace CashierDLL
                 {
                     cmd.Parameters.AddWithValue("?", Father);
                     OleDbDataReader ds1 = cmd.ExecuteReader();
-                    // Any matching row grants access. With no row the reader is left open and the
+                    // Any matching row grants access. With no row the reader is closed and the
                     // method returns false.
                     if (ds1.HasRows)
                     {
                         ds1.Close();   
                         return true;
                     }
+                    ds1.Close();
                 }
                 return false;
             }
