@@ -438,11 +438,11 @@ namespace CashierDLL
                                     dt.Rows[rowIndex1]["Name"] = Name;
                                     dt.Rows[rowIndex1]["Unit"] = obj.listOfItems[i].Unit.Trim();
                                     dt.Rows[rowIndex1]["UnitID"] = obj.listOfItems[i].UnitID;
-                                    dt.Rows[rowIndex1]["Price"] =obj.listOfItems[i].Price*rowExpiryDateQnty;
+                                    dt.Rows[rowIndex1]["Price"] =obj.listOfItems[i].Price;
                                     dt.Rows[rowIndex1]["Qnty"] = rowExpiryDateQnty;
                                     dt.Rows[rowIndex1]["Discount"] = 0;
                                     dt.Rows[rowIndex1]["CampDiscount"] = 0;
-                                    dt.Rows[rowIndex1]["Amount"] = obj.listOfItems[i].Price;
+                                    dt.Rows[rowIndex1]["Amount"] = obj.listOfItems[i].Price*rowExpiryDateQnty;
                                     dt.Rows[rowIndex1]["StockID"] = itemCode.Trim();
                                     dt.Rows[rowIndex1]["Campaign"] = "";
                                     dt.Rows[rowIndex1]["HaveDiscount"] = obj.listOfItems[i].HaveDiscount;
