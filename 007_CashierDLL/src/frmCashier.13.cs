@@ -851,7 +851,7 @@ void DoCeilingDiscount()
                       int ci = gridData.CurrentRow.Index;
 
                       string cmdStr = "select " +
-                          "  s.haveDiscount,s.excludedDiscount,s.Count1,s.Count2,s.Count3,s.Count4,s.Count5,s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6 " +
+                          "  s.haveDiscount,s.excludedDiscount,s.Count1,s.Count2,s.Count3,s.Count4,s.Count5,s.Count6,s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6 " +
                           "from stock s where s.StockID=?  ";
                       using (OleDbCommand cmd = new OleDbCommand(cmdStr, con))
                       {

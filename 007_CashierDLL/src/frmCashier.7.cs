@@ -710,7 +710,7 @@ namespace CashierDLL
                         // The reader columns are reached by position: 0 is haveDiscount and 1 is
                         // excludedDiscount. Count1..5 and SalePrice1..6 are read by name, so their
                         // order in the select list does not matter.
-                        String Q = "select  s.haveDiscount,s.excludedDiscount,s.Count1,s.Count2,s.Count3,s.Count4,s.Count5,s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6 " +
+                        String Q = "select  s.haveDiscount,s.excludedDiscount,s.Count1,s.Count2,s.Count3,s.Count4,s.Count5,s.Count6,s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6 " +
                             "from stock s where s.StockID=?  ";
 
 

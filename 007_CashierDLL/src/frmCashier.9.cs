@@ -85,7 +85,7 @@ private void gridData_CellEndEdit(object sender, DataGridViewCellEventArgs e)
 
                             String sql = "select u.Code,u.Barcode,u.price,u.Curr,u.PelvalixUnit" +
                                 ",s.stockid,s.Father as Father,s.Name,s.havediscount,s.excludeddiscount,s.\"unit 1\",s.\"unit 2\",s.\"unit 3\",s.\"unit 4\",s.\"unit 5\",s.\"unit 6\"" +
-                                ",s.Count1,s.Count2,s.Count3,s.Count4,s.Count5,s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6" +
+                                ",s.Count1,s.Count2,s.Count3,s.Count4,s.Count5,s.Count6,s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6" +
                                 ",s.UPrice1,s.UPrice2,s.UPrice3,s.UPrice4,s.UPrice5,s.UPrice6,s.\"has expiry\" " +
                                 "from units u inner join stock s on s.stockid=u.Code  where u.Barcode = ?";
                             using (OleDbCommand cmd11 = new OleDbCommand(sql, con))
@@ -500,6 +500,7 @@ private void gridData_CellEndEdit(object sender, DataGridViewCellEventArgs e)
                         {
                             MessageBox.Show("الكمية المدخلة خاطئة");
                             gridData.Rows[row].Cells["Qnty"].Value = "1.0";
+                            cur_qnt = "1";
                         }
 
                         DateTime nullDate = new DateTime(1990, 1, 1);
