@@ -65,7 +65,8 @@ namespace CashierDLL
             {
                 ApplyTheme();
                 gridCurrTypes.Focus();
-                gridCurrTypes.CurrentCell = gridCurrTypes[1, 0];
+                if (gridCurrTypes.RowCount > 0 && gridCurrTypes.ColumnCount > 1)
+                    gridCurrTypes.CurrentCell = gridCurrTypes[1, 0];
             }
         }
 
@@ -183,6 +184,11 @@ namespace CashierDLL
 
                 Utility.WriteLog(Ex.ToString());
             }
+            finally
+            {
+                if (con != null)
+                    con.Close();
+            }
         }
 
         /// <summary>
@@ -269,7 +275,7 @@ namespace CashierDLL
         private void gridCurrTypes_KeyDown(object sender, KeyEventArgs e)
         {
             
-            if (gridCurrTypes.CurrentRow.Index == (gridCurrTypes.RowCount - 1))
+            if (gridCurrTypes.CurrentRow != null && gridCurrTypes.CurrentRow.Index == (gridCurrTypes.RowCount - 1))
             {
                 btnOk.Focus();
             }
@@ -291,8 +297,8 @@ namespace CashierDLL
 
        private void Control_Press(object sender, System.Windows.Forms.KeyPressEventArgs e)
         { 
-            // Inside the editing box only digit keys get through.
-            if (!Char.IsDigit(e.KeyChar))
+            // Inside the editing box only digit keys and Backspace get through.
+            if (!Char.IsDigit(e.KeyChar) && e.KeyChar != Convert.ToChar(8))
                 e.Handled = true; 
          // In the Count column, typing stops once the text is four characters long. Backspace and
          // Delete are not blocked by this check.
