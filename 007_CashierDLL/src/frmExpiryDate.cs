@@ -325,7 +325,7 @@ namespace CashierDLL
                                 {
                                     // The result is shown in the selected unit. For example, 37
                                     // base units with Count2 = 12 gives 3.083. If that Count is
-                                    // zero or less, Qnty is left empty, but the row is still
+                                    // zero or less, Qnty is left empty and the row is not
                                     // added.
                                     if (UnitID != 0)
                                     {
@@ -350,7 +350,8 @@ namespace CashierDLL
                                     }
                                     else
                                         dr["Qnty"] = Math.Round((double.Parse(reader["mainUnitQnty"]?.ToString()?.Trim() ?? "") - virtulai - restored), 3);
-                                    dt.Rows.Add(dr);
+                                    if (!dr.IsNull("Qnty"))
+                                        dt.Rows.Add(dr);
                                 }
                             }
                         }
