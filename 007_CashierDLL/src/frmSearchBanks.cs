@@ -226,7 +226,8 @@ namespace CashierDLL
                     // columns. It runs again after filling because rebinding rebuilds the columns.
                     gridBanks.DataSource = DataSource;
                     GridBanksProp();
-                    OleDbDataReader dr = rbs.ExecuteReader();
+                    using (OleDbDataReader dr = rbs.ExecuteReader())
+                    {
                     while (dr.Read())
                     {
 
@@ -247,6 +248,7 @@ namespace CashierDLL
                         DataSource.Rows.Add(dRow);
                     }
                     dr.Close();
+                    }
                     gridBanks.DataSource = DataSource;
                     dtBanks = DataSource;
                     // The connection is closed after each search, so the check at the top reopens
@@ -334,7 +336,7 @@ namespace CashierDLL
         {
             if (e.KeyCode == Keys.Escape)
             {
-                isDone = true;
+                isDone = false;
                 this.Close();
             }
         }
