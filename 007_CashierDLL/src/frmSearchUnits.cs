@@ -64,12 +64,12 @@ namespace CashierDLL
             string sSQLGet = "select Count1,Count2,Count3,Count4,Count5,Count6"
                             + ",\"unit 1\",\"unit 2\",\"unit 3\",\"unit 4\",\"unit 5\",\"unit 6\""
                             + ",UPrice1,UPrice2,UPrice3,UPrice4,UPrice5,UPrice6"
-                            + " from stock where stockID like ?";
+                            + " from stock where stockID = ?";
             using (OleDbCommand cmdGet = new OleDbCommand(sSQLGet, conn))
             {
-                // OleDb binds "?" by position, and the parameter name is not used. The surrounding
-                // % signs match any stockID that contains the text.
-                cmdGet.Parameters.AddWithValue("@stockID", "%" + Stock.Trim() + "%");
+                // OleDb binds "?" by position, and the parameter name is not used. Only the stockID
+                // equal to the text matches.
+                cmdGet.Parameters.AddWithValue("@stockID", Stock.Trim());
 
                 DataTable dt = new DataTable();
                 dt.Columns.Add("UnitID");
@@ -99,7 +99,8 @@ namespace CashierDLL
                         // to refuse unused unit slots.
                         row["Unit"] = (dataread[unitNo]?.ToString() ?? "").Trim();
                         row["Rels"] = (dataread[countNo]?.ToString() ?? "").Trim();
-                        row["Price"] = (dataread[uPrice]?.ToString() ?? "").Trim();
+                        string priceText = (dataread[uPrice]?.ToString() ?? "").Trim();
+                        row["Price"] = priceText == "" ? (object)DBNull.Value : priceText;
 
                         dt.Rows.Add(row);
                     }
@@ -135,6 +136,8 @@ namespace CashierDLL
         {
            // FormattedValue returns the cell's display text, so unitPrice is the price as shown in
            // the grid rather than the raw double.
+           if (gridUnits.CurrentRow == null)
+               return;
            unitID = gridUnits.Rows[gridUnits.CurrentRow.Index].Cells["UnitID"].FormattedValue.ToString();
            unitName = gridUnits.Rows[gridUnits.CurrentRow.Index].Cells["Unit"].FormattedValue.ToString();
            // Picking an empty unit slot clears unitID and keeps the dialog open, and isDone stays
@@ -288,6 +291,8 @@ namespace CashierDLL
         /// </summary>
         private void gridUnits_DoubleClick(object sender, EventArgs e)
         {
+            if (gridUnits.CurrentRow == null)
+                return;
             unitID = gridUnits.Rows[gridUnits.CurrentRow.Index].Cells["UnitID"].FormattedValue.ToString();
             unitName = gridUnits.Rows[gridUnits.CurrentRow.Index].Cells["Unit"].FormattedValue.ToString();
             if (unitName.Trim() == "")
