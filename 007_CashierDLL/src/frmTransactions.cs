@@ -113,6 +113,8 @@ namespace CashierDLL
                     {
                         dateFromDate.Enabled = false;
                         dateToDate.Enabled = false;
+                        txtCashier.Enabled = false;
+                        btnCashier.Enabled = false;
                         getTransactions();
                     }
 
@@ -602,9 +604,8 @@ namespace CashierDLL
             
             try
             {
-                // The Font is disposed when the using block ends, while the "#" column style still
-                // refers to it.
-                using (Font f = new Font(gridTransactions.DefaultCellStyle.Font.FontFamily,5))
+                // The "#" column style keeps its own smaller Font of the grid's family.
+                Font f = new Font(gridTransactions.DefaultCellStyle.Font.FontFamily,5);
                 {
                     gridTransactions.Columns["#"].DefaultCellStyle.Font = f;
                 }
@@ -737,11 +738,11 @@ namespace CashierDLL
             {
                 command.Parameters.AddWithValue("@code", test_cd);
                 OleDbDataReader myreader = command.ExecuteReader();
-                // If no user matches the code, the code box is cleared. txtCashierPos keeps its
-                // previous value.
+                // If no user matches the code, the code box and txtCashierPos are cleared.
                 if (!myreader.Read())
                 {
                     txtCashier.Text = "";
+                    txtCashierPos.Text = "";
                 }
                 else
                     txtCashierPos.Text = myreader["ID"].ToString();
@@ -787,8 +788,14 @@ namespace CashierDLL
         {
             if(string.IsNullOrEmpty(txtSerial.Text))
                 return;
-            // int.Parse throws on text that is not a number. No catch surrounds this handler.
-            string strQuery = "select * from cshcount where serial=" + int.Parse(txtSerial.Text).ToString();
+            // Text that is not a number clears the field.
+            int serialNo;
+            if (!int.TryParse(txtSerial.Text, out serialNo))
+            {
+                txtSerial.Text = "";
+                return;
+            }
+            string strQuery = "select * from cshcount where serial=" + serialNo.ToString();
             using (OleDbCommand command = new OleDbCommand(strQuery, con))
             {
                 OleDbDataReader myreader = command.ExecuteReader();
@@ -967,12 +974,14 @@ namespace CashierDLL
         {
             // Batch is assigned before the checks, but isDone becomes true only when both checks
             // pass.
-            Batch = gridTransactions.Rows[gridTransactions.CurrentRow.Index].Cells["VoucherID"].Value.ToString();
+            if (gridTransactions.CurrentRow == null)
+                return;
+            Batch = Convert.ToString(gridTransactions.Rows[gridTransactions.CurrentRow.Index].Cells["VoucherID"].Value);
             if (string.IsNullOrEmpty(Batch))
                 return;
             // The first character of the voucher ID is compared with the current point of sale's
             // voucher book.
-            if (frmCashier.vch_book.Equals(Batch[0]))
+            if (!frmCashier.vch_book.ToString().Equals(Batch[0].ToString()))
             {
                 MessageBox.Show("لا يمكن عرض الحركة دفتر السندات في الحركة مختلف عن دفتر السندات لنقطة البيع الحالية");
                 return;
