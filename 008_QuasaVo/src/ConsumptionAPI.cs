@@ -3,6 +3,7 @@ using System.Net;
 using System.IO;
 using System.Xml.Linq;
 using System.Linq;
+using System.Globalization;
 
 namespace QuasaVo
 {
@@ -158,17 +159,17 @@ namespace QuasaVo
                                                 AD = d.Element("AD").Value,
                                                 METER_ID = d.Element("METER_ID") == null ? "" : d.Element("METER_ID").Value,
                                                 MONTHDATE = d.Element("MONTHDATE").Value,
-                                                ConsumptionLevel1 = Double.Parse(d.Element("CONLIMIT1").Value),
-                                                ConsumptionLevel2 = Double.Parse(d.Element("CONLIMIT2").Value),
-                                                ConsumptionLevel3 = Double.Parse(d.Element("CONLIMIT3").Value),
-                                                ConsumptionLevel4 = Double.Parse(d.Element("CONLIMIT4").Value),
-                                                ConsumptionLevel5 = Double.Parse(d.Element("CONLIMIT5").Value),
-                                                Priceclass1 = Double.Parse(d.Element("TARIFE_1_TUTAR").Value),
-                                                Priceclass2 = Double.Parse(d.Element("TARIFE_2_TUTAR").Value),
-                                                Priceclass3 = Double.Parse(d.Element("TARIFE_3_TUTAR").Value),
-                                                Priceclass4 = Double.Parse(d.Element("TARIFE_4_TUTAR").Value),
-                                                Priceclass5 = Double.Parse(d.Element("TARIFE_5_TUTAR").Value),
-                                                total = Double.Parse(d.Element("CONSUMPTION_M3").Value),
+                                                ConsumptionLevel1 = Double.Parse(d.Element("CONLIMIT1").Value, CultureInfo.InvariantCulture),
+                                                ConsumptionLevel2 = Double.Parse(d.Element("CONLIMIT2").Value, CultureInfo.InvariantCulture),
+                                                ConsumptionLevel3 = Double.Parse(d.Element("CONLIMIT3").Value, CultureInfo.InvariantCulture),
+                                                ConsumptionLevel4 = Double.Parse(d.Element("CONLIMIT4").Value, CultureInfo.InvariantCulture),
+                                                ConsumptionLevel5 = Double.Parse(d.Element("CONLIMIT5").Value, CultureInfo.InvariantCulture),
+                                                Priceclass1 = Double.Parse(d.Element("TARIFE_1_TUTAR").Value, CultureInfo.InvariantCulture),
+                                                Priceclass2 = Double.Parse(d.Element("TARIFE_2_TUTAR").Value, CultureInfo.InvariantCulture),
+                                                Priceclass3 = Double.Parse(d.Element("TARIFE_3_TUTAR").Value, CultureInfo.InvariantCulture),
+                                                Priceclass4 = Double.Parse(d.Element("TARIFE_4_TUTAR").Value, CultureInfo.InvariantCulture),
+                                                Priceclass5 = Double.Parse(d.Element("TARIFE_5_TUTAR").Value, CultureInfo.InvariantCulture),
+                                                total = Double.Parse(d.Element("CONSUMPTION_M3").Value, CultureInfo.InvariantCulture),
                                                 MAHALLE_ID = d.Element("MAHALLE_ID").Value,
                                                 MAHALLE_NAME = d.Element("MAHALLENAME").Value
                                             };
