@@ -360,14 +360,22 @@ namespace CyteRo
         /// </summary>
         private ParamStructCommon CallExe(string path)
         {
-            // The command line is split on single spaces: the first piece is the program and the
-            // rest are joined again with single spaces. For "app.exe -a -b" the arguments are "-a -b".
+            // The command line is split on single spaces: the shortest leading pieces that name an
+            // existing file (else the first piece) are the program and the rest are joined again
+            // with single spaces. For "app.exe -a -b" the arguments are "-a -b".
             string[] param = path.Split(new[] { ' ' });
+            int exeCount = 1;
+            for (int n = 1; n <= param.Length; n++)
+                if (File.Exists(string.Join(" ", param, 0, n)))
+                {
+                    exeCount = n;
+                    break;
+                }
             Process proc = new Process();
-            proc.StartInfo.FileName = param[0];
+            proc.StartInfo.FileName = string.Join(" ", param, 0, exeCount);
             string args = "";
-            for (int i = 1; i < param.Length; i++)
-                args += (i > 1 ? " " : "") + param[i];
+            for (int i = exeCount; i < param.Length; i++)
+                args += (i > exeCount ? " " : "") + param[i];
             proc.StartInfo.Arguments = args;
             proc.Start();
             return new ParamStructCommon
@@ -1524,8 +1532,7 @@ namespace CyteRo
         }
 
         /// <summary>
-        /// Opens the URL with its default handler; the result is empty whether or not this
-        /// succeeds.
+        /// Opens the URL with its default handler; success tells whether that worked.
         /// </summary>
         public ParamStruct SendWhatsAppMsg(string URL)
         {
@@ -1533,6 +1540,7 @@ namespace CyteRo
             {
                 ParamStruct ret = new ParamStruct();
                 Process.Start(URL);
+                ret.success = true;
                 return ret;
             }
             catch (Exception ex)

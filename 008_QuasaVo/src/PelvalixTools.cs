@@ -240,11 +240,20 @@ namespace QuasaVo
         private ParamStructCommon CallExe(string path)
         {
             var parts = path.Split(' ');
-            var exeFile = parts[0];
-            var args = "";
-            for (var i = 1; i < parts.Length; i++)
+            var exeCount = 1;
+            for (var n = 1; n <= parts.Length; n++)
             {
-                args += (i > 1 ? " " : "") + parts[i];
+                if (File.Exists(string.Join(" ", parts, 0, n)))
+                {
+                    exeCount = n;
+                    break;
+                }
+            }
+            var exeFile = string.Join(" ", parts, 0, exeCount);
+            var args = "";
+            for (var i = exeCount; i < parts.Length; i++)
+            {
+                args += (i > exeCount ? " " : "") + parts[i];
             }
             System.Diagnostics.Process ExeProc = new System.Diagnostics.Process();
             ExeProc.StartInfo.FileName = exeFile;
@@ -1139,6 +1148,7 @@ namespace QuasaVo
                 var res = results;
                 System.Diagnostics.Process.Start(URL);
                 results = res;
+                results.success = true;
                 return results;
             }
             catch (Exception err)
