@@ -258,11 +258,11 @@ public ParamStruct ImgToPdfNew(string src, string destinaton, int len, bool open
         {
             supportedFound = 0;
             string filePathOrginal = csvPageNumus[i];
-            string fileExtension = Path.GetExtension(filePathOrginal);
+            string fileExtension = Path.GetExtension(filePathOrginal).ToLowerInvariant();
 
             foreach (var ext in suporttedExtentions)
             {
-                // Case-sensitive comparison, so ".JPG" counts as unsupported and is dropped.
+                // The extension is lower-cased first, so ".JPG" counts as supported.
                 if (fileExtension.Equals(ext))
                 {
                     supportedFound = 1;
@@ -455,9 +455,9 @@ public ParamStruct AddToFavorite(string filePath, string ID, string name)
             line = origStream.ReadLine();
             line = line.Trim();
 
-            // Removing existing lines with the ID first keeps the favourite from appearing twice
-            // when the method is called again.
-            if (line.Contains(ID) == true)
+            // Removing existing lines that link to the ID first keeps the favourite from appearing
+            // twice when the method is called again.
+            if (line.Contains("href=\"=" + ID + "\"") == true)
             {
                 continue;
             }

@@ -54,7 +54,7 @@ namespace QuasaVo
                 {
                     CheckExtIsExist = 0;
                     string fileItem = PdfSource[j];
-                    string fileType = Path.GetExtension(fileItem);
+                    string fileType = Path.GetExtension(fileItem).ToLowerInvariant();
 
                     foreach (string ext in allExtsysts)
                     {
@@ -64,17 +64,16 @@ namespace QuasaVo
                             break;
                         }
                     }
-                    // Files whose extension matches no entry exactly are dropped silently; the
-                    // comparison is case-sensitive, so ".JPG" does not match.
+                    // Files whose extension matches no entry are dropped silently; the extension
+                    // is lower-cased first, so ".JPG" matches.
                     if (CheckExtIsExist == 1)
                     {
                         if (!(fileType.Equals(".pdf")))
                         {
-                            // Every converted image goes to this same path, so each slot in
-                            // namestr names one file that ends up holding only the last image
-                            // saved. Office and csv types also get this path without being
+                            // Each converted image goes to its own path, named by its source
+                            // position. Office and csv types also get such a path without being
                             // converted.
-                            string PDFDestination = @"c:\elnono\common\toPDF.PDF";
+                            string PDFDestination = @"c:\elnono\common\toPDF" + j + ".PDF";
                             // ".png" is tested here but is absent from the accepted list, so it
                             // never reaches this branch.
                             if (fileType.Equals(".jpg") || fileType.Equals(".png") || fileType.Equals(".tif") || fileType.Equals(".bmp") || fileType.Equals(".jpeg"))
@@ -227,7 +226,7 @@ namespace QuasaVo
         }
 
         /// <summary>
-        /// Every line that already contains ID is dropped and a new link is inserted before every
+        /// Every line that already links to ID is dropped and a new link is inserted before every
         /// "&lt;/td&gt;" line, so calling this twice keeps a single entry only where the old link
         /// sat on its own line.
         /// </summary>
@@ -251,7 +250,7 @@ namespace QuasaVo
                     myLine = sr.ReadLine();
                     // Lines are trimmed, so the rewritten page loses its original indentation.
                     myLine = myLine.Trim();
-                    if (!(myLine.Contains(ID)))
+                    if (!(myLine.Contains("href=\"=" + ID + "\"")))
                     {
 
                         if (myLine.IndexOf(secondItemFind) >= 0)

@@ -186,12 +186,13 @@ namespace Program.Tests
             Assert.Equal(new[] { "<html>", "<div id=\"company\">New name</div>", "</html>" }, File.ReadAllLines(page));
 
             string fav = PathOf("fav.html");
-            File.WriteAllLines(fav, new[] { "<table>", "<a href=\"=77\">old</a>", "<td>x</td>", "</table>" });
+            File.WriteAllLines(fav, new[] { "<table>", "<a href=\"=77\">old</a>", "<p>Call 77</p>", "<td>x</td>", "</table>" });
             Assert.True(new PelvalixTools0002().AddToFavorite(fav, "77", "Sales").success);
             string text = File.ReadAllText(fav);
             Assert.DoesNotContain(">old<", text);
             Assert.Contains("href=\"=77\"", text);
             Assert.Contains(">Sales</a>", text);
+            Assert.Contains("<p>Call 77</p>", text);
         }
 
         [Fact]
