@@ -1274,9 +1274,8 @@ namespace CyteRo
             if (printerName.Trim().Length > 0)
                 WordDoc.ActivePrinter = printerName;
             Utility.WriteLog("ReplaceWordInMSWord 7");
-            // The template file itself is saved with the replacements, so the placeholders are
-            // gone from it after this call.
-            MyDoc.Save();
+            // The replacements are not saved into the template file itself, so the placeholders
+            // stay for later runs.
             Utility.WriteLog("ReplaceWordInMSWord 8");
             // Every PrintOut argument is Missing.Value, so Word's own defaults apply for copies,
             // range and background printing.
@@ -1300,7 +1299,7 @@ namespace CyteRo
                 PrintZoomPaperWidth: Missing.Value,
                 PrintZoomPaperHeight: Missing.Value);
             Utility.WriteLog("ReplaceWordInMSWord 9");
-            MyDoc.Close(Missing.Value, Missing.Value, Missing.Value);
+            MyDoc.Close(Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges, Missing.Value, Missing.Value);
             Utility.WriteLog("ReplaceWordInMSWord 10");
             // A default struct is returned on success; any failure throws out of this method,
             // since there is no try block.

@@ -157,8 +157,8 @@ namespace CyteRo
 
                 Microsoft.Office.Interop.Word.Document onlyOnepdf = doc;
                 onlyOnepdf.PrintOut();
-                // Closing with true saves the replacements back into the template file itself.
-                onlyOnepdf.Close(true, Type.Missing, Type.Missing);
+                // Closing with false keeps the template's placeholders for the next run.
+                onlyOnepdf.Close(false, Type.Missing, Type.Missing);
 
                 // On an exception Quit is never reached, so the Word instance is left running.
                 app.Quit();

@@ -172,9 +172,8 @@ namespace QuasaVo
                      ref oOpenRead, ref oOpenWrite, ref oCopy);
 
 
-                // Saving overwrites the template with the replaced text, so a second run finds no
-                // placeholders left.
-                Object save = true;
+                // Closing without saving keeps the template's placeholders for the next run.
+                Object save = false;
                 Object oPrintRange2 = missing;
                 Object OrevertToSaved = missing;
                 doc.Close(ref save, ref oPrintRange2, ref OrevertToSaved);

@@ -2,7 +2,7 @@
 // that cannot run here. It holds only the members the tool DLL calls and lets the code's path
 // run to its end on a text-based document (RTF, plain text, HTML): Open reads it, Find.Execute
 // with Replace replaces the words in the active document, Save and Close(true) write it back,
-// and PrintOut, with no printer here, says on the error output what it would print where.
+// and PrintOut, with no printer here, says on the error output which text it would print where.
 // Saving as PDF (the archiving part's conversion) needs Word's renderer: it fails with a
 // COMException, so that caller takes its own error path.
 using System;
@@ -109,7 +109,7 @@ namespace Microsoft.Office.Interop.Word
             object ActivePrinterMacGX = null, object ManualDuplexPrint = null, object PrintZoomColumn = null,
             object PrintZoomRow = null, object PrintZoomPaperWidth = null, object PrintZoomPaperHeight = null)
         {
-            Console.Error.WriteLine("Word stand-in: print " + this.FileName + " (" + PageSetup.Orientation + ") on " + app.ActivePrinter);
+            Console.Error.WriteLine("Word stand-in: print " + this.FileName + " (" + PageSetup.Orientation + ") on " + app.ActivePrinter + ": " + Text);
         }
 
         public void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)

@@ -484,16 +484,29 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void WordTemplatesAreFilledAndSaved()
+        public void WordTemplatesAreFilledAndPrinted()
         {
-            File.WriteAllText(PathOf("letter.rtf"), @"{\rtf1\ansi Dear NAME, your order ORDERNO is ready. NAMES}");
-            Tools("ReplaceWordInMSWord", PathOf("letter.rtf"), "NAME|ORDERNO", "Ann|1234", " ");
-            Assert.Equal(@"{\rtf1\ansi Dear Ann, your order 1234 is ready. NAMES}", File.ReadAllText(PathOf("letter.rtf")));
+            TextWriter error = Console.Error;
+            StringWriter printed = new StringWriter();
+            Console.SetError(printed);
+            try
+            {
+                File.WriteAllText(PathOf("letter.rtf"), @"{\rtf1\ansi Dear NAME, your order ORDERNO is ready. NAMES}");
+                Tools("ReplaceWordInMSWord", PathOf("letter.rtf"), "NAME|ORDERNO", "Ann|1234", " ");
+                Assert.Contains(@"{\rtf1\ansi Dear Ann, your order 1234 is ready. NAMES}", printed.ToString());
+                // the template keeps its placeholders for the next run
+                Assert.Equal(@"{\rtf1\ansi Dear NAME, your order ORDERNO is ready. NAMES}", File.ReadAllText(PathOf("letter.rtf")));
 
-            File.WriteAllText(PathOf("form.rtf"), @"{\rtf1\ansi {1} owes {2} ({1})}");
-            ParamStruct ret = (ParamStruct)Host.Program.Call("CyteRo.PelvalixTools0003", "ReplaceMSWordTemplate", new[] { PathOf("form.rtf") + ";1;Bob;12.50" });
-            Assert.True(ret.success);
-            Assert.Equal(@"{\rtf1\ansi Bob owes 12.50 (Bob)}", File.ReadAllText(PathOf("form.rtf")));
+                File.WriteAllText(PathOf("form.rtf"), @"{\rtf1\ansi {1} owes {2} ({1})}");
+                ParamStruct ret = (ParamStruct)Host.Program.Call("CyteRo.PelvalixTools0003", "ReplaceMSWordTemplate", new[] { PathOf("form.rtf") + ";1;Bob;12.50" });
+                Assert.True(ret.success);
+                Assert.Contains(@"{\rtf1\ansi Bob owes 12.50 (Bob)}", printed.ToString());
+                Assert.Equal(@"{\rtf1\ansi {1} owes {2} ({1})}", File.ReadAllText(PathOf("form.rtf")));
+            }
+            finally
+            {
+                Console.SetError(error);
+            }
         }
 
         [Fact]
