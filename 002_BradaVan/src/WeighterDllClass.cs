@@ -20,8 +20,15 @@ namespace BradaVan
                 {
                     serialPort1.Write("w");
                     System.Threading.Thread.Sleep(150);
-                    t.weigth = serialPort1.ReadExisting();
-                    t.status = 0;
+                    string chunk = serialPort1.ReadExisting();
+                    t.weigth = chunk;
+                    for (int n = 0; chunk != "" && n < 20; n++)
+                    {
+                        System.Threading.Thread.Sleep(150);
+                        chunk = serialPort1.ReadExisting();
+                        t.weigth += chunk;
+                    }
+                    t.status = t.weigth == "" ? 1 : 0;
                 }
             }
             catch (System.IO.IOException e)

@@ -34,10 +34,19 @@ namespace CyteRo
                     {
                         serialPort1.Write("w");
 
-                        //Gets all data
+                        //Gets all data: reads while more arrives (up to 20 more reads; BytesToRead
+                        // first, as Mono's ReadExisting waits when nothing is buffered); an empty
+                        // reply is a failure
                         Thread.Sleep(150);
-                        st1.weigth = serialPort1.ReadExisting();
-                        st1.status = 0;
+                        string chunk = serialPort1.ReadExisting();
+                        st1.weigth = chunk;
+                        for (int n = 0; chunk != "" && n < 20; n++)
+                        {
+                            Thread.Sleep(150);
+                            chunk = serialPort1.BytesToRead > 0 ? serialPort1.ReadExisting() : "";
+                            st1.weigth += chunk;
+                        }
+                        st1.status = st1.weigth == "" ? 1 : 0;
                     }
                 }
             }

@@ -24,11 +24,22 @@ namespace QuasaVo
                 if (serialPort1.PortName.Trim() != "" && serialPort1.IsOpen)
                 {
                     serialPort1.Write("w");
-                    // Gives the scale 150 ms to answer the "w" request. ReadExisting returns only
-                    // what has arrived by then, which may be partial or empty.
+                    // Gives the scale 150 ms to answer the "w" request, then keeps reading while
+                    // more data arrives (up to 20 more reads). An empty reply is reported as a failure.
                     Thread.Sleep(150);
-                    _get.weigth = serialPort1.ReadExisting();
+                    string chunk = serialPort1.ReadExisting();
+                    _get.weigth = chunk;
+                    for (int n = 0; chunk != "" && n < 20; n++)
+                    {
+                        Thread.Sleep(150);
+                        chunk = serialPort1.ReadExisting();
+                        _get.weigth += chunk;
+                    }
                     _get.status = 0;
+                    if (_get.weigth == "")
+                    {
+                        _get.status = 1;
+                    }
                 }
 
                 return _get;
