@@ -364,7 +364,7 @@ namespace QuasaVo
         public static string ConvertToSqlDate(DateTime date)
         {
             var dt = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0);
-            return string.Format("{0:MM/dd/yyyy}", dt);
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:MM/dd/yyyy}", dt);
         }
     }
 }
