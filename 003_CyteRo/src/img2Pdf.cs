@@ -124,7 +124,7 @@ namespace CyteRo
                     SizeD SizePage = Page.PageSize();
                     PdfRectangle imagesize = dpimg.ImageSizePosition(SizePage.Width, SizePage.Height, System.Drawing.ContentAlignment.TopLeft);
                     // Paint the Image onto the Document.
-                    cb.DrawImage(dpimg, 0.0, 0.0, 8.5, 11.0);
+                    cb.DrawImage(dpimg, imagesize.Left, imagesize.Bottom, imagesize.Right - imagesize.Left, imagesize.Top - imagesize.Bottom);
                     cb.RestoreGraphicsState();
                     
                     cb.RestoreGraphicsState();

@@ -103,7 +103,7 @@ namespace QuasaVo
 
                 pb.Show();
 
-                for (int p = 1; p < src.Length; p++)
+                for (int p = 1; p <= src.Length; p++)
                 {
                     // Add a new page to the document.
                     Page = new PdfPage(Document);
@@ -134,12 +134,12 @@ namespace QuasaVo
                     // Size of the image is changed so that it fits in the given area.
                     SizeD PageAreaSize = Page.PageSize();
                     // Fits the image into the whole page area, anchored at the top left.
-                    image.ImageSizePosition(PageAreaSize.Width, PageAreaSize.Height, System.Drawing.ContentAlignment.TopLeft);
+                    var ImageArea = image.ImageSizePosition(PageAreaSize.Width, PageAreaSize.Height, System.Drawing.ContentAlignment.TopLeft);
 
                     Contents.SaveGraphicsState();
-                    // Draws at the origin with the full 8.5 x 11 inch page size, in the document's
-                    // inch units.
-                    Contents.DrawImage(image, 0, 0, 8.5, 11.0);
+                    // Draws at the top left of the page with the fitted image size, in the
+                    // document's inch units.
+                    Contents.DrawImage(image, 0, PageAreaSize.Height - ImageArea.Height, ImageArea.Width, ImageArea.Height);
                     Contents.RestoreGraphicsState();
                     Contents.RestoreGraphicsState();
                     pb.StepIt();
