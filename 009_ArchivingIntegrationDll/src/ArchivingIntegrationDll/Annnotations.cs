@@ -162,9 +162,12 @@ namespace ArchivingIntegrationDll
                 {
                     Username = dt_User.Rows[0]["FirstName"] + " " + dt_User.Rows[0]["LastName"];
                 }
-                // The new row is numbered one past the current row count; with 3 rows already
-                // shown, it gets 4.
-                e.Rows[0].Cells["Number"].Value = rgv_addField.Rows.Count + 1;
+                // The new row is numbered one past the highest number shown; with rows 1-3
+                // already shown, it gets 4.
+                int nextNumber = 1;
+                foreach (GridViewRowInfo r in rgv_addField.Rows)
+                    nextNumber = Math.Max(nextNumber, Convert.ToInt32(r.Cells["Number"].Value) + 1);
+                e.Rows[0].Cells["Number"].Value = nextNumber;
                 e.Rows[0].Cells["EntryUser"].Value = Username;
                 e.Rows[0].Cells["EntryDate"].Value = DateTime.Now.ToString();
                 e.Rows[0].Cells["FlagNew"].Value = 1;
