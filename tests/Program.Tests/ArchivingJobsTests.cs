@@ -245,6 +245,9 @@ namespace Program.Tests
             Assert.Equal("Title", title);
             Assert.Equal("Save the document?", text);
             Assert.Equal("Save", yes);
+            // a box closed without its buttons answers No, not the Yes of the box before
+            WithDialogs(() => answer = ArchiveMessageBox.Show("Title", "Save the document?", "Save", "Keep"));
+            Assert.Equal(DialogResult.No, answer);
             WithDialogs(() => answer = ArchiveMessageBox.Show("Title", "Save the document?", "Save", "Keep"),
                 box => ((Button)Get(box, "btn_No")).PerformClick());
             Assert.Equal(DialogResult.No, answer);

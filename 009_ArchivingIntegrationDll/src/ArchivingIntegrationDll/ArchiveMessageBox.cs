@@ -15,8 +15,8 @@ namespace ArchivingIntegrationDll
         /// </summary>
         static  ArchiveMessageBox archiveMsgBox;
         /// <summary>
-        /// Shared by every Show call and only set by the button handlers, so each Show returns
-        /// whatever the last handler stored before ShowDialog returned. Starts as No.
+        /// Shared by every Show call. Each new dialog resets it to No and the button handlers set
+        /// it, so each Show returns what its own dialog's handler stored, or No if none ran.
         /// </summary>
         static DialogResult result = DialogResult.No;
         private ArrayList controls;
@@ -26,6 +26,7 @@ namespace ArchivingIntegrationDll
         public ArchiveMessageBox ()
         {
             InitializeComponent();
+            result = DialogResult.No;
         }
         #endregion
 
@@ -348,7 +349,7 @@ namespace ArchivingIntegrationDll
                 foreach (DataRow drr in drs)
                 {
                     // MessageTypeID 9 marks the row that holds the window title.
-                    if ((int.Parse(drr["MessageTypeID"].ToString()) == 9)) { this.Text = drr["message_text"].ToString(); }
+                    if (drr["MessageTypeID"].ToString() != "" && (int.Parse(drr["MessageTypeID"].ToString()) == 9)) { this.Text = drr["message_text"].ToString(); }
 
                     foreach (Control ctrl in this.Controls)
                     {
@@ -410,7 +411,7 @@ namespace ArchivingIntegrationDll
                                 }
                             }
                         }
-                        catch (Exception ex) { Show((ex).ToString()); }
+                        catch (Exception ex) { ArchiveMessageBox owner = archiveMsgBox; DialogResult prior = result; Show((ex).ToString()); archiveMsgBox = owner; result = prior; }
                     }
                 }
             }
