@@ -739,6 +739,7 @@ namespace ArchivingIntegrationDll
         /// => FileSave.Success the true</returns>
         public FileSave ArchiveDocument(int TaskID, int IntegFileID, string MasterKeyValue, string SubKeyValue, int THirdPartyUserId, string MainFilePath, string IntegMood, string _SaveMood, bool isDownload = false, bool isPrint = false, bool isSendEmail = false)
         {
+            bool savedSaveAs = Util.ShowSaveAsButton, savedPrint = Util.ShowPrintButton, savedSendEmail = Util.ShowSendEmailButton;
             try
             {
                 // Contract: returns a FileSave with Success false and FileID 0 when there is no
@@ -867,9 +868,8 @@ namespace ArchivingIntegrationDll
                                     //ShowSaveAsButton
                                     bool temp = Util.ShowSaveAsButton;//True at Initial value
                                     // The caller's flags can only narrow the role rights, never
-                                    // widen them. Because Util holds the result, it stays narrowed
-                                    // for later calls in this session until Login or role rights
-                                    // run again.
+                                    // widen them. Util holds the result only for this call, and
+                                    // the role values are restored when the call ends.
                                     Util.ShowSaveAsButton = temp && isDownload;
 
 
@@ -963,12 +963,19 @@ namespace ArchivingIntegrationDll
                     writer.WriteLine(DateTime.Now);
                 }//end writer
             }
+            finally
+            {
+                Util.ShowSaveAsButton = savedSaveAs;
+                Util.ShowPrintButton = savedPrint;
+                Util.ShowSendEmailButton = savedSendEmail;
+            }
             return new FileSave();
         }
 
         //*******************************************************************************************************************
         public FileSave ArchiveDocument(int TaskID, int IntegFileID, string MasterKeyValue, string SubKeyValue, int THirdPartyUserId, string MainFilePath, string IntegMood, string _SaveMood)
         {
+            bool savedSaveAs = Util.ShowSaveAsButton, savedPrint = Util.ShowPrintButton, savedSendEmail = Util.ShowSendEmailButton;
             try
             {
                 Util.AddToCurrentLogFile("Start of :   " + new StackTrace().GetFrame(0).GetMethod().ToString());
@@ -1166,6 +1173,12 @@ namespace ArchivingIntegrationDll
                     writer.WriteLine(e.ToString());
                     writer.WriteLine(DateTime.Now);
                 }//end writer
+            }
+            finally
+            {
+                Util.ShowSaveAsButton = savedSaveAs;
+                Util.ShowPrintButton = savedPrint;
+                Util.ShowSendEmailButton = savedSendEmail;
             }
             return new FileSave();
         }
@@ -1593,13 +1606,14 @@ namespace ArchivingIntegrationDll
                         {
                             try
                             {
-                                // In shared-folder mode, errors are only shown and the method
-                                // still returns true.
+                                // In shared-folder mode, errors are shown and the method
+                                // returns false.
                                 TempFilePath = encDec.Dycription(filePath, SavePath);
                             }
                             catch (Exception e)
                             {
                                 MessageBox.Show(e.ToString());
+                                return false;
                             }
                         }
                         else if (Util.StorageMethod.Equals("File System-Web Service"))
