@@ -71,6 +71,10 @@ namespace ArchivingIntegrationDll
             {
                 this.Close();
             }
+            else
+            {
+                this.DialogResult = DialogResult.None;
+            }
         }
         
         private void btn_cancel_Click(object sender, EventArgs e)
