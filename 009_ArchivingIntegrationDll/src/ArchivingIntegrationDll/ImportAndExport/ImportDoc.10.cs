@@ -437,6 +437,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                         Util.LogException(ex, _con);
                                         MessageBox.Show(ex.ToString());
                                     }
+                                    if (!rslt)
+                                    {
+                                        flag = false;
+                                    }
                                     if (rslt)
                                     {
                                         DataTable dtFV;
@@ -519,7 +523,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                             if (!obj_keywordFile.Save()) { flag = false; }
                                         }
                                         // Save  Draws as Annotaions
-                                        flag = SaveAnnotaions(trans, obj_doc.Fileid);
+                                        flag &= SaveAnnotaions(trans, obj_doc.Fileid);
                                         //save Attachements
                                         for (int i = 0; i < dt_Attaches.Rows.Count; i++)
                                         {
@@ -649,10 +653,9 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                 }
                                 if (isIntegThirdApp)
                                 {
-                                    // In third-party integration mode the result of SaveIntegDoc
-                                    // replaces flag. The commit therefore depends on it alone,
-                                    // along with any exception.
-                                    flag = SaveIntegDoc(obj_doc.Fileid, integTaskID, ThAppUserID, integMasterKey, IntegSubKey, trans);
+                                    // In third-party integration mode SaveIntegDoc runs only
+                                    // while flag is still true, and a failure there clears flag.
+                                    flag = flag && SaveIntegDoc(obj_doc.Fileid, integTaskID, ThAppUserID, integMasterKey, IntegSubKey, trans);
                                 }
                             }
                             catch (Exception ex)
@@ -679,10 +682,9 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                     if (!Util.StorageMethod.Equals("DataBase"))
                                     {
                                         DataTable dtSettingStorage = BusinessLayer.AppSettings.GetData(_con, BusinessLayer.AppSettings.StoreProcedures.usp_getAppSttingsPathStore, Util.Debug, trans, Util.UserId, 4);
-                                        // Row 0 is read before the Rows.Count check below. An
-                                        // empty settings table throws here, outside the inner try,
-                                        // so the outer catch handles it and clears flag.
-                                        path = dtSettingStorage.Rows[0]["Value"].ToString();
+                                        // An empty settings table leaves path empty, and the
+                                        // Rows.Count check below then clears flag.
+                                        path = dtSettingStorage.Rows.Count > 0 ? dtSettingStorage.Rows[0]["Value"].ToString() : "";
                                         EncryptionDycription obj_Encryption = new EncryptionDycription();
                                         CompressionDecompression obj_Compression = new CompressionDecompression();
                                         WSAccessores obj_Accessores = new WSAccessores();
