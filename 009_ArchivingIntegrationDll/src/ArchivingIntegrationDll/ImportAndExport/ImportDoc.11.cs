@@ -58,7 +58,9 @@ namespace ArchivingIntegrationDll.ImportAndExport
             BinaryReader br;
             br = new BinaryReader(fs);
             byte[] imageData = br.ReadBytes((int)iLen);
-            // The reader and the stream are closed here only when myFlag is set.
+            br.Close();
+            fs.Close();
+            // A full garbage collection is forced here only when myFlag is set.
             if (myFlag == true)
             {
                 br.Close();
@@ -98,7 +100,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                 // matches, fieldIndex keeps its value from the previous iteration.
                 for (int j = 0; j < FieldID.Count; j++)
                 {
-                    if (FieldID[j].ToString().Equals(fieldId))
+                    if (FieldID[j].ToString().Equals(fieldId.ToString()))
                     {
                         fieldIndex = j;
                     }
@@ -140,6 +142,8 @@ namespace ArchivingIntegrationDll.ImportAndExport
 
             // OCRFieldsValues is keyed by grid row index. Only the rows that have a key get their
             // value cell (column 2) overwritten.
+            this.Invoke((MethodInvoker)delegate
+            {
             for (int x = 0; x < rgv_addField.Rows.Count; x++)
             {
                 if (OCRFieldsValues.ContainsKey(x))
@@ -147,6 +151,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                     rgv_addField.Rows[x].Cells[2].Value = OCRFieldsValues[x].ToString().Trim();
                 }
             }
+            });
   
         }
         
