@@ -31,7 +31,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
             if (mood == 2) {
                 try {
                     saveflag = 0;
-                    if (rgv_addField.CurrentColumn.Name == "Value" && rgv_addField.CurrentRow.Cells["Value"].Value != null && ((rgv_addField.CurrentRow.Cells["Value"])).ToString() != "") 
+                    if (rgv_addField.CurrentColumn.Name == "Value" && rgv_addField.CurrentRow.Cells["Value"].Value != null && ((rgv_addField.CurrentRow.Cells["Value"])).Value.ToString() != "") 
                     {
                         fieldValue = (rgv_addField.Rows[e.RowIndex].Cells["Value"].Value).ToString();
                         string newVal = (rgv_addField.Rows[e.RowIndex].Cells[e.ColumnIndex].Value).ToString();
@@ -141,7 +141,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                             }
                         }
                     }
-                    else if (rgv_addField.CurrentColumn.Name == "Value" && rgv_addField.CurrentRow.Cells["Value"].Value == null || ((rgv_addField.CurrentRow.Cells["Value"])).ToString() == "")
+                    else if (rgv_addField.CurrentColumn.Name == "Value" && (rgv_addField.CurrentRow.Cells["Value"].Value == null || ((rgv_addField.CurrentRow.Cells["Value"])).Value.ToString() == ""))
                     {
                         int rowIndex = e.RowIndex;
                         // Date-time rows leave FieldsValues as they are, even when emptied.
@@ -149,7 +149,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                             return;
                         if (FieldsValues.ContainsKey(rowIndex))
                             FieldsValues.Remove(rowIndex);// remove the value of the field Because the value is empty
-                        CheckIfFieldisUsedInNaming(((rgv_addField.CurrentRow.Cells["Field"])).ToString(), ((rgv_addField.CurrentRow.Cells["Value"])).ToString());
+                        CheckIfFieldisUsedInNaming(FieldName[rowIndex].ToString(), Convert.ToString(rgv_addField.CurrentRow.Cells["Value"].Value));
                         DefaultCellStyle(rgv_addField.Rows[e.RowIndex].Cells[e.ColumnIndex]);
                     }
                 }
