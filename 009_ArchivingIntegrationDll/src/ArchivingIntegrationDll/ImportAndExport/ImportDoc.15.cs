@@ -152,7 +152,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                 // compared with "True".
                                 if (Required[rowIndex].ToString().Equals("True"))
                                 {
-                                    if (!FieldsValues.Contains(k) || FieldsValues[rowIndex].Equals(""))
+                                    if (!FieldsValues.Contains(k) || FieldsValues[k].Equals(""))
                                     {
                                         NameFieldNotNull = false;
                                         flag = false;
@@ -542,10 +542,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
 
                                         #endregion
 
-                                       // This assignment replaces flag with the result of the
-                                       // annotation save, so an earlier failure is overwritten
-                                       // when the annotations save successfully.
-                                       flag = SaveAnnotaions(trans, DocID);
+                                       // The annotation save result is combined with flag, so an
+                                       // earlier failure is kept even when the annotations save
+                                       // successfully.
+                                       flag = SaveAnnotaions(trans, DocID) && flag;
                                         #region edit attachments
                                         // Only attachments whose name or rotation changed are
                                         // updated. AttachRotationModified and AttachNameModified
@@ -1257,9 +1257,9 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                         {
                                                             if (!CheckIfwebSupportExtension(extension))
                                                             {
-                                                                // The pending-file result replaces flag, so a
+                                                                // The pending-file result is combined with flag, so a
                                                                 // failure to queue aborts the whole save.
-                                                                flag = Util.AddToPendingFiles(FileBL.Fileid, "MainFile", _con, trans3);
+                                                                flag = Util.AddToPendingFiles(FileBL.Fileid, "MainFile", _con, trans3) && flag;
                                                                 isTherePendingFIles = true;
                                                             }
                                                                
@@ -1268,7 +1268,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                         {
                                                             if (!ConvertVideoOnlyNWFlag(trans3) || (ConvertVideoOnlyNWFlag(trans3) && !CheckIfwebSupportExtension(extension)))
                                                             {
-                                                                flag = Util.AddToPendingFiles(FileBL.Fileid, "MainFile", _con, trans3);
+                                                                flag = Util.AddToPendingFiles(FileBL.Fileid, "MainFile", _con, trans3) && flag;
                                                                 isTherePendingFIles = true;
                                                             }
                                                         }
@@ -1378,7 +1378,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                             {
                                                                 if (!CheckIfwebSupportExtension(dt_Attaches.Rows[i]["Extention"].ToString()))
                                                                 {
-                                                                        flag = Util.AddToPendingFiles(objAttBL.Id, "Attachment", _con, trans3);
+                                                                        flag = Util.AddToPendingFiles(objAttBL.Id, "Attachment", _con, trans3) && flag;
                                                                         isTherePendingFIles = true;
                                                                 }
                                                             }
@@ -1387,7 +1387,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
 
                                                                 if (!ConvertVideoOnlyNWFlag(trans3) || (ConvertVideoOnlyNWFlag(trans3) && !CheckIfwebSupportExtension(dt_Attaches.Rows[i]["Extention"].ToString())))
                                                                 {
-                                                                    flag = Util.AddToPendingFiles(objAttBL.Id, "Attachment", _con, trans3);
+                                                                    flag = Util.AddToPendingFiles(objAttBL.Id, "Attachment", _con, trans3) && flag;
                                                                     isTherePendingFIles = true;
                                                                 }
 
@@ -1515,7 +1515,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                                 {
                                                                     if (!CheckIfwebSupportExtension(dt_Attaches.Rows[i]["Extention"].ToString()))
                                                                     {
-                                                                        flag = Util.AddToPendingFiles(objAttBL.Id, "Attachment", _con, trans3);
+                                                                        flag = Util.AddToPendingFiles(objAttBL.Id, "Attachment", _con, trans3) && flag;
                                                                         isTherePendingFIles = true;
                                                                     }
                                                                 }
@@ -1524,7 +1524,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
 
                                                                     if (!ConvertVideoOnlyNWFlag(trans3) || (ConvertVideoOnlyNWFlag(trans3) && !CheckIfwebSupportExtension(dt_Attaches.Rows[i]["Extention"].ToString())))
                                                                     {
-                                                                        flag = Util.AddToPendingFiles(objAttBL.Id, "Attachment", _con, trans3);
+                                                                        flag = Util.AddToPendingFiles(objAttBL.Id, "Attachment", _con, trans3) && flag;
                                                                         isTherePendingFIles = true;
                                                                     }
 
@@ -1604,6 +1604,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                             // attachment gets another fresh one, so the backup
                                             // names in outputFolder stay distinct.
                                             TempOldName = GetTempName();
+                                            string MainTempOldName = TempOldName, MainFileExt = edittedFileExt;
                                             string rootpath = dtath3.Rows[0]["Value"].ToString();
                                             try
                                             {
@@ -1637,6 +1638,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                             // file with the same Versions name throws, and the
                                                             // save is rolled back.
                                                             File.Copy(FinalPDFFile, OldAttachPDFFile);
+                                                            File.Copy(FinalPDFFile, Path.Combine(outputFolder, "OldPDfFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + ".pdf"), true);
                                                         }
                                                         if (File.Exists(FinalOrgFile))
                                                         {
@@ -1692,14 +1694,14 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                     else if (Util.StorageMethod.Equals("File System-Web Service"))
                                                     {
                                                         FinalPDFFile = Path.Combine("SmartStorage", "Docs", DocID + ".pdf");
-                                                        FinalOrgFile3 = Path.Combine(rootpath, "SmartStorage", "Docs", DocID + edittedFileExt);
+                                                        FinalOrgFile3 = Path.Combine("SmartStorage", "Docs", DocID + edittedFileExt);
                                                         if (edittedFileExt == ".mp4")
                                                             ConvExt = "_" + ConvExt;
-                                                        FinalOrgFile4 = Path.Combine(rootpath, "SmartStorage", "Docs", DocID + ConvExt);
+                                                        FinalOrgFile4 = Path.Combine("SmartStorage", "Docs", DocID + ConvExt);
 
                                                         FinalOrgFile = Path.Combine("SmartStorage", "Docs", DocID + edittedFileExt + ".gz");
                                                         //-------versions------------
-                                                        OldAttachConvertFile = Path.Combine(rootpath, "SmartStorage", "Versions", versionID + ConvExt);
+                                                        OldAttachConvertFile = Path.Combine("SmartStorage", "Versions", versionID + ConvExt);
                                                         OldAttachPDFFile = Path.Combine("SmartStorage", "Versions", versionID + ".pdf");
                                                         OldAttachOrgFile = Path.Combine("SmartStorage", "Versions", versionID + edittedFileExt);
 
@@ -1957,16 +1959,16 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                         else if (Util.StorageMethod.Equals("File System-Web Service"))
                                                         {
 
-                                                            FinalPDFFile = Path.Combine(rootpath, "SmartStorage", "Attachments", rowID.ToString() + ".pdf");
-                                                            FinalOrgFile = Path.Combine(rootpath, "SmartStorage", "Attachments", rowID.ToString() + edittedFileExt + ".gz");
-                                                            FinalOrgFile3 = Path.Combine(rootpath, "SmartStorage", "Attachments", rowID.ToString() + edittedFileExt);
+                                                            FinalPDFFile = Path.Combine("SmartStorage", "Attachments", rowID.ToString() + ".pdf");
+                                                            FinalOrgFile = Path.Combine("SmartStorage", "Attachments", rowID.ToString() + edittedFileExt + ".gz");
+                                                            FinalOrgFile3 = Path.Combine("SmartStorage", "Attachments", rowID.ToString() + edittedFileExt);
                                                             if (edittedFileExt == ".mp4")
                                                                 ConvExt = "_" + ConvExt;
-                                                            FinalOrgFile4 = Path.Combine(rootpath, "SmartStorage", "Attachments", rowID.ToString() + ConvExt);
+                                                            FinalOrgFile4 = Path.Combine("SmartStorage", "Attachments", rowID.ToString() + ConvExt);
                                                             //------versions--------
-                                                            OldAttachPDFFile = Path.Combine(rootpath, "SmartStorage", "Versions", attachMap[i].ToString() + ".pdf");
-                                                            OldAttachOrgFile = Path.Combine(rootpath, "SmartStorage", "Versions", attachMap[i].ToString() + edittedFileExt);
-                                                            OldAttachConvertFile = Path.Combine(rootpath, "SmartStorage", "Versions", attachMap[i].ToString() + ConvExt);
+                                                            OldAttachPDFFile = Path.Combine("SmartStorage", "Versions", attachMap[i].ToString() + ".pdf");
+                                                            OldAttachOrgFile = Path.Combine("SmartStorage", "Versions", attachMap[i].ToString() + edittedFileExt);
+                                                            OldAttachConvertFile = Path.Combine("SmartStorage", "Versions", attachMap[i].ToString() + ConvExt);
 
                                                             if (Ws.IfExist(FinalPDFFile))
                                                             {
@@ -2084,17 +2086,17 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                         {
                                                             File.Delete(OldAttachOrgFile + ".gz");
                                                         }
-                                                        if (File.Exists(Path.Combine(outputFolder, "OldPDfFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + ".pdf")))
+                                                        if (File.Exists(Path.Combine(outputFolder, "OldPDfFile" + DocID.ToString() + Util.UserId.ToString() + MainTempOldName + ".pdf")))
                                                         {
-                                                            File.Copy(Path.Combine(outputFolder, "OldPDfFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + ".pdf"), FinalPDFFile, true);
+                                                            File.Copy(Path.Combine(outputFolder, "OldPDfFile" + DocID.ToString() + Util.UserId.ToString() + MainTempOldName + ".pdf"), Path.Combine(rootpath, "SmartStorage", "Docs", DocID + ".pdf"), true);
                                                         }
                                                         if (File.Exists(Path.Combine(outputFolder, "OldAvdFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + ".avd.gz")))
                                                         {
                                                             File.Copy(Path.Combine(outputFolder, "OldAvdFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + ".avd.gz"), FinalAVDFile, true);
                                                         }
-                                                        if (File.Exists(Path.Combine(outputFolder, "OldoriginalFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + edittedFileExt + ".gz")))
+                                                        if (File.Exists(Path.Combine(outputFolder, "OldoriginalFile" + DocID.ToString() + Util.UserId.ToString() + MainTempOldName + MainFileExt + ".gz")))
                                                         {
-                                                            File.Copy(Path.Combine(outputFolder, "OldoriginalFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + edittedFileExt + ".gz"), FinalOrgFile, true);
+                                                            File.Copy(Path.Combine(outputFolder, "OldoriginalFile" + DocID.ToString() + Util.UserId.ToString() + MainTempOldName + MainFileExt + ".gz"), Path.Combine(rootpath, "SmartStorage", "Docs", DocID + MainFileExt + ".gz"), true);
                                                         }
                                                     }
                                                     else if (Util.StorageMethod.Equals("File System-Web Service"))
@@ -2111,17 +2113,21 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                         {
                                                             Ws.DeleteFile(OldAttachOrgFile + ".gz");
                                                         }
-                                                        if (File.Exists(Path.Combine(outputFolder, "OldPDfFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + ".pdf")))
+                                                        if (File.Exists(Path.Combine(outputFolder, "OldPDfFile" + DocID.ToString() + Util.UserId.ToString() + MainTempOldName + ".pdf")))
                                                         {
-                                                            Ws.Set(FinalPDFFile, Path.Combine(outputFolder, "OldPDfFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + ".pdf"));
+                                                            if (Ws.IfExist(Path.Combine("SmartStorage", "Docs", DocID + ".pdf")))
+                                                                Ws.DeleteFile(Path.Combine("SmartStorage", "Docs", DocID + ".pdf"));
+                                                            Ws.Set(Path.Combine("SmartStorage", "Docs", DocID + ".pdf"), Path.Combine(outputFolder, "OldPDfFile" + DocID.ToString() + Util.UserId.ToString() + MainTempOldName + ".pdf"));
                                                         }
                                                         if (File.Exists(Path.Combine(outputFolder, "OldAvdFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + ".avd.gz")))
                                                         {
                                                             Ws.Set(FinalAVDFile, Path.Combine(outputFolder, "OldAvdFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + ".avd.gz"));
                                                         }
-                                                        if (File.Exists(Path.Combine(outputFolder, "OldoriginalFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + edittedFileExt + ".gz")))
+                                                        if (File.Exists(Path.Combine(outputFolder, "OldoriginalFile" + DocID.ToString() + Util.UserId.ToString() + MainTempOldName + MainFileExt + ".gz")))
                                                         {
-                                                            Ws.Set(FinalAVDFile, Path.Combine(outputFolder, "OldoriginalFile" + DocID.ToString() + Util.UserId.ToString() + TempOldName + edittedFileExt + ".gz"));
+                                                            if (Ws.IfExist(Path.Combine("SmartStorage", "Docs", DocID + MainFileExt + ".gz")))
+                                                                Ws.DeleteFile(Path.Combine("SmartStorage", "Docs", DocID + MainFileExt + ".gz"));
+                                                            Ws.Set(Path.Combine("SmartStorage", "Docs", DocID + MainFileExt + ".gz"), Path.Combine(outputFolder, "OldoriginalFile" + DocID.ToString() + Util.UserId.ToString() + MainTempOldName + MainFileExt + ".gz"));
                                                         }
                                                     }
                                                     #endregion
