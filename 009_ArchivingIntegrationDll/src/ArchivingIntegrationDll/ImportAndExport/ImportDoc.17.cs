@@ -297,9 +297,12 @@ namespace ArchivingIntegrationDll.ImportAndExport
                             OCRAndStore = true;
                             doc_id = __Files.Fileid;
                             // OCRAndStore takes the result of the log write. If logging fails, the
-                            // field values and keywords are not stored, although the main row
-                            // stays in the transaction.
+                            // field values and keywords are not stored, and the save fails.
                             OCRAndStore = Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.ادخال, Util.TransTypeAr.ملف_رئيسي, doc_id, "");
+                            if (!OCRAndStore)
+                            {
+                                flage = false;
+                            }
                            
                             IntegSaveFileID = __Files.Fileid;
                         }
@@ -516,9 +519,9 @@ namespace ArchivingIntegrationDll.ImportAndExport
                         
                         if (isIntegThirdApp)
                         {
-                            // The integration save result replaces flage, so a false from an
-                            // earlier step would be overwritten if this returns true.
-                            flage = SaveIntegDoc(__Files.Fileid, integTaskID, ThAppUserID, integMasterKey, IntegSubKey, trans);
+                            // The integration save result is combined with flage, so a false from an
+                            // earlier step is kept.
+                            flage = SaveIntegDoc(__Files.Fileid, integTaskID, ThAppUserID, integMasterKey, IntegSubKey, trans) && flage;
                         }
 
 
@@ -551,7 +554,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                 // The application setting with ID 4 supplies the root folder under
                                 // which the SmartStorage tree is created.
                                 DataTable strgPath = BusinessLayer.AppSettings.GetData(_con, BusinessLayer.AppSettings.StoreProcedures.GetAppSettingByID, Util.Debug, trans, Util.UserId, new object[] { 4 });
-                                storageFolder = strgPath.Rows[0]["Value"].ToString();
+                                storageFolder = strgPath.Rows.Count > 0 ? strgPath.Rows[0]["Value"].ToString() : "";
                                 EncryptionDycription enc = new EncryptionDycription();
                                 CompressionDecompression compress = new CompressionDecompression();
                                 WSAccessores ws = new WSAccessores();
@@ -616,7 +619,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                                 // The original is encrypted into a temporary file
                                                                 // first, then compressed into the storage folder
                                                                 // under the attachment ID.
-                                                                compress.CompressFile(enc.Encryption(dt_Attaches.Rows[i]["OrgPath"].ToString(), Path.Combine(outputFolder, Path.GetFileName("Enc_" + Util.UserId.ToString() + "_" + file_id.ToString()) +rand+extension)), Path.Combine(storageFolder, "SmartStorage", "Attachments", file_id.ToString() + extension));
+                                                                compress.CompressFile(enc.Encryption(dt_Attaches.Rows[i]["OrgPath"].ToString(), Path.Combine(outputFolder, Path.GetFileName("Enc_" + Util.UserId.ToString() + "_" + file_id.ToString()) +rand+ext_)), Path.Combine(storageFolder, "SmartStorage", "Attachments", file_id.ToString() + ext_));
                                                             }
                                                         }
                                                         else if (Util.StorageMethod.Equals("File System-Web Service"))
@@ -627,7 +630,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                                 // Uploaded originals get ".gz" appended, and the
                                                                 // cleanup below looks for names with the same
                                                                 // suffix.
-                                                                ws.Set(Path.Combine("SmartStorage", "Attachments", file_id.ToString() + extension + ".gz"), compress.CompressFile(enc.Encryption(dt_Attaches.Rows[i]["OrgPath"].ToString(), Path.Combine(outputFolder, Path.GetFileName("Enc_" + Util.UserId.ToString() + "_" + file_id.ToString()) + rand+extension)), Path.Combine(outputFolder, "Comp_" + Util.UserId.ToString() + file_id.ToString() +rand+ extension)));
+                                                                ws.Set(Path.Combine("SmartStorage", "Attachments", file_id.ToString() + ext_ + ".gz"), compress.CompressFile(enc.Encryption(dt_Attaches.Rows[i]["OrgPath"].ToString(), Path.Combine(outputFolder, Path.GetFileName("Enc_" + Util.UserId.ToString() + "_" + file_id.ToString()) + rand+ext_)), Path.Combine(outputFolder, "Comp_" + Util.UserId.ToString() + file_id.ToString() +rand+ ext_)));
                                                             }
                                                         }
                                                     }
