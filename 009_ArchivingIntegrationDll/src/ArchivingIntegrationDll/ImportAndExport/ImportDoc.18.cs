@@ -166,7 +166,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                         // In other modes a hidden or nameless attachment gets the greyed icon with
                         // blank details, so clicking it does nothing.
                         rgv_addField.Rows.Add(i + 1, imaNotValid, dt_Attaches.Rows[i]["RowID"], dt_Attaches.Rows[i]["AttachID"], dt_Attaches.Rows[i]["Type"],
-                            dt_Attaches.Rows[i]["Requried"], "", "", "", "", "", "", "", "", "", "", "", dt_Attaches.Rows[i]["Deleted"].ToString(), dt_Attaches.Rows[i]["DocType"]);
+                            dt_Attaches.Rows[i]["Requried"], "", "", "", "", "", "", "", "", "", "", dt_Attaches.Rows[i]["Deleted"].ToString(), dt_Attaches.Rows[i]["DocType"]);
                     }
 
                     // Every dt_Attaches row is recorded, hidden ones included, so grid index i
@@ -305,8 +305,9 @@ namespace ArchivingIntegrationDll.ImportAndExport
             // Puts back the flag saved on entry to attachment mode.
             Attach_Flag = tempAttachFlag;
             rgv_addField.SelectionChanged -= AttachGridSelectionVhanged;
-            rgv_addField.CellValueChanged -= rgv_addField_CellValueChanged;
+            rgv_addField.CellValueChanged -= AttachGridCellValueChanged;
             rgv_addField.CurrentCellChanged -= AttachGridCurrentCellChanged;
+            rgv_addField.CellClick -= AttachGridCellClick;
 
             rgv_addField.CellValidating += new CellValidatingEventHandler(rgv_addField_CellValidating);
             rgv_addField.CellValidated += new CellValidatedEventHandler(rgv_addField_CellValidated);
