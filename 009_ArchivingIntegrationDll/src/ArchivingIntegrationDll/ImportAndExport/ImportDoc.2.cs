@@ -680,13 +680,17 @@ namespace ArchivingIntegrationDll.ImportAndExport
                 for (int i = 0; i < FileValuesTable.Rows.Count; i++)
                 {
                     var fieldId = Convert.ToInt32(FileValuesTable.Rows[i]["FieldID"]);
+                    var fieldPos = FieldID.IndexOf(fieldId.ToString());
+                    if (fieldPos < 0)
+                    {
+                        continue;
+                    }
                     var ValueId = Convert.ToInt32(FileValuesTable.Rows[i]["ValueID"]);
                     var UniqueValueTable = FieldsUniqueValues.GetData(_con, FieldsUniqueValues.StoreProcedures._SP_FieldsValues_GetByID, Util.Debug, null, Util.UserId, ValueId);
-                    // Value row i is stored under key i and paired with FieldName[i], so the value
-                    // rows must come back in the same order as the active fields. The lookup also
-                    // assumes each ValueID has a row.
-                    FieldsValues.Add(i, UniqueValueTable.Rows[0]["Value"].ToString());
-                    CheckIfFieldisUsedInNaming(FieldName[i].ToString(), UniqueValueTable.Rows[0]["Value"].ToString());
+                    // Each value is stored under the list position of its field id and paired with
+                    // that field's name. The lookup also assumes each ValueID has a row.
+                    FieldsValues.Add(fieldPos, UniqueValueTable.Rows[0]["Value"].ToString());
+                    CheckIfFieldisUsedInNaming(FieldName[fieldPos].ToString(), UniqueValueTable.Rows[0]["Value"].ToString());
                 }
                 AddFeildToGrid();
             }
@@ -776,8 +780,12 @@ namespace ArchivingIntegrationDll.ImportAndExport
                     {
                         dygv1.Cells["KeyWord"].Value = KeywordTable.Rows[0]["KeyWord"].ToString();
                     }
-                    // The row that is added comes from the values array, not from dygv1. The array
-                    // reads KeywordTable.Rows[0] even when the lookup above found no row.
+                    // The row that is added comes from the values array, not from dygv1. A keyword
+                    // whose lookup found no row is skipped.
+                    if (KeywordTable.Rows.Count == 0)
+                    {
+                        continue;
+                    }
                     radGridView1.Rows.Add(new object[] { i + 1, "", KeywordTable.Rows[0]["KeyWord"].ToString(), KeywordID });
                     Keywords.Add(KeywordTable.Rows[0]["KeyWord"].ToString());
                 }
@@ -822,16 +830,16 @@ namespace ArchivingIntegrationDll.ImportAndExport
                         }
                         else if (Util.StorageMethod.Equals("File System-Web Service"))
                         {
-                            // The web-service path is relative to the service, without the storage
-                            // location that the shared-folder branch uses.
-                            if (web.IfExist(Path.Combine("SmartStorage", "Docs", DocID + ".pdf")))
+                            // The web-service path includes the same storage location that the
+                            // shared-folder branch uses.
+                            if (web.IfExist(path3))
                             {
                                 var FilenameForTemp = "";
                                 foreach (var s in FileTextAndName)
                                 {
                                     FilenameForTemp += s;
                                 }
-                                Dycryption.Dycription(web.Get(Path.Combine("SmartStorage", "Docs", DocID + ".pdf"),
+                                Dycryption.Dycription(web.Get(path3,
                                     ProcessFolder + "\\" + "Temp_file_saveas" + Util.UserId.ToString() + DocID + FilenameForTemp), Path.Combine(directory, "1" + FileName + "-old") + ".pdf");
                             }
                         }
