@@ -4345,7 +4345,7 @@ namespace ArchivingIntegrationDll
                                     CreateFolders_Attach(i);
                                     direpdf3 = encdec.Dycription(Path.Combine(fullpath, "SmartStorage", "Attachments", ID + ".pdf"), Path.Combine(ProcessFolder, "dyc_" + ID + "_" + Util.UserId + ".pdf"));
                                     dircomp3 = Path.Combine(fullpath, "SmartStorage", "Attachments", ID + Ext + ".gz");
-                                    if (File.Exists(dircomp3))
+                                    if (ws.IfExist(dircomp3))
                                     {
                                         direorg3 = Path.Combine(fullpath, "SmartStorage", "Attachments", ID + Ext + ".gz");
                                         direorg3 = encdec.Dycription(comdecom.Extract(Path.Combine(fullpath, "SmartStorage", "Attachments", ID + Ext + ".gz"), Path.Combine(ProcessFolder, "Ext_" + ID + "_" + Util.UserId + Ext)), Path.Combine(ProcessFolder, "dyc_" + ID + "_" + Util.UserId + Ext));

@@ -434,9 +434,9 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                             string originalfilepath = Path.Combine(_WSPath, "SmartStorage", "Attachments", ID + AttachExtention);
                                             if (PlayConvertedMedia())
                                             {
-                                                // In this branch the decrypted output always ends in
-                                                // ".mp4", even when the fallback found the file
-                                                // under the stored extension at line 367.
+                                                // In this branch the decrypted output ends in ".mp4",
+                                                // unless the fallback finds the file under the
+                                                // stored extension.
                                                 AttachExtention = ".mp4";
                                                 originalfilepath = Path.Combine(_WSPath, "SmartStorage", "Attachments", ID + AttachExtention);
                                                 if (System.IO.File.Exists(originalfilepath))
@@ -462,6 +462,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                     else
                                                     {
                                                         originalfilepath = Path.Combine(_WSPath, "SmartStorage", "Attachments", ID + AttachExtentionOld);
+                                                        AttachExtention = AttachExtentionOld;
                                                         if (System.IO.File.Exists(originalfilepath))
                                                         {
                                                             CreateFolder();
@@ -517,6 +518,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                             }
                                             #endregion
                                         }
+                                        else
+                                        {
+                                            dt_Attaches.Rows.Add(ID, AttachID, AttachType, _Required, AttachName, AttachExt, AttachExtention, EntryUser, ModifyUser, "", "", "", "", "", _IsDeleted, sDocType);
+                                        }
                                     }
                                     #endregion
                                 }
@@ -540,11 +545,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                             Path.Combine(ProcessFolder, "Temp_" + Util.UserId.ToString() + ID.ToString() + ".pdf")),
                                             Path.Combine(ProcessFolder, "dyc_" + ID.ToString() + "_" + Util.UserId.ToString() + ".pdf"));
 
-                                            // Only this check uses the local File.Exists on the
-                                            // storage path; the download below goes through the
+                                            // This check and the download below go through the
                                             // web service.
                                             originalfilepath = Path.Combine(_WSPath, "SmartStorage", "Attachments", ID + AttachExtention + ".gz");
-                                            if (System.IO.File.Exists(originalfilepath))
+                                            if (_WA.IfExist(originalfilepath))
                                             {
                                                 // The order is download, unpack, then decrypt,
                                                 // matching the way the shared-folder original is
@@ -711,8 +715,8 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                         else
                                         {
                                             // Doc types that are neither files, Custom nor media
-                                            // get a row with no paths in web-service mode. On the
-                                            // shared folder such types add no row at all.
+                                            // get a row with no paths, in web-service mode as on
+                                            // the shared folder.
                                             dt_Attaches.Rows.Add(ID, AttachID, AttachType, _Required, AttachName, AttachExt, AttachExtention, EntryUser, ModifyUser, "", "", "", "", "", _IsDeleted, sDocType);
                                         }
                                     }
