@@ -2684,10 +2684,8 @@ namespace ArchivingIntegrationDll
             try
             {
                 string inputFolder = inputFile;
-                Microsoft.Office.Interop.Excel._Application objApp_Excel_0 = new Microsoft.Office.Interop.Excel.Application();
-                objApp_Excel_0.Visible = false;
 
-                objBook_Excel = new Microsoft.Office.Interop.Excel.Application().Workbooks.Open(inputFolder, Type.Missing, Type.Missing, Type.Missing,
+                objBook_Excel = objApp_Excel.Workbooks.Open(inputFolder, Type.Missing, Type.Missing, Type.Missing,
                                                                      Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                                                      Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                                                      Type.Missing, Type.Missing, Type.Missing);
@@ -2719,6 +2717,10 @@ namespace ArchivingIntegrationDll
                 Util.WriteLog(ex.ToString());
                 MessageBox.Show(ex.ToString());
                 Util.AddToEmailLogFile(ex);
+            }
+            finally
+            {
+                objApp_Excel.Quit();
             }
 
         }

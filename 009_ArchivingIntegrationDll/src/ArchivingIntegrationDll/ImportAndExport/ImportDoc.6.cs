@@ -315,6 +315,12 @@ namespace ArchivingIntegrationDll.ImportAndExport
                 ConvertWordFileToPDF();
 
             }
+            else if (string.Equals(Extention, ".ppt", StringComparison.OrdinalIgnoreCase) ||
+                string.Equals(Extention, ".pptx", StringComparison.OrdinalIgnoreCase))
+            {
+                MoveFileToFolder();
+                ConvertPwoerPointToPDF();
+            }
             else
             {
                 // Every other extension is copied to the output folder as if it were already a
@@ -471,6 +477,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
             DrawnFieldID.Clear();
             PageID.Clear();
             XCoordinate.Clear();
+            YCoordinate.Clear();
             FieldWidth.Clear();
             FieldHeight.Clear();
             OCRFieldsValues.Clear();
@@ -577,7 +584,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                     // Each pass opens the first file in the input folder, so a single moved file
                     // is expected there; the loop count equals the number of files in that folder.
                     string path = fileEntries[0];
-                    Microsoft.Office.Interop.Excel.Application oXLs = new Microsoft.Office.Interop.Excel.Application();
+                    Microsoft.Office.Interop.Excel.Application oXLs = oXL;
                     oXLs.Visible = false;
                     pdoc = oXLs.Workbooks.Open(path, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                                       Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
@@ -612,6 +619,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
             {
                 Util.LogException(ee, _con);
                 Util.WriteLog(ee.ToString());
+            }
+            finally
+            {
+                oXL.Quit();
             }
         }
 

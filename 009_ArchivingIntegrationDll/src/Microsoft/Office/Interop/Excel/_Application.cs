@@ -51,6 +51,9 @@ namespace Microsoft.Office.Interop.Excel
             [LCIDConversion(0)]
             set;
         }
+
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(0x12E)]
+        void Quit();
     }
 
 }
