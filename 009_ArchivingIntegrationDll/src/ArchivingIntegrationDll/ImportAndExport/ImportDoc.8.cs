@@ -64,6 +64,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                 }
                 else//if it's a normal Document
                 {
+                    ELNONO_Transaction Trans = null;
                     try
                     {
                         // Grid edits are committed first. Otherwise a value still being typed into
@@ -95,7 +96,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                             // One transaction covers the document row, its field values, keywords,
                             // annotations and attachments. Every lookup and save below passes
                             // Trans, so a rollback undoes all of it.
-                            ELNONO_Transaction Trans = _con.BeginTransaction();
+                            Trans = _con.BeginTransaction();
                             bool AttachROK = true;
                             int DocID = 0;
                             {
@@ -432,7 +433,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                 IntegSaveFileID = Bus_Doc.Fileid;
                                                 // stepSucceeded now reflects the audit log write. If
                                                 // logging fails, field values and attachments are
-                                                // skipped, but AttachROK is not cleared.
+                                                // skipped, and AttachROK is cleared.
                                                 stepSucceeded = Util.AddToLogFile(_con, Trans, Util.UserId, Util.GetTimeFromServer(_con, Trans), Util.OperationAr.ادخال, Util.TransTypeAr.ملف_رئيسي, DocID, "");
                                                 if (stepSucceeded)
                                                 {
@@ -481,6 +482,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                 System.Windows.Forms.MessageBox.Show(ex.ToString());
                                         }
 
+                                        if (!stepSucceeded)
+                                        {
+                                            AttachROK = false;
+                                        }
                                         if (stepSucceeded)
                                         {
                                             DataTable DtFieldValID;
@@ -582,10 +587,9 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                                 }
                                             }
 
-                                            // This assignment replaces AttachROK, so an earlier
-                                            // keyword or field-value failure is lost if the
-                                            // annotations save succeeds.
-                                            AttachROK = SaveAnnotaions(Trans, Bus_Doc.Fileid);
+                                            // The annotations result is combined with AttachROK, so
+                                            // an earlier keyword or field-value failure is kept.
+                                            AttachROK = SaveAnnotaions(Trans, Bus_Doc.Fileid) && AttachROK;
 
                                             for (int j = 0; j < dt_Attaches.Rows.Count; j++)
                                             {
@@ -715,11 +719,11 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                             }
                                         }
                                     }
-                                    // Third-party integration also replaces AttachROK with its own
-                                    // result, so earlier failures can be masked here too.
+                                    // Third-party integration runs only when the earlier steps
+                                    // succeeded, and its result is combined with AttachROK.
                                     if (isIntegThirdApp)
                                     {
-                                        AttachROK = SaveIntegDoc(Bus_Doc.Fileid, integTaskID, ThAppUserID, integMasterKey, IntegSubKey, Trans);
+                                        AttachROK = AttachROK && SaveIntegDoc(Bus_Doc.Fileid, integTaskID, ThAppUserID, integMasterKey, IntegSubKey, Trans);
                                     }
                                 }
                                 catch (Exception ex)
@@ -1201,8 +1205,18 @@ namespace ArchivingIntegrationDll.ImportAndExport
                     }
                     catch (Exception ex)
                     {
-                        // Exceptions outside the inner handlers are logged and shown, but no
-                        // rollback happens here. The open transaction is left as it was.
+                        // Exceptions outside the inner handlers are logged and shown, and an
+                        // open transaction is rolled back here.
+                        if (Trans != null && _con.State == ConnectionState.Open)
+                        {
+                            try
+                            {
+                                Trans.Rollback();
+                            }
+                            catch
+                            {
+                            }
+                        }
                         Util.WriteLog(ex.ToString());
                         Util.LogException(ex, _con);
                         if (!SaveMood.Equals("Silent"))
