@@ -168,6 +168,7 @@ namespace ArchivingIntegrationDll
                 {
                     CreatViewFolder();
                     GetDocPro(FileID);
+                    CreateAttachFolder();
                     GetClassAttach();
                 }
                 catch (Exception ) { } 
@@ -947,6 +948,7 @@ namespace ArchivingIntegrationDll
                                                 else
                                                 {
                                                     extention = "_.mp4";
+                                                    diremedia = Path.Combine(fullpath, "SmartStorage", "Attachments", AttachID.ToString() + extention);
                                                     if (ws.IfExist(diremedia))
                                                     {
                                                         encdec.Dycription(ws.Get(diremedia, FinalMediaName), Path.Combine(ProcessFolder, "Ext_" + Util.UserId.ToString() + "_" + AttachID.ToString() + extention));
@@ -4188,9 +4190,11 @@ namespace ArchivingIntegrationDll
                 int size = debenuPDFViewer.DQPLPrintOptions(1, 0, tsl_docname.Text);
                 int pagenum2 = debenuPDFViewer.DQPLPageCount();
 
-                // This print path uses the file at PDFPath, not the on-screen state, and does not
+                // This print path writes the viewer's current state to a scratch file, and does not
                 // check printer status or write a log entry.
-                PDFDoc.LoadFromFile(PDFPath, "");
+                debenuPDFViewer.DQPLSaveToFile("1.pdf");
+                PDFDoc.LoadFromFile("1.pdf", "");
+                File.Delete("1.pdf");
                 PDFDoc.PrintDocument(Util.PrinterName, 1, pagenum2, size);
             }
             else
