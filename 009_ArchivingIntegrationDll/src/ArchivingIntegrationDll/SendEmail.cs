@@ -339,6 +339,10 @@ namespace ArchivingIntegrationDll
         /// </summary>
         private void tsmi_SendEmail_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy)
+            {
+                return;
+            }
             this.Cursor = Cursors.WaitCursor;
             char Semicolon = ';';
             // Split keeps empty entries here, for example "a@x; ;b@y" gives three items. The send
@@ -362,14 +366,14 @@ namespace ArchivingIntegrationDll
         {
             try
             {
-                // The emptiness check reads the To box text directly. It does not use the ToEmails
-                // array split earlier.
-                if (!string.IsNullOrEmpty(ractbx_To.Text))
+                // The emptiness check rejoins the ToEmails array split earlier, which gives back
+                // the To box text as it was when send was pressed.
+                if (!string.IsNullOrEmpty(string.Join(";", ToEmails)))
                 {
                     bool notify = true;
                     // The confirmation dialog is shown only when the subject is empty, because &&
                     // short-circuits. Answering No skips the whole send.
-                    if (string.IsNullOrEmpty(tbx_Subject.Text) && ArchiveMessageBox.Show("هل تود الارسال بدون ادخال موضوع الايميل", "نعم", "لا") == DialogResult.No)
+                    if (string.IsNullOrEmpty(Subject) && (DialogResult)Invoke(new Func<DialogResult>(() => ArchiveMessageBox.Show("هل تود الارسال بدون ادخال موضوع الايميل", "نعم", "لا"))) == DialogResult.No)
                     {
                         notify = false;
                     }
