@@ -61,6 +61,7 @@ namespace ArchivingIntegrationDll.clacess_filesysem
             {
 
                 Util.WriteLog(ex.ToString () );
+                throw;
             }
             return Distenation + ".gz";
         }
@@ -110,6 +111,7 @@ namespace ArchivingIntegrationDll.clacess_filesysem
             {
 
                 Util.WriteLog(ex.ToString());
+                throw;
             }
             return Distenation;
 
