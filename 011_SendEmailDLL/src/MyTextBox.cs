@@ -398,7 +398,7 @@ namespace SendEmailDLL
                 }
                 if (this.Type == TextBoxType.Integer)
                 {
-                    if (!IsInteger(e.KeyValue))
+                    if (!IsInteger(e.KeyValue) || (e.Shift && e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9))
                     {
                         e.SuppressKeyPress = true;
                         e.Handled = true;
@@ -423,7 +423,7 @@ namespace SendEmailDLL
                         }
                     }
 
-                    if (!((e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9)
+                    if ((e.Shift && e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) || !((e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9)
                         || e.KeyCode == Keys.Right || e.KeyCode == Keys.Left || e.KeyCode == Keys.Home
                         || e.KeyCode == Keys.End || e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back
                         || e.KeyCode == Keys.Tab || e.KeyCode == Keys.Decimal || e.KeyCode == Keys.OemPeriod))
@@ -638,7 +638,7 @@ namespace SendEmailDLL
                     _decimal = value - 2;
                 else if (value > (Decimals + 2))
                 {
-                    _decimal = value - 2;
+                    _decimal = Decimals;
                 }
                 base.MaxLength = value;
             }
@@ -756,7 +756,7 @@ namespace SendEmailDLL
             if (begienChar == null)
                 return false;
             MaxLength = MaxLength;
-            if (Text == "" || Text[0].ToString() != begienChar)
+            if (Text == "" || !Text.StartsWith(begienChar.Trim(), StringComparison.Ordinal))
             {
                 if (begienChar.ToString().Trim() == "\0")
                     begienChar = " ";
