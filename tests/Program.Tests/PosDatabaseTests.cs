@@ -664,9 +664,10 @@ namespace Program.Tests
             whenShown["frmCashier"] = cashier =>
             {
                 // the two timers of one period start the download and the upload, each on a thread
+                // (their flags are set on those threads: the first 2 s give them time to start)
                 Call(cashier, "WorkProcessDownload", null, null);
                 Call(cashier, "WorkProcess", null, null);
-                for (int i = 0; i < 100 && (i < 3 || Get<bool>(cashier, "threadInProgress") || Get<bool>(cashier, "threadDownloadInProgress")); i++)
+                for (int i = 0; i < 100 && (i < 20 || Get<bool>(cashier, "threadInProgress") || Get<bool>(cashier, "threadDownloadInProgress")); i++)
                 {
                     System.Threading.Thread.Sleep(100);
                     Application.DoEvents();
