@@ -66,18 +66,18 @@ namespace CashierDLL
                     ex = 1;
                     if (reader[1].ToString() != CashierCurr)
                     {
-                        string sexquery = "select Rate from rates where currency=? order by date desc";
-                        using (OleDbCommand sexcmd = new OleDbCommand(sexquery, con))
+                        string rateQuery = "select Rate from rates where currency=? order by date desc";
+                        using (OleDbCommand rateCmd = new OleDbCommand(rateQuery, con))
                         {
-                            AddParameter(sexcmd, reader[1].ToString());
-                            OleDbDataReader sexreader = sexcmd.ExecuteReader();
-                            if (sexreader.Read())
+                            AddParameter(rateCmd, reader[1].ToString());
+                            OleDbDataReader rateReader = rateCmd.ExecuteReader();
+                            if (rateReader.Read())
                             {
                                 // If no rate row exists, ex stays 1. If a rate exists but does not
                                 // parse, TryParse sets ex to 0 and that balance adds nothing.
-                                double.TryParse(sexreader[0].ToString(), out ex);
+                                double.TryParse(rateReader[0].ToString(), out ex);
                             }
-                            sexreader.Close();
+                            rateReader.Close();
                         }
                     }
                     // For example, a balance of 100 at a latest rate of 1.5 adds 150 in the
@@ -193,16 +193,16 @@ namespace CashierDLL
                 // bills.
                 if (batchOpr == 1)
                 {
-                    string sexquery = " select IsFreezedInv from cashpage where batch=?";
-                    OleDbCommand sexcmd = new OleDbCommand(sexquery, con);
-                    AddParameter(sexcmd, newBatch);
-                    OleDbDataReader sexreader = sexcmd.ExecuteReader();
-                    if (sexreader.Read())
+                    string freezeQuery = " select IsFreezedInv from cashpage where batch=?";
+                    OleDbCommand freezeCmd = new OleDbCommand(freezeQuery, con);
+                    AddParameter(freezeCmd, newBatch);
+                    OleDbDataReader freezeReader = freezeCmd.ExecuteReader();
+                    if (freezeReader.Read())
                     {
-                        int.TryParse(sexreader[0].ToString(), out freezeResume);
+                        int.TryParse(freezeReader[0].ToString(), out freezeResume);
 
                     }
-                    sexreader.Close();
+                    freezeReader.Close();
                     // An existing invoice that was not frozen cannot be turned into a frozen one.
                     if (freezeResume == 0 && FreezedInv == 1)
                     {
@@ -604,7 +604,7 @@ namespace CashierDLL
                 {
                     // The cash row amount is the first payment slot minus the cheque, card and
                     // THEMAM amounts.
-                    string sexquery = "Insert into PDetails Values(?,0,?,'"
+                    string paymentSql = "Insert into PDetails Values(?,0,?,'"
                         + frmPayments.CashAmount.ToString() + "','" +
                         (paymentAmounts[0] - frmPayments.objCheq.Amount - frmPayments.objCard.Amount - frmPayments.ThemamAmount)
                         .ToString() + "'," +
@@ -612,7 +612,7 @@ namespace CashierDLL
                         paymentAmounts[2].ToString() + "," +
                         paymentAmounts[3].ToString() + "," +
                         paymentAmounts[4].ToString() + ",'','','','','',0,0,'')";
-                    cmd = new OleDbCommand(sexquery, con);
+                    cmd = new OleDbCommand(paymentSql, con);
                     cmd.Transaction = Transaction;
                     AddParameter(cmd, newBatch);
                     AddParameter(cmd, CashierCurr);
@@ -623,13 +623,13 @@ namespace CashierDLL
                 }
                 if (cher)
                 {
-                    string sexquery = "Insert into PDetails Values(?,1,?,'"
+                    string paymentSql = "Insert into PDetails Values(?,1,?,'"
                         + frmPayments.objCheq.Amount.ToString() + "','" + frmPayments.objCheq.Amount.ToString() + "'," +
                         0 + "," +
                         0 + "," +
                         0 + "," +
                         0 + ",'','','','','',0,0,'')";
-                    cmd = new OleDbCommand(sexquery, con);
+                    cmd = new OleDbCommand(paymentSql, con);
                     cmd.Transaction = Transaction;
                     AddParameter(cmd, newBatch);
                     AddParameter(cmd, frmPayments.objCheq.Curr);
@@ -640,13 +640,13 @@ namespace CashierDLL
                 }
                 if (card)
                 {
-                    string sexquery = "Insert into PDetails Values(?,2,?,'"
+                    string paymentSql = "Insert into PDetails Values(?,2,?,'"
                         + frmPayments.objCard.Amount.ToString() + "','" + frmPayments.objCard.Amount.ToString() + "'," +
                         0 + "," +
                         0 + "," +
                         0 + "," +
                         0 + ",'','','','','',0,0,'')";
-                    cmd = new OleDbCommand(sexquery, con);
+                    cmd = new OleDbCommand(paymentSql, con);
                     cmd.Transaction = Transaction;
                     AddParameter(cmd, newBatch);
                     AddParameter(cmd, frmPayments.objCard.CardCurr);
@@ -657,13 +657,13 @@ namespace CashierDLL
                 }
                 if (ThemamPayment)
                 {
-                    string sexquery = "Insert into PDetails Values(?," + (int)PaymentType.THEMAM + ",?,'"
+                    string paymentSql = "Insert into PDetails Values(?," + (int)PaymentType.THEMAM + ",?,'"
                         + frmPayments.ThemamAmount.ToString() + "','" + frmPayments.ThemamAmount.ToString() + "'," +
                         0 + "," +
                         0 + "," +
                         0 + "," +
                         0 + ",'','','','','',0,0,'')";
-                    cmd = new OleDbCommand(sexquery, con);
+                    cmd = new OleDbCommand(paymentSql, con);
                     cmd.Transaction = Transaction;
                     AddParameter(cmd, newBatch);
                     AddParameter(cmd, CashierCurr);

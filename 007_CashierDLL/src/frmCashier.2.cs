@@ -251,10 +251,10 @@ namespace CashierDLL
                     // 3", so that column must exist in wStock.
                     if (int.Parse(wStock.Rows[i]["Units"].ToString()) > 0)
                     {
-                        int yy = int.Parse(wStock.Rows[i]["Units"].ToString());
-                        yy++;
-                        string strame = "Unit " + yy.ToString();
-                        itemName = itemName + " - " + wStock.Rows[i][strame].ToString().Trim();
+                        int unitNo = int.Parse(wStock.Rows[i]["Units"].ToString());
+                        unitNo++;
+                        string unitColumn = "Unit " + unitNo.ToString();
+                        itemName = itemName + " - " + wStock.Rows[i][unitColumn].ToString().Trim();
                     }
 
                     string NameStrLong = itemName;
@@ -280,21 +280,21 @@ namespace CashierDLL
                     if (WitoutPrice == 0)
                     {
                         int fntsize = 9;
-                        Font fntdd = new Font("Calibri", 9);
+                        Font measureFont = new Font("Calibri", 9);
 
-                        SizeF fntwidht = g.MeasureString(amount, fntdd);
+                        SizeF textSize = g.MeasureString(amount, measureFont);
                         // The font shrinks when the text is wider than its 35-unit column. For
                         // example, 70 wide gives 9*35/70 + 1 = 5 pt. fntsize is not reset before
                         // the price, so a shrunk amount also starts the price from the smaller
                         // size.
-                        if (fntwidht.Width > 35)
-                            fntsize = ((fntsize * 35) / Convert.ToInt32(fntwidht.Width)) + 1;
+                        if (textSize.Width > 35)
+                            fntsize = ((fntsize * 35) / Convert.ToInt32(textSize.Width)) + 1;
                         g.DrawString(amount, new Font("Calibri", fntsize), new SolidBrush(Color.Black), 45, YPos + Offset, drawFormat);
 
 
-                        fntwidht = g.MeasureString(itmsalprice, fntdd);
-                        if (fntwidht.Width > 30)
-                            fntsize = ((fntsize * 30) / Convert.ToInt32(fntwidht.Width)) + 1;
+                        textSize = g.MeasureString(itmsalprice, measureFont);
+                        if (textSize.Width > 30)
+                            fntsize = ((fntsize * 30) / Convert.ToInt32(textSize.Width)) + 1;
                         g.DrawString(itmsalprice, new Font("Calibri", fntsize), new SolidBrush(Color.Black), 80, YPos + Offset, drawFormat);
 
                     }
@@ -302,11 +302,11 @@ namespace CashierDLL
                     if (WitoutPrice == 0)
                     {
                         int fntsize = 9;
-                        Font fntdd = new Font("Calibri", 9);
+                        Font measureFont = new Font("Calibri", 9);
 
-                        SizeF fntwidht = g.MeasureString(QtyStr, fntdd);
-                        if (fntwidht.Width > 30)
-                            fntsize = ((fntsize * 30) / Convert.ToInt32(fntwidht.Width)) + 1;
+                        SizeF textSize = g.MeasureString(QtyStr, measureFont);
+                        if (textSize.Width > 30)
+                            fntsize = ((fntsize * 30) / Convert.ToInt32(textSize.Width)) + 1;
                         g.DrawString(QtyStr, new Font("Calibri", fntsize), new SolidBrush(Color.Black), 110, YPos + Offset, drawFormat);
                     }
                     else
@@ -342,21 +342,21 @@ namespace CashierDLL
                         if (itmDis1 + itmDis2 > 0)
                         {
                             Offset -= 5;
-                            double tottt = itmDis1 + itmDis2;
-                            tottt = Math.Round(tottt, 2);
+                            double lineDiscount = itmDis1 + itmDis2;
+                            lineDiscount = Math.Round(lineDiscount, 2);
                             string str_dis = "الخصم";
                             g.DrawString(str_dis, new Font("Calibri", 8, FontStyle.Bold), new SolidBrush(Color.Black), 85, YPos + Offset, drawFormat);
 
-                            str_dis = "-" + tottt.ToString();
+                            str_dis = "-" + lineDiscount.ToString();
                             g.DrawString(str_dis, new Font("Calibri", 8, FontStyle.Bold), new SolidBrush(Color.Black), 45, YPos + Offset, drawFormat);
 
                             Offset += 15;
 
-                            double ssssss = double.Parse(amount) - itmDis1 - itmDis2;
-                            ssssss = Math.Round(ssssss, 2);
+                            double lineNet = double.Parse(amount) - itmDis1 - itmDis2;
+                            lineNet = Math.Round(lineNet, 2);
                             string str_ss = "الصافي";
                             g.DrawString(str_ss, new Font("Calibri", 8, FontStyle.Bold), new SolidBrush(Color.Black), 85, YPos + Offset, drawFormat);
-                            str_ss = ssssss.ToString() ?? "";
+                            str_ss = lineNet.ToString() ?? "";
                             g.DrawString(str_ss, new Font("Calibri", 8, FontStyle.Bold), new SolidBrush(Color.Black), 45, YPos + Offset, drawFormat);
                             Offset += 22;
                         }
@@ -432,18 +432,18 @@ namespace CashierDLL
  
                     g.DrawString("الصافي للدفع", new Font("Calibri", 10, FontStyle.Bold), new SolidBrush(Color.Black), 282, YPos + Offset + 150, drawFormat);
                     var str_total_value = wStock.Rows[0]["total"].ToString().Trim();
-                    double qnttttt = double.Parse(str_total_value.ToString().Trim());
-                    qnttttt = Math.Round(qnttttt, 3);
-                    str_total_value = qnttttt.ToString();
+                    double netToPay = double.Parse(str_total_value.ToString().Trim());
+                    netToPay = Math.Round(netToPay, 3);
+                    str_total_value = netToPay.ToString();
 
                     g.DrawString(str_total_value, new Font("Calibri", 9, FontStyle.Bold), new SolidBrush(Color.Black), 204, YPos + Offset + 150, drawFormat);
 
 
                     g.DrawString("الصافي للإرجاع", new Font("Calibri", 10, FontStyle.Bold), new SolidBrush(Color.Black), 282, YPos + Offset + 180, drawFormat);
                     var str_total_return_value = wStock.Rows[0]["ret_value"].ToString().Trim();
-                    double qnttttt_return = double.Parse(str_total_return_value.ToString().Trim());
-                    qnttttt_return = Math.Round(qnttttt_return, 3);
-                    str_total_return_value = qnttttt_return.ToString();
+                    double netToReturn = double.Parse(str_total_return_value.ToString().Trim());
+                    netToReturn = Math.Round(netToReturn, 3);
+                    str_total_return_value = netToReturn.ToString();
                     g.DrawString(str_total_return_value, new Font("Calibri", 9, FontStyle.Bold), new SolidBrush(Color.Black), 204, YPos + Offset + 180, drawFormat);
 
 
