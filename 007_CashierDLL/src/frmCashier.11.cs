@@ -1238,8 +1238,8 @@ namespace CashierDLL
                 return amount;
             else if (CashierCurr == Base_Curr)
             {
-                string qq = "select Rate from rates where currency=? order by date desc";
-                using (OleDbCommand cmd_cur = new OleDbCommand(qq, con))
+                string rateQuery = "select Rate from rates where currency=? order by date desc";
+                using (OleDbCommand cmd_cur = new OleDbCommand(rateQuery, con))
                 {
                     AddTextParameter(cmd_cur, curr);
                     OleDbDataReader drc = cmd_cur.ExecuteReader();
@@ -1253,8 +1253,8 @@ namespace CashierDLL
             }
             else if (curr == Base_Curr)
             {
-                string qq = "select Rate from rates where currency=? order by date desc";
-                using (OleDbCommand cmd_cur = new OleDbCommand(qq, con))
+                string rateQuery = "select Rate from rates where currency=? order by date desc";
+                using (OleDbCommand cmd_cur = new OleDbCommand(rateQuery, con))
                 {
                     AddTextParameter(cmd_cur, CashierCurr);
                     OleDbDataReader drc = cmd_cur.ExecuteReader();
@@ -1270,8 +1270,8 @@ namespace CashierDLL
             }
             else
             {
-                string qq = "select Rate from rates where currency=? order by date desc";
-                using (OleDbCommand cmd_cur = new OleDbCommand(qq, con))
+                string rateQuery = "select Rate from rates where currency=? order by date desc";
+                using (OleDbCommand cmd_cur = new OleDbCommand(rateQuery, con))
                 {
                     AddTextParameter(cmd_cur, curr);
                     OleDbDataReader drc = cmd_cur.ExecuteReader();
@@ -1286,7 +1286,7 @@ namespace CashierDLL
                 // curr's rate, then divide by the cashier currency's rate.
                 amount = amount * rate;
 
-                using (OleDbCommand cmd_cur = new OleDbCommand(qq, con))
+                using (OleDbCommand cmd_cur = new OleDbCommand(rateQuery, con))
                 {
                     AddTextParameter(cmd_cur, CashierCurr);
                     OleDbDataReader drc = cmd_cur.ExecuteReader();

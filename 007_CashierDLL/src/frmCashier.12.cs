@@ -515,13 +515,13 @@ namespace CashierDLL
                         button.FlatAppearance.BorderColor = Color.LightSkyBlue;
                         button.Text = reader[1].ToString();
                         button.Name = reader[0].ToString();
-                        Font fff = new Font("Neo Sans Arabic", 10.0f, System.Drawing.FontStyle.Bold);
+                        Font buttonFont = new Font("Neo Sans Arabic", 10.0f, System.Drawing.FontStyle.Bold);
                         if (DefaultFontSize > 0)
                         {
-                            fff = new Font(fontName, (float)fontSizeed, System.Drawing.FontStyle.Bold);
+                            buttonFont = new Font(fontName, (float)fontSizeed, System.Drawing.FontStyle.Bold);
 
                         }
-                        button.Font = fff;
+                        button.Font = buttonFont;
                         button.Click += new EventHandler(stockdynamicbtn_Click);
                         x = x - 63;
 

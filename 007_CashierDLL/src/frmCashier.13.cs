@@ -604,11 +604,11 @@ void      openDreawer()
         }
      void   gridData_KeyUp(object sender, KeyEventArgs e)
         {
-            System.Globalization.CultureInfo evlang;
-            evlang = new System.Globalization.CultureInfo("en-us");
+            System.Globalization.CultureInfo english;
+            english = new System.Globalization.CultureInfo("en-us");
             // Switches input back to English after keys in the grid, so barcodes and quantities
             // are typed in Latin digits.
-            InputLanguage.CurrentInputLanguage = InputLanguage.FromCulture(evlang);
+            InputLanguage.CurrentInputLanguage = InputLanguage.FromCulture(english);
         }
 
       void  gridData_RowValidated(object sender, DataGridViewCellEventArgs e)

@@ -455,7 +455,7 @@ namespace CashierDLL
                                     DateTime? m32 = ParseDate(reader2[35]);
                                     DateTime? supplierkycdate2 = ParseDate(reader2[51]);
                                     DateTime? lut = ParseDate(reader2[82]);
-                                    DateTime? bnlut = ParseDate(reader2[83]);
+                                    DateTime? lastUpdate2 = ParseDate(reader2[83]);
 
 
                                     sql = "insert into customer values('" + SqlText(reader2[0]) +
@@ -541,7 +541,7 @@ namespace CashierDLL
                                        "','" + SqlText(reader2[80]) +
                                        "','" + SqlText(reader2[81]) +
                                        "','" + lut?.ToString("yyyy-MM-dd") +
-                                       "','" + bnlut?.ToString("yyyy-MM-dd") +
+                                       "','" + lastUpdate2?.ToString("yyyy-MM-dd") +
                                        "','" + SqlText(reader2[84]) +
                                        "','" + SqlText(reader2[85]) +
                                        "')";
@@ -1239,23 +1239,23 @@ namespace CashierDLL
                                 reader2.Close();
 
                                 #endregion
-                                DateTime ed1;
-                                DateTime ed2;
-                                DateTime ed4;
+                                DateTime startDate;
+                                DateTime endDate;
+                                DateTime stopDate;
 
-                                ed1 = DateTime.Parse(reader[3].ToString());
-                                ed2 = DateTime.Parse(reader[4].ToString());
-                                ed4 = DateTime.Parse(reader[8].ToString());
+                                startDate = DateTime.Parse(reader[3].ToString());
+                                endDate = DateTime.Parse(reader[4].ToString());
+                                stopDate = DateTime.Parse(reader[8].ToString());
 
                                 sql = "insert into Camptbl values('" + SqlText(reader[0]) +
                                     "','" + SqlText(reader[1]) +
                                     "','" + SqlText(reader[2]) +
-                                    "','" + ed1.ToString("yyyy-MM-dd") +
-                                    "','" + ed2.ToString("yyyy-MM-dd") +
+                                    "','" + startDate.ToString("yyyy-MM-dd") +
+                                    "','" + endDate.ToString("yyyy-MM-dd") +
                                     "','" + SqlText(reader[5]) +
                                     "','" + SqlText(reader[6]) +
                                     "','" + SqlText(reader[7]) +
-                                    "','" + ed4.ToString("yyyy-MM-dd") +
+                                    "','" + stopDate.ToString("yyyy-MM-dd") +
                                     "','" + SqlText(reader[9]) +
                                     "','" + SqlText(reader[10]) +
                                     "','" + SqlText(reader[11]) +

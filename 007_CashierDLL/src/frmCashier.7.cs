@@ -209,7 +209,7 @@ namespace CashierDLL
 
                 int height1 = 10;
 
-                int w11 = panelWidth + 20;
+                int remainingWidth = panelWidth + 20;
                 int plHeight = 0;
                 int trycount = 0;
                 String clicked = "";
@@ -334,14 +334,14 @@ namespace CashierDLL
                         // buttons, or when the remaining width counter drops below the button
                         // width + 3. The counter restarts 60 px wider than its first value.
                         w1 -= 92;
-                        w11 -= 93;
+                        remainingWidth -= 93;
                         resizeControls(_drawObj, _dynamicbtn);
-                        if (w11 < (_dynamicbtn.Width + 3) || trycount > 2)
+                        if (remainingWidth < (_dynamicbtn.Width + 3) || trycount > 2)
                         {
                             w1 = 200;
                             height1 += 43;
                             plHeight += 1;
-                            w11 = panelWidth + 80;
+                            remainingWidth = panelWidth + 80;
                             trycount = 0;
                         }
                         if (System.IO.File.Exists(imageFile))

@@ -565,7 +565,7 @@ namespace CashierDLL
 			double Total=0;
 			double TCurr1=0;
 			double RetValue=0;
-			int Frezz=0;
+			int frozen=0;
 
 			string Select="select total,pay_type,Ret,isfreezedInv,curr1,curr2,curr3,curr4,curr5,total_curr1,total_curr2,total_curr3,total_curr4,total_curr5,ret_value,Batch from cashpage where cash_count_serial="+Serial.ToString();
 			// UNION (not UNION ALL) removes rows that are identical in every selected column. Two
@@ -580,13 +580,13 @@ namespace CashierDLL
 					// because the same variables are reused across rows.
 					int.TryParse(read[1].ToString(),out TransType);
 					int.TryParse(read[2].ToString(),out PayType);
-					int.TryParse(read[3].ToString(),out Frezz);
+					int.TryParse(read[3].ToString(),out frozen);
 					double.TryParse(read[0].ToString(),out Total);
                     string batch = read["Batch"].ToString();
 				
 					// Frozen invoices only feed the frozen count and total. They never affect
 					// cash, returns or currency totals.
-					if (Frezz==1)
+					if (frozen==1)
 					{
 						Amounts[4]+=Total;
 						FreezedCount++;
@@ -939,7 +939,7 @@ namespace CashierDLL
                             OleDbDataReader transread = transcomm.ExecuteReader();
                             if (transread.Read())
                             {
-                                SendEmail2();
+                                SendUnexportedInvoicesEmail();
                             }
                             transread.Close();
                         }
@@ -1274,7 +1274,7 @@ namespace CashierDLL
         /// Emails a list of the unexported, non-frozen cash invoices, numbered from 1. The body is
         /// only the table, with no greeting.
         /// </summary>
-        private void SendEmail2()
+        private void SendUnexportedInvoicesEmail()
         {
             try
             {
