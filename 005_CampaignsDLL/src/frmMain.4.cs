@@ -569,9 +569,9 @@ namespace CampaignsDLL
                     }
                     // Reads row 0 of both grids; each grid needs at least one row, which the
                     // blank-last-row rule above keeps.
-                    string aa = gridData.Rows[0].Cells["Code"].FormattedValue.ToString();
-                    string bb = gridData2.Rows[0].Cells["Code"].FormattedValue.ToString();
-                    if (aa.Trim() == "" && bb.Trim() == "")
+                    string firstGridCode = gridData.Rows[0].Cells["Code"].FormattedValue.ToString();
+                    string secondGridCode = gridData2.Rows[0].Cells["Code"].FormattedValue.ToString();
+                    if (firstGridCode.Trim() == "" && secondGridCode.Trim() == "")
                     {
                         comboPriceClass.Enabled = true;
                     }
