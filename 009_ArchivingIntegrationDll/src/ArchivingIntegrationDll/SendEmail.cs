@@ -1125,7 +1125,7 @@ namespace ArchivingIntegrationDll
                                                 Extention = ".pdf";
                                             }
                                             WSAccessores wsaccessory = new WSAccessores();
-                                            CompressionDecompression comprazier = new CompressionDecompression();
+                                            CompressionDecompression decompressor = new CompressionDecompression();
                                             EncryptionDycription enc_dec = new EncryptionDycription();
                                             // File-system layout:
                                             // {root}\SmartStorage\Docs\{id}{ext}. Attachments use
@@ -1256,7 +1256,7 @@ namespace ArchivingIntegrationDll
                                                 Extention = ".pdf";
                                             }
                                             WSAccessores wsaccessory = new WSAccessores();
-                                            CompressionDecompression comprazier = new CompressionDecompression();
+                                            CompressionDecompression decompressor = new CompressionDecompression();
                                             EncryptionDycription enc_dec = new EncryptionDycription();
                                             // Attachments are stored under
                                             // SmartStorage\Attachments\{id}{ext}.
@@ -1472,7 +1472,7 @@ namespace ArchivingIntegrationDll
                                         else
                                         {
                                             WSAccessores wsaccessory = new WSAccessores();
-                                            CompressionDecompression comprazier = new CompressionDecompression();
+                                            CompressionDecompression decompressor = new CompressionDecompression();
                                             EncryptionDycription enc_dec = new EncryptionDycription();
                                             string FilePath = Path.Combine(FolderPath, "SmartStorage", "Docs", GetFileID.ToString() + Extention);
                                             // Custom and Office originals are stored
@@ -1491,7 +1491,7 @@ namespace ArchivingIntegrationDll
                                                              // The extracted file is named
                                                              // Ext_{UserId}_{id}{ext}, so different users and
                                                              // files do not collide inside ProcessFolder.
-                                                             OldPDFPath = enc_dec.Dycription(comprazier.Extract(gzPath, Path.Combine(ProcessFolder, "Ext_" + Util.UserId.ToString() + "_" + GetFileID.ToString() + Extention)) , OldPDFPath);
+                                                             OldPDFPath = enc_dec.Dycription(decompressor.Extract(gzPath, Path.Combine(ProcessFolder, "Ext_" + Util.UserId.ToString() + "_" + GetFileID.ToString() + Extention)) , OldPDFPath);
 
                                                         }
                                                         else
@@ -1586,7 +1586,7 @@ namespace ArchivingIntegrationDll
                                                             // Web-service originals are downloaded, then
                                                             // extracted to {UserId}{id}{ext} in ProcessFolder,
                                                             // then decrypted back into OldPDFPath.
-                                                            OldPDFPath = enc_dec.Dycription(comprazier.Extract(wsaccessory.Get(gzPath , OldPDFPath), ProcessFolder + "\\" + Util.UserId.ToString() + GetFileID.ToString() + Extention), OldPDFPath);
+                                                            OldPDFPath = enc_dec.Dycription(decompressor.Extract(wsaccessory.Get(gzPath , OldPDFPath), ProcessFolder + "\\" + Util.UserId.ToString() + GetFileID.ToString() + Extention), OldPDFPath);
                                                         }
                                                         else
                                                         {
@@ -1718,7 +1718,7 @@ namespace ArchivingIntegrationDll
                                         else
                                         {
                                             WSAccessores wsaccessory = new WSAccessores();
-                                            CompressionDecompression comprazier = new CompressionDecompression();
+                                            CompressionDecompression decompressor = new CompressionDecompression();
                                             EncryptionDycription enc_dec = new EncryptionDycription();
                                             string FilePath = Path.Combine(FolderPath, "SmartStorage", "Attachments", GetFileID.ToString() + Extention);
                                             string gzPath = Path.Combine(FolderPath, "SmartStorage", "Attachments", GetFileID.ToString() + Extention + ".gz");
@@ -1917,7 +1917,7 @@ namespace ArchivingIntegrationDll
                                                     {
                                                         if (wsaccessory.IfExist(gzPath))
                                                         {
-                                                            OldPDFPath = enc_dec.Dycription(comprazier.Extract(wsaccessory.Get(gzPath, OldPDFPath), ProcessFolder + "\\" + Util.UserId.ToString() + GetFileID.ToString() + Extention), OldPDFPath);
+                                                            OldPDFPath = enc_dec.Dycription(decompressor.Extract(wsaccessory.Get(gzPath, OldPDFPath), ProcessFolder + "\\" + Util.UserId.ToString() + GetFileID.ToString() + Extention), OldPDFPath);
 
                                                             FileInfo fileInfo = new FileInfo(OldPDFPath);
                                                             float FileSize = (float)fileInfo.Length;
@@ -2070,7 +2070,7 @@ namespace ArchivingIntegrationDll
                                                 Extention = ".mp4";
                                             }
                                             WSAccessores wsaccessory = new WSAccessores();
-                                            CompressionDecompression comprazier = new CompressionDecompression();
+                                            CompressionDecompression decompressor = new CompressionDecompression();
                                             EncryptionDycription enc_dec = new EncryptionDycription();
                                             string FilePath = Path.Combine(FolderPath, "SmartStorage", "Docs", GetFileID.ToString() + Extention);
                                             OldPDFPath = AVDFile + "\\" + FileName + Extention;
@@ -2288,7 +2288,7 @@ namespace ArchivingIntegrationDll
                                                 Extention = ".mp4";
                                             }
                                             WSAccessores wsaccessory = new WSAccessores();
-                                            CompressionDecompression comprazier = new CompressionDecompression();
+                                            CompressionDecompression decompressor = new CompressionDecompression();
                                             EncryptionDycription enc_dec = new EncryptionDycription();
                                             string FilePath = Path.Combine(FolderPath, "SmartStorage", "Attachments", GetFileID.ToString() + Extention);
                                             OldPDFPath = AVDFile + "\\" + FileName + Extention;

@@ -36,7 +36,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                 int index = 0;
 
                 Boolean aflag = true;
-                Boolean OCRAndStore = false;
+                Boolean logWritten = false;
                
 
                 // Only the first required attachment row with an empty AttachName is reported, and
@@ -294,12 +294,12 @@ namespace ArchivingIntegrationDll.ImportAndExport
                         }
                         else
                         {
-                            OCRAndStore = true;
+                            logWritten = true;
                             doc_id = __Files.Fileid;
-                            // OCRAndStore takes the result of the log write. If logging fails, the
+                            // logWritten takes the result of the log write. If logging fails, the
                             // field values and keywords are not stored, and the save fails.
-                            OCRAndStore = Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.ادخال, Util.TransTypeAr.ملف_رئيسي, doc_id, "");
-                            if (!OCRAndStore)
+                            logWritten = Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.ادخال, Util.TransTypeAr.ملف_رئيسي, doc_id, "");
+                            if (!logWritten)
                             {
                                 flage = false;
                             }
@@ -310,10 +310,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
 
                         // This block runs only when the main file row and its log entry were both
                         // saved.
-                        if (OCRAndStore)
+                        if (logWritten)
                         {
                             // unique values
-                            DataTable uvft;
+                            DataTable uniqueValueRows;
 
                             for (int i = 0; i < AddedFieldID.Count; i++)
                             {
@@ -323,10 +323,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                 {
                                     // Field values are shared rows looked up by text. Two
                                     // documents with the same value point to the same value ID.
-                                    uvft = BusinessLayer.FieldsUniqueValues.GetData(_con, BusinessLayer.FieldsUniqueValues.StoreProcedures.GetIDByValue, Util.Debug, trans, Util.UserId, new object[] { FieldsValues[i].ToString() });
-                                    if (uvft.Rows.Count > 0)
+                                    uniqueValueRows = BusinessLayer.FieldsUniqueValues.GetData(_con, BusinessLayer.FieldsUniqueValues.StoreProcedures.GetIDByValue, Util.Debug, trans, Util.UserId, new object[] { FieldsValues[i].ToString() });
+                                    if (uniqueValueRows.Rows.Count > 0)
                                     {
-                                        FieldsValuesIDsFrmDB[AddedFieldID[i].ToString()] = uvft.Rows[0]["ID"].ToString();
+                                        FieldsValuesIDsFrmDB[AddedFieldID[i].ToString()] = uniqueValueRows.Rows[0]["ID"].ToString();
                                     }
                                     else
                                     {
@@ -342,10 +342,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                         FieldsValuesIDsFrmDB[AddedFieldID[i].ToString()] = uniqueValuesForFields.Id;
 
 
-                                        uvft = BusinessLayer.FieldsUniqueValues.GetData(_con, BusinessLayer.FieldsUniqueValues.StoreProcedures.GetIDByValue, Util.Debug, trans, Util.UserId, new object[] { FieldsValues[i].ToString() });
-                                        if (uvft.Rows.Count > 0)
+                                        uniqueValueRows = BusinessLayer.FieldsUniqueValues.GetData(_con, BusinessLayer.FieldsUniqueValues.StoreProcedures.GetIDByValue, Util.Debug, trans, Util.UserId, new object[] { FieldsValues[i].ToString() });
+                                        if (uniqueValueRows.Rows.Count > 0)
                                         {
-                                            FieldsValuesIDsFrmDB[AddedFieldID[i].ToString()] = uvft.Rows[0]["ID"].ToString();
+                                            FieldsValuesIDsFrmDB[AddedFieldID[i].ToString()] = uniqueValueRows.Rows[0]["ID"].ToString();
                                         }
                                     }
                                 }
@@ -354,10 +354,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                     // A field with no entered value is linked to the shared value
                                     // row whose text is the empty string. This way every added
                                     // field gets a value ID.
-                                    uvft = BusinessLayer.FieldsUniqueValues.GetData(_con, BusinessLayer.FieldsUniqueValues.StoreProcedures.GetIDByValue, Util.Debug, trans, Util.UserId, new object[] { "" });
-                                    if (uvft.Rows.Count > 0)
+                                    uniqueValueRows = BusinessLayer.FieldsUniqueValues.GetData(_con, BusinessLayer.FieldsUniqueValues.StoreProcedures.GetIDByValue, Util.Debug, trans, Util.UserId, new object[] { "" });
+                                    if (uniqueValueRows.Rows.Count > 0)
                                     {
-                                        FieldsValuesIDsFrmDB[AddedFieldID[i].ToString()] = uvft.Rows[0]["ID"].ToString();
+                                        FieldsValuesIDsFrmDB[AddedFieldID[i].ToString()] = uniqueValueRows.Rows[0]["ID"].ToString();
                                     }
                                     else
                                     {
@@ -370,10 +370,10 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                         FieldsValuesIDsFrmDB[AddedFieldID[i].ToString()] = uniqueValuesForFields.Id;
 
 
-                                        uvft = BusinessLayer.FieldsUniqueValues.GetData(_con, BusinessLayer.FieldsUniqueValues.StoreProcedures.GetIDByValue, Util.Debug, trans, Util.UserId, new object[] { "" });
-                                        if (uvft.Rows.Count > 0)
+                                        uniqueValueRows = BusinessLayer.FieldsUniqueValues.GetData(_con, BusinessLayer.FieldsUniqueValues.StoreProcedures.GetIDByValue, Util.Debug, trans, Util.UserId, new object[] { "" });
+                                        if (uniqueValueRows.Rows.Count > 0)
                                         {
-                                            FieldsValuesIDsFrmDB[AddedFieldID[i].ToString()] = uvft.Rows[0]["ID"].ToString();
+                                            FieldsValuesIDsFrmDB[AddedFieldID[i].ToString()] = uniqueValueRows.Rows[0]["ID"].ToString();
                                         }
                                     }
                                 }
@@ -394,9 +394,9 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                     flage = false;
                                 }
 
-                                // OCRAndStore is overwritten on each pass, so only the last log
+                                // logWritten is overwritten on each pass, so only the last log
                                 // result remains. It is not read again in this method.
-                                OCRAndStore = Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.ادخال, Util.TransTypeAr.قيمة_حقل, __DocumentFieldsValues.Id, "");
+                                logWritten = Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.ادخال, Util.TransTypeAr.قيمة_حقل, __DocumentFieldsValues.Id, "");
                             }
 
                             // save the keywords in the database
@@ -513,7 +513,7 @@ namespace ArchivingIntegrationDll.ImportAndExport
                                 // saved. Position i in this list then matches row i of
                                 // dt_Attaches, as the later loops assume.
                                 integratedFilesIDs.Add(__FilesAttachments.Id);
-                                OCRAndStore = Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.ادخال, Util.TransTypeAr.مرفق, __FilesAttachments.Id, "");
+                                logWritten = Util.AddToLogFile(_con, trans, Util.UserId, Util.GetTimeFromServer(_con, trans), Util.OperationAr.ادخال, Util.TransTypeAr.مرفق, __FilesAttachments.Id, "");
                             }
                         }
                         
