@@ -19,8 +19,8 @@ using System.Management;
 using System.Net.Sockets;
 
 
-// The tail of frmCashier.15.cs: another form of the same name from another application.
-// It clashes with the handlers of frmCashier.2 .. .14 and stays out of the build (CashierDLL.csproj).
+// The tail of frmCashier.Designer.cs: another form of the same name from another application.
+// It clashes with the handlers of the other frmCashier pieces and stays out of the build (CashierDLL.csproj).
 
 
 //DataGridViewCellEventArgs
