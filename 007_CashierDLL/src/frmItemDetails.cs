@@ -87,7 +87,7 @@ namespace CashierDLL
                 using (OleDbCommand cmd = new OleDbCommand("select Barcode from units where Code=? and PelvalixUnit=?", con))
                 {
                     cmd.Parameters.AddWithValue("@code", (ItemNo ?? "").Trim());
-                    cmd.Parameters.AddWithValue("@unit", (int)row["UnitNo"]);
+                    cmd.Parameters.AddWithValue("@unit", row["UnitNo"]);
                     object barcode = cmd.ExecuteScalar();
                     row["Barcode"] = barcode == null ? "" : barcode.ToString().Trim();
                 }
