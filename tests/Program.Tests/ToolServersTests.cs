@@ -300,22 +300,21 @@ namespace Program.Tests
             Assert.Equal("Bob", c.CustName);
             Assert.Equal(11, c.month);
             Assert.Equal(15.0, c.total);
-            object[] byId = Chain("CyteRo.ConsumptionAPI", new[] { "SetURL", api.Url }, new[] { "GetById", "17", "5" }, new[] { "Get", "0" });
-            Assert.Equal("Ann", ((Consumption)byId[2]).CustName);
-            object[] none = Chain("CyteRo.ConsumptionAPI", new[] { "SetURL", api.Url }, new[] { "GetById", "99", "5" }, new[] { "HasError" });
-            Assert.Equal(true, none[2]);
-            // a comma-decimal culture reads the service's dot decimals alike
+            // by id under a comma-decimal culture, which reads the service's dot decimals alike
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             try
             {
-                object[] german = Chain("CyteRo.ConsumptionAPI", new[] { "SetURL", api.Url }, new[] { "GetById", "17", "5" }, new[] { "Get", "0" });
-                Assert.Equal(1.5, ((Consumption)german[2]).Priceclass1);
+                object[] byId = Chain("CyteRo.ConsumptionAPI", new[] { "SetURL", api.Url }, new[] { "GetById", "17", "5" }, new[] { "Get", "0" });
+                Assert.Equal("Ann", ((Consumption)byId[2]).CustName);
+                Assert.Equal(1.5, ((Consumption)byId[2]).Priceclass1);
             }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
             }
+            object[] none = Chain("CyteRo.ConsumptionAPI", new[] { "SetURL", api.Url }, new[] { "GetById", "99", "5" }, new[] { "HasError" });
+            Assert.Equal(true, none[2]);
         }
 
         private ReceiptSocket ReceiptServer()
