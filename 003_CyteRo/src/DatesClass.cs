@@ -491,7 +491,7 @@ namespace CyteRo
             }
             catch (Exception e)
             {
-                ret.valueStr = "01-01-1437";
+                ret.valueStr = "";
                 return ret;
             }
         }

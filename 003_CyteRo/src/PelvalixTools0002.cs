@@ -307,6 +307,9 @@ public ParamStruct ImgToPdfNew(string src, string destinaton, int len, bool open
                     }
                     else
                     {
+                        // Nothing converts these types: an earlier temp PDF under this name must
+                        // not stand in for them, so the merge fails on the missing file.
+                        System.IO.File.Delete(temppdf);
                         if ((fileExtension.Equals(@".docx")) || (fileExtension.Equals(@".doc")))
                         {
 
@@ -323,7 +326,8 @@ public ParamStruct ImgToPdfNew(string src, string destinaton, int len, bool open
                             }
                         }
                     }//else
-                    // Word, Excel and CSV entries also land here, with a temp PDF that nothing writes.
+                    // Word, Excel and CSV entries also land here, with a temp PDF that nothing writes,
+                    // so the merge throws and the call reports failure.
                     OrginalsrcArray[i] = temppdf;
                 } //pdf else
                 else

@@ -105,13 +105,14 @@ namespace CyteRo
         /// </summary>
         public ParamStruct ReplaceMSWordTemplate(string Param)
         {
+            Microsoft.Office.Interop.Word.Application app = null;
             try
             {
                 ParamStruct pram;
                 pram = new ParamStruct();
 
                 //file add,0-portiate-1-landscape, row1,row2,
-                var app = new Microsoft.Office.Interop.Word.Application();
+                app = new Microsoft.Office.Interop.Word.Application();
 
                 string[] csvPageNumus = Param.Split(';');
 
@@ -160,8 +161,6 @@ namespace CyteRo
                 // Closing with false keeps the template's placeholders for the next run.
                 onlyOnepdf.Close(false, Type.Missing, Type.Missing);
 
-                // On an exception Quit is never reached, so the Word instance is left running.
-                app.Quit();
                 pram.success = true;
                 return pram;
             }
@@ -175,7 +174,9 @@ namespace CyteRo
             }
             finally
             {
-
+                // Word quits on failure too, leaving any document still open unsaved.
+                if (app != null)
+                    app.Quit(false);
             }
         }
 

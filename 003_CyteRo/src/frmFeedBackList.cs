@@ -56,7 +56,7 @@ namespace CyteRo
                     filter += " and ( FeedBacks_tbl.date <='" + ConvertToSqlDate(dtpToDate.Value) + " 23:59:59')";
                 }
            
-                if (_haspCode  != "'" )
+                if (!string.IsNullOrEmpty(_haspCode))
                 {
                     filter += " and ( FeedBacks_tbl.Client ='" + (_haspCode ?? "").Replace("'", "''") + "')";
                 }

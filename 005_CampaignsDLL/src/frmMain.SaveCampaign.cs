@@ -26,7 +26,7 @@ namespace CampaignsDLL
                 cmd.CommandText = strSql;
                 cmd.Connection = con;
                 cmd.Transaction = tran;
-                cmd.Parameters.AddWithValue("@Code", "%" + txtCampCode.Text.Trim() + "%");
+                cmd.Parameters.AddWithValue("@Code", txtCampCode.Text.Trim());
 
                 OdbcDataReader cmdResult = cmd.ExecuteReader();
                 cmd.Parameters.Clear();
@@ -73,7 +73,7 @@ namespace CampaignsDLL
                     cmd.CommandText = strSql;
                     cmd.Connection = con;
                     cmd.Transaction = tran;
-                    cmd.Parameters.AddWithValue("@Code", "%" + txtCampCode.Text.Trim() + "%");
+                    cmd.Parameters.AddWithValue("@Code", txtCampCode.Text.Trim());
                     // An edit is saved as a delete followed by a full reinsert under the same
                     // code. If no header row matched, bErrors is set but the steps still run, and
                     // the whole transaction is rolled back in finally.
@@ -87,7 +87,7 @@ namespace CampaignsDLL
                     cmd.CommandText = strSql;
                     cmd.Connection = con;
                     cmd.Transaction = tran;
-                    cmd.Parameters.AddWithValue("@CampaignCode", "%" + txtCampCode.Text.Trim() + "%");
+                    cmd.Parameters.AddWithValue("@CampaignCode", txtCampCode.Text.Trim());
                     // The detail rows are removed without a row-count check, because a campaign
                     // may have no items at all.
                     ret = cmd.ExecuteNonQuery();

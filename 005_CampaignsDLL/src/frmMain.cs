@@ -370,7 +370,7 @@ namespace CampaignsDLL
                 cmd.CommandText = sql;
                 cmd.Connection = con;
                 cmd.Transaction = Trans;
-                cmd.Parameters.AddWithValue("@Code", "%" + txtCampCode.Text.Trim() + "%");
+                cmd.Parameters.AddWithValue("@Code", txtCampCode.Text.Trim());
                 OdbcDataReader reader = cmd.ExecuteReader();
                 if (reader.Read())
                 {
@@ -382,8 +382,8 @@ namespace CampaignsDLL
                     ) { rollback = true; return; }
                     // The reader has to be closed before the same command runs the delete.
                     reader.Close();
-                    // The delete reuses the @Code parameter already added for the select, with the
-                    // same %...% pattern.
+                    // The delete reuses the @Code parameter already added for the select: the
+                    // campaign's own code, with no wildcard.
                     sql = "delete from campTbl where Code like ?";
                     cmd.CommandText = sql;
                     cmd.Connection = con;
@@ -443,7 +443,7 @@ namespace CampaignsDLL
                 string sql = "select * from campTbl where Code like ?";
                 cmd.CommandText = sql;
                 cmd.Connection = con;
-                cmd.Parameters.AddWithValue("@Code", "%" + txtCampCode.Text.Trim() + "%");
+                cmd.Parameters.AddWithValue("@Code", txtCampCode.Text.Trim());
                 reader = cmd.ExecuteReader();
                 if (reader.Read())
                 {
@@ -462,8 +462,7 @@ namespace CampaignsDLL
                     ) return;
 
                     // Only the date and time values are built into the SQL text. The code filter
-                    // still uses the ? parameter kept from the select, with the same %...%
-                    // pattern.
+                    // still uses the ? parameter kept from the select, the campaign's own code.
                     sql = "update campTbl set StopDate='" + DateTime.Today.ToString("yyyy-MM-dd") + "',StopTime='" + (DateTime.Now.ToString("HH:mm:ss")) + "' where Code like ?";
                     cmd.CommandText = sql;
                     cmd.Connection = con;

@@ -60,6 +60,7 @@ namespace CashierDLL
                     if (batchDisRatio > 0 && batchDiscountAmount > 0)
                         itemDiscCalc = (itemDiscount / (batchDisRatio + batchDiscountAmount)) * batchDiscountAmount;
 
+                    double.TryParse(gridData.Rows[i].Cells["Discount"].Value.ToString(), out rowDiscount);
                     double PosPointsCalc = 0, PosPointsRecCalc = 0;
                     string sql = "select PosPoints,PosPointsr from stock where stockid=?";
                     OleDbCommand cmd = new OleDbCommand(sql, con2);
@@ -71,13 +72,10 @@ namespace CashierDLL
                     {
                         double.TryParse(empty[0].ToString(), out PosPointsCalc);
                         double.TryParse(empty[1].ToString(), out PosPointsRecCalc);
-                        // rowDiscount still holds the previous row's Discount at this point,
-                        // because it is read further down the loop. Both branches give the same
-                        // result, so transType has no effect on the points here.
                         if (transType == 2)
                             PosPointsCalcCost = (itemDiscount - rowDiscount - itemDiscCalc) * PosPointsRecCalc;
                         else
-                            PosPointsCalcCost = (itemDiscount - rowDiscount - itemDiscCalc) * PosPointsRecCalc;
+                            PosPointsCalcCost = (itemDiscount - rowDiscount - itemDiscCalc) * PosPointsCalc;
                         // PosPoints is a form field added to on every call and is not reset in
                         // this method. The customer update at the end applies this running total.
                         PosPoints += PosPointsCalcCost;
@@ -103,7 +101,6 @@ namespace CashierDLL
                     // Amount is summed before any discount, so batchAmounts is the gross total and
                     // the invoice discount is taken off later.
                     batchAmounts += itemDiscount;
-                    double.TryParse(gridData.Rows[i].Cells["Discount"].Value.ToString(), out rowDiscount);
 
                     double.TryParse(gridData.Rows[i].Cells["CampDiscount"].Value.ToString(), out CampDiscount);
                     batchItemsDiscount += rowDiscount + CampDiscount;

@@ -445,6 +445,7 @@ namespace CashierDLL
                     if (p == 0 && baseamount > 0 && batchDiscountAmount + CampTotalDiscount > 0)
                         paymonthdisc = amount / baseamount * (batchDiscountAmount +
                             CampTotalDiscount);
+                    double.TryParse(gridData.Rows[i].Cells["Discount"].Value.ToString(), out disc);
                     double pospoints = 0;
                     double pospointsReq = 0;
                     string queryPosPoints = "select PosPoints,PosPointsr from stock where stockid=?";
@@ -481,7 +482,6 @@ namespace CashierDLL
                         "?,0,'" + date4 + "','" +
                         date2 + "'," + Utility.UserId.ToString() + "," + paymentType +
                         "," + ShiftSerial.ToString() + ",?,'',0,0)";
-                    double.TryParse(gridData.Rows[i].Cells["Discount"].Value.ToString(), out disc);
                     double.TryParse(gridData.Rows[i].Cells["CampDiscount"].Value.ToString(), out CampDisc);
                     // Discount accumulates the gross value (amount plus both line discounts), and
                     // exdisc accumulates the discounts. Net is Discount minus exdisc. For example,

@@ -1010,10 +1010,9 @@ namespace CashierDLL
             if (batchOpr == 0) { }
             else
             {
-                // This applies the same delete flow as Ctrl+D, but Abort is not reset here. A
-                // failure on an earlier attempt therefore makes a later successful delete roll
-                // back.
+                // This applies the same delete flow as Ctrl+D, and resets Abort the same way.
                 if (!Utility.GetAccess(14, 0)) return;
+                Abort = false;
                 DialogResult res = MessageBox.Show("هل أنت متأكد من حذف الفاتورة الحالية؟", "البيع بالتجزئة", MessageBoxButtons.YesNoCancel,
                 MessageBoxIcon.Question);
                 if (res == DialogResult.Yes)

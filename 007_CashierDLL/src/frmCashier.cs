@@ -367,10 +367,9 @@ namespace CashierDLL
 
             if (con.State == ConnectionState.Closed) { con.Open(); }
             // The drawer opens only when Drawer is 1 and either FromF1 is set or Printbatch is 0;
-            // in both of those cases the method then continues into printing, because the else-if
-            // chain is skipped once this branch runs.
+            // the checks below then still stop the printing.
             if ((FromF1 || Printbatch == 0) && Drawer == 1) { openDreawer(); }
-            else if (FromF1) { return; }
+            if (FromF1) { return; }
             else if (Printbatch == 0) { return; }
             else if (isFreezeInvoice == 1)
             {

@@ -302,7 +302,7 @@ namespace CashierDLL
                     
                     Select = "select * from currency where Curr=?";
                     // The cashier's own currency comes first. Its expected amount includes the
-                    // opening balance, and its position is kept in CashierCurrPos for btnOk_Click.
+                    // opening balance, and btnOk_Click stores its difference first as well.
                     using(OleDbCommand currcomm = new OleDbCommand(Select, con))
                     {
                         currcomm.Parameters.AddWithValue("?", frmCashier.CashierCurr ?? "");
@@ -695,7 +695,7 @@ namespace CashierDLL
                                 //Cash
                                 string Select2 = "select total,total_curr1,total_curr2,total_curr3,total_curr4,total_curr5 from  PDetails where Batch like ? and payType=0";
                                 OleDbCommand comm2 = new OleDbCommand(Select2, con);
-                                comm2.Parameters.AddWithValue("?", "%" + batch + "%");
+                                comm2.Parameters.AddWithValue("?", batch);
                                 OleDbDataReader read2 = comm2.ExecuteReader();
                                 if (read2.Read())
                                 {
@@ -741,7 +741,7 @@ namespace CashierDLL
                             {
                                 string Select2 = "select total from  PDetails where Batch like ? and payType=1";
                                 OleDbCommand comm2 = new OleDbCommand(Select2, con);
-                                comm2.Parameters.AddWithValue("?", "%" + batch + "%");
+                                comm2.Parameters.AddWithValue("?", batch);
                                 OleDbDataReader read2 = comm2.ExecuteReader();
                                 if (read2.Read())
                                 {
@@ -764,7 +764,7 @@ namespace CashierDLL
                                 //Card
                                 string Select2 = "select total from  PDetails where Batch like ? and payType=2";
                                 OleDbCommand comm2 = new OleDbCommand(Select2, con);
-                                comm2.Parameters.AddWithValue("?", "%" + batch + "%");
+                                comm2.Parameters.AddWithValue("?", batch);
                                 OleDbDataReader read2 = comm2.ExecuteReader();
                                 if (read2.Read())
                                 {
@@ -787,7 +787,7 @@ namespace CashierDLL
                                 //In Account
                                 string Select2 = "select total from  PDetails where Batch like ? and payType=50";
                                 OleDbCommand comm2 = new OleDbCommand(Select2, con);
-                                comm2.Parameters.AddWithValue("?", "%" + batch + "%");
+                                comm2.Parameters.AddWithValue("?", batch);
                                 OleDbDataReader read2 = comm2.ExecuteReader();
                                 if (read2.Read())
                                 {
@@ -879,7 +879,7 @@ namespace CashierDLL
                 // here and filled after the loop.
                 for (int i = 0; i < 5; i++)
                 {
-                    if ((CashierCurrPos - 1) == index)
+                    if (index == 0)
                     {
                         //To Avoid Calculation for this Currency
                         index++;
@@ -890,9 +890,9 @@ namespace CashierDLL
                     index++;
                 }
 
-                // CashierCurrPos is 1-based. If it was never set, the index is -1 and the call
-                // throws before anything is saved.
-                Difference[CashierCurrPos - 1] = frmCustody.CurrAmounts[CashierCurrPos - 1] - Amounts[11 + CashierCurrPos - 1];
+                // The cashier's currency is the grid's first row: its required amount includes the
+                // opening balance.
+                Difference[0] = frmCustody.CurrAmounts[0] - Amounts[11] - double.Parse(txtStartBalance.Text);
 
                 DateTime toDateTime = DateTime.Now;
                 txtToDate.Text = toDateTime.ToString("dd/MM/yyyy");

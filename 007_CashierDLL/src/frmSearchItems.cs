@@ -887,9 +887,9 @@ namespace CashierDLL
                     string img = "SalePrice" + this.PriceClass.ToString();
                     string sql = "";
                     if (Utility.UserId < 31)
-                        sql = "select u.*,s.StockID,s.Name as Name,s.\"Unit 1\",s.\"Unit 2\",s.\"Unit 3\",s.\"Unit 4\",s.\"Unit 5\",s.\"Unit 6\",s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6,s.UPrice1,s.UPrice2,s.UPrice3,s.UPrice4,s.UPrice5,s.UPrice6,s.Barcode,s.HaveDiscount,s.ExcludedDiscount from units u inner join stock s on s.StockID=u.Code left join mstock m on s.Father=m.\"M.stock ID\" where s.Discontinued<>2 and s.Type <6 and (s.Father='' or s.Father='        '  or power(2," + (Utility.UserId).ToString() + ") & m.permissions1=power(2," + (Utility.UserId).ToString() + ") )";
+                        sql = "select u.*,s.StockID,s.Name as Name,s.\"Unit 1\",s.\"Unit 2\",s.\"Unit 3\",s.\"Unit 4\",s.\"Unit 5\",s.\"Unit 6\",s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6,s.UPrice1,s.UPrice2,s.UPrice3,s.UPrice4,s.UPrice5,s.UPrice6,s.SP_Curr1,s.SP_Curr2,s.SP_Curr3,s.SP_Curr4,s.SP_Curr5,s.SP_Curr6,s.Barcode,s.HaveDiscount,s.ExcludedDiscount from units u inner join stock s on s.StockID=u.Code left join mstock m on s.Father=m.\"M.stock ID\" where s.Discontinued<>2 and s.Type <6 and (s.Father='' or s.Father='        '  or power(2," + (Utility.UserId).ToString() + ") & m.permissions1=power(2," + (Utility.UserId).ToString() + ") )";
                     else if (Utility.UserId < 63)
-                        sql = "select u.*,s.StockID,s.Name as Name,s.\"Unit 1\",s.\"Unit 2\",s.\"Unit 3\",s.\"Unit 4\",s.\"Unit 5\",s.\"Unit 6\",s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6,s.UPrice1,s.UPrice2,s.UPrice3,s.UPrice4,s.UPrice5,s.UPrice6,s.Barcode,s.HaveDiscount,s.ExcludedDiscount from units u inner join stock s on s.StockID=u.Code left join mstock m on s.Father=m.\"M.stock ID\" where s.Discontinued<>2 and s.Type <6 and (s.Father='' or s.Father='        '  or power(2," + (Utility.UserId - 31).ToString() + ") & m.permissions2=power(2," + (Utility.UserId - 31).ToString() + "))";
+                        sql = "select u.*,s.StockID,s.Name as Name,s.\"Unit 1\",s.\"Unit 2\",s.\"Unit 3\",s.\"Unit 4\",s.\"Unit 5\",s.\"Unit 6\",s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6,s.UPrice1,s.UPrice2,s.UPrice3,s.UPrice4,s.UPrice5,s.UPrice6,s.SP_Curr1,s.SP_Curr2,s.SP_Curr3,s.SP_Curr4,s.SP_Curr5,s.SP_Curr6,s.Barcode,s.HaveDiscount,s.ExcludedDiscount from units u inner join stock s on s.StockID=u.Code left join mstock m on s.Father=m.\"M.stock ID\" where s.Discontinued<>2 and s.Type <6 and (s.Father='' or s.Father='        '  or power(2," + (Utility.UserId - 31).ToString() + ") & m.permissions2=power(2," + (Utility.UserId - 31).ToString() + "))";
 
                     if (!string.IsNullOrEmpty(itemname))
                     {
@@ -989,7 +989,7 @@ namespace CashierDLL
                                 {
                                     int xx = this.PriceClass ;
                                     string pcls = "saleprice" + xx.ToString();
-                                    a = Convert_toCash_curr(double.Parse(oleDbDataReader[pcls].ToString()), oleDbDataReader["Curr"].ToString());
+                                    a = Convert_toCash_curr(double.Parse(oleDbDataReader[pcls].ToString()), oleDbDataReader["sp_curr" + xx.ToString()].ToString());
                                     int xx1 = int.Parse(oleDbDataReader["PelvalixUnit"].ToString()) + 1;
                                     string pcls3 = "count" + xx1.ToString();
                                 }
@@ -1217,7 +1217,7 @@ namespace CashierDLL
                 string Code = gridItems.Rows[e.RowIndex].Cells["Code"].FormattedValue.ToString();
 
 
-                string sql = @"select u.*,s.""unit 1"",s.""unit 2"",s.""unit 3"",s.""unit 4"",s.""unit 5"",s.""Unit 1"",s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6,s.UPrice1,s.UPrice2,s.UPrice3,s.UPrice4,s.UPrice5,s.UPrice6,s.""unit 6"",s.Count1,s.Count2,s.Count3,s.Count4,s.Count5,s.Count6 from Units u  inner join stock s on s.StockID=u.Code where u.Code like ? order by u.shamelunit,u.num ";
+                string sql = @"select u.*,s.""unit 1"",s.""unit 2"",s.""unit 3"",s.""unit 4"",s.""unit 5"",s.""Unit 1"",s.SalePrice1,s.SalePrice2,s.SalePrice3,s.SalePrice4,s.SalePrice5,s.SalePrice6,s.UPrice1,s.UPrice2,s.UPrice3,s.UPrice4,s.UPrice5,s.UPrice6,s.""unit 6"",s.Count1,s.Count2,s.Count3,s.Count4,s.Count5,s.Count6,s.SP_Curr1,s.SP_Curr2,s.SP_Curr3,s.SP_Curr4,s.SP_Curr5,s.SP_Curr6 from Units u  inner join stock s on s.StockID=u.Code where u.Code like ? order by u.shamelunit,u.num ";
                 Debug.Print(sql);
                 using (OleDbCommand cmd = new OleDbCommand(sql, con))
                 {
@@ -1263,7 +1263,7 @@ namespace CashierDLL
                         {
                             string pcls1 = "SalePrice" + this.PriceClass.ToString();
                             string pcls2 = "sp_curr" + this.PriceClass.ToString();
-                            a = Convert_toCash_curr(double.Parse(oleDbDataReader[pcls1].ToString()), oleDbDataReader["curr"].ToString());
+                            a = Convert_toCash_curr(double.Parse(oleDbDataReader[pcls1].ToString()), oleDbDataReader[pcls2].ToString());
                             string pcls3 = "count" + this.PriceClass.ToString();
                             // For classes other than 1, the stored price is per first unit. Units
                             // after the first are scaled by the count column of the price class.

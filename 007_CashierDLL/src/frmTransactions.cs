@@ -382,7 +382,7 @@ namespace CashierDLL
                             {
                                 string strTmp = "select total from  PDetails where Batch like ? and payType=0";
                                 OleDbCommand comTmp = new OleDbCommand(strTmp, con);
-                                comTmp.Parameters.AddWithValue("@batch", "%" + myReader["Batch"].ToString() + "%");
+                                comTmp.Parameters.AddWithValue("@batch", myReader["Batch"].ToString());
                                 OleDbDataReader myReaderTmp = comTmp.ExecuteReader();
                                 if (myReaderTmp.Read())
                                 { double.TryParse(myReaderTmp[0].ToString(), out am);
@@ -393,7 +393,7 @@ namespace CashierDLL
                             {
                                 string strTmp = "select total from  PDetails where Batch like ? and payType=1";
                                 OleDbCommand comTmp = new OleDbCommand(strTmp, con);
-                                comTmp.Parameters.AddWithValue("@batch", "%" + myReader["Batch"].ToString() + "%");
+                                comTmp.Parameters.AddWithValue("@batch", myReader["Batch"].ToString());
                                 OleDbDataReader myReaderTmp = comTmp.ExecuteReader();
                                 if (myReaderTmp.Read())
                                 {
@@ -406,7 +406,7 @@ namespace CashierDLL
                             {
                                 string strTmp = "select total from  PDetails where Batch like ? and payType=2";
                                 OleDbCommand comTmp = new OleDbCommand(strTmp, con);
-                                comTmp.Parameters.AddWithValue("@batch", "%" + myReader["Batch"].ToString() + "%");
+                                comTmp.Parameters.AddWithValue("@batch", myReader["Batch"].ToString());
                                 OleDbDataReader myReaderTmp = comTmp.ExecuteReader();
                                 if (myReaderTmp.Read())
                                 {
@@ -419,7 +419,7 @@ namespace CashierDLL
                             {
                                 string strTmp = "select total from  PDetails where Batch like ? and payType=50";
                                 OleDbCommand comTmp = new OleDbCommand(strTmp, con);
-                                comTmp.Parameters.AddWithValue("@batch", "%" + myReader["Batch"].ToString() + "%");
+                                comTmp.Parameters.AddWithValue("@batch", myReader["Batch"].ToString());
                                 OleDbDataReader myReaderTmp = comTmp.ExecuteReader();
                                 if (myReaderTmp.Read())
                                 {

@@ -90,7 +90,6 @@ namespace QuasaVo
                                 DrawImage(gfx, sourceFile, 0, 0, (int)page.Width,
                                                              (int)page.Height);
 
-                                document.Dispose();
                                 // The previous converted file is removed first so a failed or
                                 // skipped save cannot leave an earlier image behind under this
                                 // name.
@@ -103,6 +102,13 @@ namespace QuasaVo
                                     document.Save(PDFDestination);
                                    
                                 }
+                                document.Dispose();
+                            }
+                            else
+                            {
+                                // Office and csv types are not converted: an earlier file under
+                                // this name must not stand in for them, so the merge fails.
+                                File.Delete(PDFDestination);
                             }
                             namestr[j] = PDFDestination;
                         }

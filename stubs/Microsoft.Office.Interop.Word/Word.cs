@@ -51,7 +51,7 @@ namespace Microsoft.Office.Interop.Word
         public string ActivePrinter { get; set; } = "default printer";
         public Documents Documents { get; }
         public Selection Selection { get; }
-        public void Quit() { }
+        public void Quit(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null) { }
         public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) { }
     }
 

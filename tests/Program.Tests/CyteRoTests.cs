@@ -298,6 +298,8 @@ namespace Program.Tests
             Assert.Equal("2024/03/11", greg.valueStr);
             ParamStructH uq = (ParamStructH)Host.Program.Call("CyteRo.DatesClass", "GregToUmAlQura", new[] { "{\"valueStr\":\"2023/09/15\"}" });
             Assert.Equal(new[] { 30, 2, 1445 }, new[] { uq.rday, uq.rmonth, uq.ryear });
+            // a text that is no date gives no date
+            Assert.Equal("", dates.GregToUmAlQura(new ParamStructH { valueStr = "not a date" }).valueStr);
             // 30 Safar 1445, a day that Gregorian February lacks
             Assert.Equal("1445/02/30", Host.Program.Call("CyteRo.DatesClass", "GregToUmAlQura", new[] { "2023/09/15", "yyyy/MM/dd" }));
             Assert.Equal("2023/09/15", dates.UmAlQuraToGreg2(30, 2, 1445).valueStr);

@@ -192,6 +192,9 @@ namespace Program.Tests
         public void DeleteCampaign()
         {
             Fill(CampaignRows);
+            // a campaign whose code holds the deleted one's code stays
+            Fill("insert into camptbl (id, Code, Name, StopDate) values (2, '0T0000004', 'Other', '1990-01-01')",
+                 "insert into campitem values (2, '0T0000004', '00000101', 0, 3, 0, 10, 1, '', 0, '')");
             RunManager("", form =>
             {
                 Get<Button>(form, "btnPrevious").PerformClick();
@@ -199,6 +202,8 @@ namespace Program.Tests
             });
             Assert.Empty(Rows("select * from camptbl where Code = 'T0000004'"));
             Assert.Empty(Rows("select * from campitem where CampaignCode = 'T0000004'"));
+            Assert.Single(Rows("select * from camptbl where Code = '0T0000004'"));
+            Assert.Single(Rows("select * from campitem where CampaignCode = '0T0000004'"));
         }
 
         // ---- the cashier (007) ----
@@ -219,13 +224,15 @@ namespace Program.Tests
         public void SellAnItemForCashSavesTheInvoice()
         {
             Fill(CashierRows);
+            // the station opens the drawer, and does not print receipts (Printer 0)
             Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
-                 "update posstat set Vch_book = 'A'",
+                 "update posstat set Vch_book = 'A', Drawer = 1",
                  "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('01', 'Fruit', -1, -1)",
                  "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1) values ('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD'), ('00000102', 'Pear', '01', 1, 'Piece', 1, 3, 3, 'JD')",
                  "insert into puaccess (User_ID, Access) values (1, 188)");
             string invoice = null;
             string[] shown = null;
+            object printed = "";
             whenShown["frmLogin"] = null;
             whenShown["frmCashier"] = cashier =>
             {
@@ -240,14 +247,49 @@ namespace Program.Tests
                 shown = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Name"].Value).Trim()).ToArray();
                 invoice = Get<string>(cashier, "newBatch");
                 Get<Button>(cashier, "btnSave").PerformClick();
+                printed = Get<object>(cashier, "wStock");
             };
             RunLogin();
             Assert.Equal(new[] { "Apple", "" }, shown);
+            Assert.Null(printed);
             Assert.Equal("A0000001", invoice);
             Assert.Equal(new object[] { 2.5, 0, 1 }, Rows("select Total, Pay_type, Cash_count_serial from cashpage where Batch = 'A0000001'").Single());
             Assert.Equal(new object[] { "00000101", 1.0, 2.5 }, Rows("select St_code1, Qnty, Price from cashtrns where Batch = 'A0000001'").Single());
             // the cashier's log, empty before, takes serial 1 for the deleted line, 2 for the print
             Assert.Equal(new[] { "1 9", "2 12" }, Rows("select Serial, Type from poslog").Select(r => r[0] + " " + r[1]));
+        }
+
+        [Fact]
+        public void EachLinesPointsTakeItsOwnDiscount()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('01', 'Fruit', -1, -1)",
+                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1, haveDiscount, PosPoints) values " +
+                     "('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD', 100, 1), ('00000102', 'Pear', '01', 1, 'Piece', 1, 3, 3, 'JD', 100, 1)",
+                 "insert into puaccess (User_ID, Access) values (1, 188), (1, 232)");
+            whenShown["frmLogin"] = null;
+            whenShown["frmItemDiscount"] = discount =>
+            {
+                Get<TextBox>(discount, "txtDiscRatio").Text = "10";
+                Get<Button>(discount, "btnOk").PerformClick();
+            };
+            whenShown["frmCashier"] = cashier =>
+            {
+                ((Button)cashier.Controls.Find("01", true).Single()).PerformClick();
+                ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
+                ((Button)cashier.Controls.Find("00000102", true).Single()).PerformClick();
+                // a 10% discount on the first line only
+                DataGridView grid = Get<DataGridView>(cashier, "gridData");
+                grid.CurrentCell = grid["Name", 0];
+                Call(cashier, "DoItemDiscount");
+                Get<Button>(cashier, "btnSave").PerformClick();
+            };
+            RunLogin();
+            // the code's points: (net line amount - its own discount) x the item's points
+            Assert.Equal(new[] { new object[] { 0.25, 2.0 }, new object[] { 0.0, 3.0 } },
+                Rows("select ItemDiscount, Pos_Points from cashtrns where Batch = 'A0000001' order by Pos"));
         }
 
         [Fact]
@@ -565,6 +607,26 @@ namespace Program.Tests
             Assert.Equal(System.Drawing.Color.FromArgb(240, 248, 255).ToArgb(), headerColour);
             Assert.True(search.isDone);
             Assert.Equal("00000101", search.listOfItems.Single().Code.Trim());
+
+            // price class 2: the unit takes the item's second sale price in that price's currency
+            Fill("update stock set SalePrice2 = 10, SP_Curr2 = 'USD' where StockID = '00000101'",
+                 "insert into rates (Currency, Date, Rate) values ('USD', '2020-01-01', 0.7)");
+            CashierDLL.frmCashier.CashierCurr = CashierDLL.frmCashier.Base_Curr = "JD";
+            object price = null;
+            var second = new CashierDLL.frmSearchItems { PriceClass = 2 };
+            try
+            {
+                RunForm("frmSearchItems", form =>
+                {
+                    TextBox name = Get<TextBox>(form, "txtName");
+                    name.Text = "app";
+                    Call(form, "txtName_KeyDown", name, new KeyEventArgs(Keys.Return));
+                    Call(form, "gridItems_RowEnter", Get<DataGridView>(form, "gridItems"), new DataGridViewCellEventArgs(0, 0));
+                    price = Get<DataGridView>(form, "gridUnits").Rows[0].Cells["Price"].Value;
+                }, () => second.ShowDialog());
+            }
+            finally { CashierDLL.frmCashier.CashierCurr = CashierDLL.frmCashier.Base_Curr = ""; }
+            Assert.Equal(7.0, (double)price, 3);
         }
 
         [Fact]
@@ -721,7 +783,7 @@ namespace Program.Tests
         public void DeliveringTheCustodyClosesTheShiftAndTheCashier(string shiftBook)
         {
             Fill(CashierRows);
-            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, '" + shiftBook + "', date('now'), 1, '08:00:00', 0)",
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Start_bal, Store, F_time, Closed) values (1, 1, 1, '" + shiftBook + "', date('now'), 50, 1, '08:00:00', 0)",
                  "update posstat set Vch_book = 'A'",
                  "insert into multifl (TypeFile, Pos, Names) values (500, 237, 'JD')",
                  // rights: the custody (16 from the button, 325 at the start), its details (326) and their print (327)
@@ -739,6 +801,8 @@ namespace Program.Tests
             whenShown["frmCustodyDetails"] = details => Get<Button>(details, "btnOk").PerformClick();
             RunLogin();
             Assert.Equal(1, Convert.ToInt32(Rows("select Closed from cshcount where Serial = 1").Single()[0]));
+            // nothing counted against the opening balance of 50 in the cashier's currency
+            Assert.Equal(-50.0, Rows("select Diff1 from cshcount where Serial = 1").Single()[0]);
             Assert.Contains("تمت عملية تسليم العهدة", messages);
         }
 

@@ -192,13 +192,19 @@ namespace Program.Tests
             Assert.Contains(sent, b => b.EndsWith(" 1"));
             Assert.Equal("the attached log", File.ReadAllText(PathOf("attachments/1_log.txt")));
 
-            Host.Program.Call("CyteRo.ContactUs", "TraceMyRequests", new[] { "H1", "ann", "3", "Pelvalix", "4.1" });
-            string[] titles = null;
-            Drive("frmFeedBackList",
-                f => Find<Button>(f, "btnView").PerformClick(),
-                f => titles = Find<DataGridView>(f, "grdMain").Rows.Cast<DataGridViewRow>()
-                    .Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells["Title"].Value)).ToArray());
-            Assert.Equal(new[] { "Printer" }, titles);
+            Func<string, string[]> myRequests = client =>
+            {
+                string[] titles = null;
+                Host.Program.Call("CyteRo.ContactUs", "TraceMyRequests", new[] { client, "ann", "3", "Pelvalix", "4.1" });
+                Drive("frmFeedBackList",
+                    f => Find<Button>(f, "btnView").PerformClick(),
+                    f => titles = Find<DataGridView>(f, "grdMain").Rows.Cast<DataGridViewRow>()
+                        .Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells["Title"].Value)).ToArray());
+                return titles;
+            };
+            Assert.Equal(new[] { "Printer" }, myRequests("H1"));
+            // with no client code the list is not filtered by client
+            Assert.Equal(new[] { "Printer" }, myRequests(""));
         }
 
         [Fact]

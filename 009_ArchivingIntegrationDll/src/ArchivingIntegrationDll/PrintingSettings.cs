@@ -55,7 +55,7 @@ namespace ArchivingIntegrationDll
         private void LoadPrinters()
         {
             // Retrieve the names of the printers available.
-            string[] Printers = PDFDoc.GetPrinterNames().Split(',');
+            string[] Printers = PDFDoc.GetPrinterNames().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < Printers.Length; i++)
             {
                 // Drops the first and last character of each comma-separated name before it is

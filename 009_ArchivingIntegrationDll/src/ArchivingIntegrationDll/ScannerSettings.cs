@@ -325,13 +325,13 @@ namespace ArchivingIntegrationDll
 
         private void ConectDevice()
         {
-            USBinit.AutoConnect(Properties.Settings.Default.PortNumber.ToString(), "", Properties.Settings.Default.TimeOut, 1);
+            USBinit.AutoConnect(tbx_PortNum.Text, "", Properties.Settings.Default.TimeOut, 1);
         }
 
         private void disConectDevice()
         {
-            if (USBinit.CheckConnected(Properties.Settings.Default.PortNumber.ToString()))
-                USBinit.AutoDisconnect(Properties.Settings.Default.PortNumber.ToString());
+            if (USBinit.CheckConnected(tbx_PortNum.Text))
+                USBinit.AutoDisconnect(tbx_PortNum.Text);
         }
 
         private void rddl_ScannerName_SelectedIndexChanged(object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)
