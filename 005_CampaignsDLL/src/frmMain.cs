@@ -374,12 +374,12 @@ namespace CampaignsDLL
                 OdbcDataReader reader = cmd.ExecuteReader();
                 if (reader.Read())
                 {
-                    // Answering No sets the rollback flag. The finally block then rolls back the
-                    // transaction even though nothing has been deleted yet.
+                    // Answering No closes the reader and sets the rollback flag. The finally block
+                    // then rolls back the transaction even though nothing has been deleted yet.
                     if (
                          MessageBox.Show(Utility.GetTextLang("سيتم حذف كافة معلومات الحملة، هل تريد الاستمرار"), Utility.GetTextLang("الحملات"),
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, MessageBoxOptions.RightAlign) == DialogResult.No
-                    ) { rollback = true; return; }
+                    ) { reader.Close(); rollback = true; return; }
                     // The reader has to be closed before the same command runs the delete.
                     reader.Close();
                     // The delete reuses the @Code parameter already added for the select: the
@@ -403,6 +403,7 @@ namespace CampaignsDLL
                 }
                 else
                 {
+                    reader.Close();
                     MessageBox.Show("الحملة غير موجودة لا يمكن الاستمرار");
                     rollback = true;
                 }
@@ -452,6 +453,7 @@ namespace CampaignsDLL
                     string date1 = DateTime.Parse(reader["StopDate"].ToString()).Date.ToString("yyyy-MM-dd");
                     if (date1 != "1990-01-01")
                     {
+                        reader.Close();
                         MessageBox.Show("تم ايقاف الحملة مسبقا");
                         return;
                     }
@@ -478,6 +480,7 @@ namespace CampaignsDLL
                 }
                 else
                 {
+                    reader.Close();
                     MessageBox.Show("الحملة غير موجودة لا يمكن الاستمرار");
                 }
 
@@ -584,9 +587,9 @@ namespace CampaignsDLL
                             if (row != null && row.Length > 0) { continue; }
 
                             string _serial2 = frm.listOfItems[i].Code.Substring(0, frm.listOfItems[i].Code.Length);
-                            // Each selected item overwrites the row at indx, starting with the
-                            // current row. Skipped duplicates do not advance indx, so they do not
-                            // use up a row.
+                            // The first item overwrites the current row; each later one fills the
+                            // row added at the end for it. Skipped duplicates do not move indx, so
+                            // they do not use up a row.
                             dt.Rows[indx]["#"] = indx + 1;
                             dt.Rows[indx]["Code"] = _serial2.Trim();
                             dt.Rows[indx]["Name"] = frm.listOfItems[i].Name.Trim();
@@ -606,13 +609,12 @@ namespace CampaignsDLL
                             {
                                 gridData.DataSource = dt;
                                 dt.Rows.Add(row);
+                                indx = dt.Rows.Count - 1;
                             }
                             dt.AcceptChanges();
-                            indx++;
                         }
-                        // indx has already moved past the last filled row, so indx - 1 selects the
-                        // row that was filled last.
-                        gridData.CurrentCell = gridData[2, indx - 1];
+                        // indx is the row filled last, or the empty row added after it.
+                        gridData.CurrentCell = gridData[2, indx];
                     }
                 }
                 CalculateRows();
@@ -726,11 +728,11 @@ namespace CampaignsDLL
                             {
                                 gridData2.DataSource = dt;
                                 dt.Rows.Add(row);
+                                indx = dt.Rows.Count - 1;
                             }
                             dt.AcceptChanges();
-                            indx++;
                         }
-                        gridData2.CurrentCell = gridData2[2, indx - 1];
+                        gridData2.CurrentCell = gridData2[2, indx];
                     }
                 }
                 CalculateRows();

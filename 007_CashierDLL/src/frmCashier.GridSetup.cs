@@ -192,8 +192,9 @@ namespace CashierDLL
                 }
                 panel5.Visible = false;
 
-                // Every earlier product button is hidden, not removed. Only MStockpnl is left as
-                // it was.
+                // The earlier product buttons are disposed, and every other control but MStockpnl
+                // is hidden.
+                DisposeStockButtons(splitContainer1.Panel1);
                 foreach (Control c in splitContainer1.Panel1.Controls)
                 {
                     if (c.Name != "MStockpnl")
@@ -350,7 +351,9 @@ namespace CashierDLL
                             int height2 = _dynamicbtn.Size.Height;
                             int width2 = _dynamicbtn.Size.Width;
                             img1.ImageSize = new Size(width2 - width2 / 10, height2 - height2 / 3);
-                            img1.Images.Add(Image.FromFile(imageFile));
+                            // The picture is kept in Tag so that it is disposed with the button.
+                            _dynamicbtn.Tag = Image.FromFile(imageFile);
+                            img1.Images.Add((Image)_dynamicbtn.Tag);
                             _dynamicbtn.ImageList = img1;
                             _dynamicbtn.ImageIndex = 0;
                             _dynamicbtn.ImageAlign = ContentAlignment.TopCenter;
@@ -375,6 +378,27 @@ namespace CashierDLL
             finally
             {
                 gridData.Focus();
+            }
+        }
+
+        /// <summary>
+        /// Disposes the product buttons shown in parent, with their fonts and pictures, and takes
+        /// them and their rectangles out of the two lists.
+        /// </summary>
+        private void DisposeStockButtons(Control parent)
+        {
+            for (int i = _stockdynamicButton.Count - 1; i >= 0; i--)
+            {
+                Button old = _stockdynamicButton[i];
+                if (old.Parent != parent)
+                    continue;
+                if (old.ImageList != null) old.ImageList.Dispose();
+                if (old.BackgroundImage != null) old.BackgroundImage.Dispose();
+                if (old.Tag is Image) ((Image)old.Tag).Dispose();
+                old.Font.Dispose();
+                old.Dispose();
+                _stockdynamicButton.RemoveAt(i);
+                _arr_stockdynamicRectangle.RemoveAt(i);
             }
         }
 

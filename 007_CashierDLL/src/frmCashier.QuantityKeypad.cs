@@ -38,7 +38,7 @@ namespace CashierDLL
                 DateTime date = DateTime.Now;
                 string ddate;
                 ddate = date.ToString("yyyy-MM-dd");
-                string timeString = date.ToString("hh:mm:ss");
+                string timeString = date.ToString("HH:mm:ss");
                 double itemDiscCalc = 0;
                 double batchDisRatio = 0;
                 double.TryParse(btnNet.Text, out batchDisRatio);
@@ -763,9 +763,8 @@ namespace CashierDLL
 
             else
             {
-                // double.Parse throws on text such as "." by itself. There is no try block here,
-                // so the exception reaches the event caller.
-                if (string.IsNullOrEmpty(txtChangeQnty.Text) || double.Parse(txtChangeQnty.Text) <= 0)
+                // Text that is not a number, such as "." by itself, is ignored like an empty box.
+                if (string.IsNullOrEmpty(txtChangeQnty.Text) || !double.TryParse(txtChangeQnty.Text, out double typed) || typed <= 0)
                     return;
 
                 double qnty = 0;

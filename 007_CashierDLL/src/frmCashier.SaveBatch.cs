@@ -304,8 +304,8 @@ namespace CashierDLL
             }
             finally
             {
-                // Transaction is null when a check returned before it began. Nothing is committed
-                // or rolled back then, and only the connection is closed.
+                // Transaction is null when a check returned or failed before it began. Nothing is
+                // committed or rolled back then; a failed check is reported.
                 if (Transaction != null)
                 {
                     if (!Abort)
@@ -339,6 +339,8 @@ namespace CashierDLL
                         MessageBox.Show("لم تتم عملية التخزين يرجى مراجعة ملف الاخطاء");
                     }
                 }
+                else if (Abort)
+                    MessageBox.Show("لم تتم عملية التخزين يرجى مراجعة ملف الاخطاء");
                 // Runs on every path, including early returns from the checks.
                 con.Close();
             }

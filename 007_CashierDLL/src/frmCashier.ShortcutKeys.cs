@@ -461,9 +461,9 @@ namespace CashierDLL
                         fontName = "Traditional Arabic";
                 }
 
-                // Clearing the panel removes the previous group's buttons before the new group is
-                // drawn. The rectangle and button lists are only appended to here and are not
-                // cleared.
+                // The previous group's buttons are disposed and taken out of the rectangle and
+                // button lists, and the panel is cleared, before the new group is drawn.
+                DisposeStockButtons(this.panel5);
                 this.panel5.Controls.Clear();
                 Panel5Size = this.panel5.Size;
 

@@ -722,14 +722,14 @@ namespace CashierDLL
                                         Amounts[2] += Total;
                                         Amounts[0] -= Total;
 
-                                        double.TryParse(read[9].ToString(), out TCurr1);
+                                        double.TryParse(read2[1].ToString(), out TCurr1);
                                         double.TryParse(read[14].ToString(), out RetValue);
 
                                         Amounts[11] -= (TCurr1 - RetValue);
 
                                         for (int i = 1; i < 5; i++)
                                         {
-                                            double.TryParse(read[9 + i].ToString(), out TCurr1);
+                                            double.TryParse(read2[1 + i].ToString(), out TCurr1);
                                             double.TryParse(read[14].ToString(), out RetValue);
                                             Amounts[11 + i] -= TCurr1;
                                         }
@@ -1459,7 +1459,7 @@ namespace CashierDLL
                 Offset += 20;
                 s = @"وقت الاستلام: " + fromTime;
                 g.DrawString(s, new Font("Calibri", 9), new System.Drawing.SolidBrush(Color.Black), 285, TopY + Offset, strFormat);
-                s = @"وقت التسليم: " + pDate.ToString("hh:mm:ss");
+                s = @"وقت التسليم: " + pDate.ToString("HH:mm:ss");
                 g.DrawString(s, new Font("Calibri", 9), new System.Drawing.SolidBrush(Color.Black), 140, TopY + Offset, strFormat);
                 Offset += 20;
                 s = @"الرصيد الافتتاحي: " + txtStartBalance.Text.Trim();

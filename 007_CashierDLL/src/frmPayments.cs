@@ -679,7 +679,8 @@ namespace CashierDLL
         }
 
         /// <summary>
-        /// Closes with code 4 only when a customer is selected.
+        /// Closes with code 8, a payment on the customer's account, only when a customer is
+        /// selected.
         /// </summary>
         private void btnCustomer_Click(object sender, EventArgs e)
         {
@@ -688,7 +689,7 @@ namespace CashierDLL
                 MessageBox.Show("لا يمكن القبض ذمم لم يتم تحديد زبون");
                 return;
             }
-            isDone = 4;
+            isDone = 8;
             this.Close();
         }
 

@@ -142,7 +142,7 @@ namespace CashierDLL
 
         private void frmSearchItems_FormClosed(object sender, FormClosedEventArgs e)
         {
-          
+            if (con != null) con.Close();
         }
 
         private void btnOk_Click(object sender, EventArgs e)
@@ -656,9 +656,9 @@ namespace CashierDLL
                 txtMainStock.Text = MainStock;
                 if (con.State == System.Data.ConnectionState.Closed)
                     con.Open();
-                // The group must be visible to this user through either mask. Unlike Search, this
-                // does not shift UserId by 31 for the permissions2 test.
-                string sql1 = "select * from Mstock where \"M.Stock ID\" like ? and (power(2," + (Utility.UserId).ToString() + ") & permissions1=power(2," + (Utility.UserId).ToString() + ") or power(2," + (Utility.UserId).ToString() + ") & permissions2=power(2," + (Utility.UserId).ToString() + "))";
+                // The group must be visible to this user through either mask. As in Search, the
+                // permissions2 test shifts UserId by 31.
+                string sql1 = "select * from Mstock where \"M.Stock ID\" like ? and (power(2," + (Utility.UserId).ToString() + ") & permissions1=power(2," + (Utility.UserId).ToString() + ") or power(2," + (Utility.UserId - 31).ToString() + ") & permissions2=power(2," + (Utility.UserId - 31).ToString() + "))";
                 using (OleDbCommand cmd = new OleDbCommand(sql1, con))
                 {
                     cmd.Parameters.AddWithValue("mainstock", "%" + txtMainStock.Text.Trim() + "%");

@@ -35,6 +35,7 @@ namespace Program.Tests
             Environment.SetEnvironmentVariable("POS_DB_FOLDER", null);
             CashierDLL.frmCashier.ServerIP = CashierDLL.frmCashier.ServerDB = CashierDLL.frmCashier.CustomerCode = "";
             typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true).GetField("Modules").SetValue(null, 0);
+            typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true).GetField("UserId").SetValue(null, -1);
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
@@ -140,6 +141,40 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void PickItemsWithF11OnTheFirstOfTwoRows()
+        {
+            Fill(CampaignRows);
+            Fill("insert into stock (StockID, Name, \"Unit 1\", SalePrice1) values ('00000103', 'Plum', 'Piece', 4), ('00000104', 'Fig', 'Piece', 5)");
+            // first only Apple, already in the grid; then Plum and Fig
+            int picks = 0;
+            whenShown["frmSearchItems"] = search =>
+            {
+                string[] wanted = picks++ == 0 ? new[] { "Apple" } : new[] { "Plum", "Fig" };
+                foreach (DataGridViewRow row in Get<DataGridView>(search, "gridItems").Rows)
+                    row.Cells["Select"].Value = wanted.Contains(Convert.ToString(row.Cells["Name"].Value).Trim());
+                Get<Button>(search, "btnOk").PerformClick();
+            };
+            string[] names = null;
+            RunManager("", form =>
+            {
+                DataGridView grid = Get<DataGridView>(form, "gridData");
+                PutItem(grid, "00000101", "Apple", "Piece", 0, 2.5);
+                Get<Button>(form, "btnAddItem1").PerformClick();
+                var table = (System.Data.DataTable)grid.DataSource;
+                table.Rows[1]["Code"] = "00000102";
+                table.Rows[1]["Name"] = "Pear";
+                grid.CurrentCell = grid["Code", 0];
+                Call(form, "gridData_KeyDown", grid, new KeyEventArgs(Keys.F11));
+                whenShown["frmSearchItems"] = null;
+                grid.CurrentCell = grid["Code", 0];
+                Call(form, "gridData_KeyDown", grid, new KeyEventArgs(Keys.F11));
+                names = table.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToString(r["Name"])).ToArray();
+            });
+            // Plum takes the current row, Fig a new one; Pear stays
+            Assert.Equal(new[] { "Plum", "Pear", "Fig" }, names);
+        }
+
+        [Fact]
         public void OpenCampaignLoadsItBack()
         {
             Fill(CampaignRows);
@@ -236,8 +271,11 @@ namespace Program.Tests
             whenShown["frmLogin"] = null;
             whenShown["frmCashier"] = cashier =>
             {
-                // the main group's button lists its items; the item's button puts it on the invoice
-                ((Button)cashier.Controls.Find("01", true).Single()).PerformClick();
+                // the main group's button lists its items, once however often it is clicked; the
+                // item's button puts it on the invoice
+                Button group = (Button)cashier.Controls.Find("01", true).Single();
+                group.PerformClick();
+                Call(cashier, "dynamicbtn_Click", group, EventArgs.Empty);
                 ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
                 // a second item, taken off again with its line's delete cell
                 ((Button)cashier.Controls.Find("00000102", true).Single()).PerformClick();
@@ -245,6 +283,10 @@ namespace Program.Tests
                 grid.CurrentCell = grid["colDelete", 1];
                 Call(cashier, "gridData_CellClick", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, 1));
                 shown = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Name"].Value).Trim()).ToArray();
+                // a dot alone as the new quantity leaves the line as it is
+                grid.CurrentCell = grid["Name", 0];
+                Get<TextBox>(cashier, "txtChangeQnty").Text = ".";
+                Call(cashier, "btnChangeQnty_Click", null, EventArgs.Empty);
                 invoice = Get<string>(cashier, "newBatch");
                 Get<Button>(cashier, "btnSave").PerformClick();
                 printed = Get<object>(cashier, "wStock");
@@ -257,6 +299,56 @@ namespace Program.Tests
             Assert.Equal(new object[] { "00000101", 1.0, 2.5 }, Rows("select St_code1, Qnty, Price from cashtrns where Batch = 'A0000001'").Single());
             // the cashier's log, empty before, takes serial 1 for the deleted line, 2 for the print
             Assert.Equal(new[] { "1 9", "2 12" }, Rows("select Serial, Type from poslog").Select(r => r[0] + " " + r[1]));
+        }
+
+        [Fact]
+        public void TheShortcutMenusGroupFillsItsPanelAnew()
+        {
+            Fill(CashierRows);
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1) values ('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5)");
+            bool disposed = false;
+            whenShown["frmLogin"] = null;
+            whenShown["frmCashier"] = cashier =>
+            {
+                var fruit = new ToolStripItemClickedEventArgs(new ToolStripMenuItem { Name = "01" });
+                Call(cashier, "contextMenuStrip2_ItemClicked", null, fruit);
+                Control first = Get<Panel>(cashier, "panel5").Controls["00000101"];
+                Call(cashier, "contextMenuStrip2_ItemClicked", null, fruit);
+                disposed = first.IsDisposed;
+            };
+            RunLogin();
+            Assert.True(disposed, "the earlier group's buttons stay");
+        }
+
+        [Fact]
+        public void AnAccountSaleWhoseChecksFailIsReportedAndNotSaved()
+        {
+            Fill(CashierRows);
+            // the customer's credit limit is empty, which the balance check cannot read
+            Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Store, F_time, Closed) values (1, 1, 1, 'A', date('now'), 1, '08:00:00', 0)",
+                 "update posstat set Vch_book = 'A'",
+                 "insert into csinfo (Code, Cr_limit) values ('C0000001', null)",
+                 "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('01', 'Fruit', -1, -1)",
+                 "insert into stock (StockID, Name, Father, Type, \"Unit 1\", Count1, SalePrice1, UPrice1, SP_Curr1) values ('00000101', 'Apple', '01', 1, 'Piece', 1, 2.5, 2.5, 'JD')",
+                 "insert into puaccess (User_ID, Access) values (1, 187)");
+            whenShown["frmLogin"] = null;
+            whenShown["frmPayments"] = payments =>
+            {
+                Get<TabControl>(payments, "Tabs").SelectedIndex = 3;
+                Get<Button>(payments, "btnCash").PerformClick();
+            };
+            whenShown["frmCashier"] = cashier =>
+            {
+                ((Button)cashier.Controls.Find("01", true).Single()).PerformClick();
+                ((Button)cashier.Controls.Find("00000101", true).Single()).PerformClick();
+                CashierDLL.frmCashier.CustomerCode = "C0000001";
+                Get<Button>(cashier, "btnPayment").PerformClick();
+            };
+            RunLogin();
+            Assert.Empty(Rows("select * from cashpage"));
+            Assert.Contains("لم تتم عملية التخزين يرجى مراجعة ملف الاخطاء", messages);
         }
 
         [Fact]
@@ -786,6 +878,9 @@ namespace Program.Tests
             Fill("insert into cshcount (Serial, ID, User_id, Book, Date, Start_bal, Store, F_time, Closed) values (1, 1, 1, '" + shiftBook + "', date('now'), 50, 1, '08:00:00', 0)",
                  "update posstat set Vch_book = 'A'",
                  "insert into multifl (TypeFile, Pos, Names) values (500, 237, 'JD')",
+                 // a return of 10, paid back 4 in cash and 6 to the card (pay type 1 + 4)
+                 "insert into cashpage (Batch, Total, Pay_type, Ret, Total_curr1, Ret_value, Cash_count_serial) values ('A0000009', 10, 5, 1, 10, 0, 1)",
+                 "insert into pdetails (Batch, PayType, Total, Total_curr1) values ('A0000009', 0, 4, 4), ('A0000009', 2, 6, 0)",
                  // rights: the custody (16 from the button, 325 at the start), its details (326) and their print (327)
                  "insert into puaccess (User_ID, Access) values (1, 16), (1, 325), (1, 326), (1, 327)");
             bool cashierClosed = false;
@@ -801,8 +896,8 @@ namespace Program.Tests
             whenShown["frmCustodyDetails"] = details => Get<Button>(details, "btnOk").PerformClick();
             RunLogin();
             Assert.Equal(1, Convert.ToInt32(Rows("select Closed from cshcount where Serial = 1").Single()[0]));
-            // nothing counted against the opening balance of 50 in the cashier's currency
-            Assert.Equal(-50.0, Rows("select Diff1 from cshcount where Serial = 1").Single()[0]);
+            // nothing counted against the opening balance of 50 less the 4 paid back in cash
+            Assert.Equal(-46.0, Rows("select Diff1 from cshcount where Serial = 1").Single()[0]);
             Assert.Contains("تمت عملية تسليم العهدة", messages);
         }
 
@@ -810,10 +905,13 @@ namespace Program.Tests
         public void ItemSearchListsTheMainStocksOfTheCashiersDatabase()
         {
             // the cashier's own database, named apart from the one the campaign manager last used
-            FillOn(Server, "shop", "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('00000001', 'Fruit', -1, -1), ('00000002', 'Drinks', -1, -1)");
+            // the third group is open through permissions2 to user 33 alone (bit 33 - 31)
+            FillOn(Server, "shop", "insert into mstock (\"M.Stock ID\", Name, Permissions1, Permissions2) values ('00000001', 'Fruit', -1, -1), ('00000002', 'Drinks', -1, -1), ('00000003', 'Bakery', 0, 4)");
             Type utility = typeof(CashierDLL.Startup).Assembly.GetType("CashierDLL.Utility", true);
             utility.GetField("ServerName").SetValue(null, Server);
             utility.GetField("DBName").SetValue(null, "shop");
+            // signed in as user 1, as the login leaves it
+            utility.GetField("UserId").SetValue(null, 1);
             var listed = new List<string>();
             string picked = null;
             whenShown["frmSearchMainStock"] = stocks =>
@@ -824,13 +922,20 @@ namespace Program.Tests
                 grid.CurrentCell = grid["Code", 1];
                 Get<Button>(stocks, "btnOk").PerformClick();
             };
+            string typed = null;
             RunForm("frmSearchItems", search =>
             {
                 Get<Button>(search, "btnClose").PerformClick();
                 picked = Get<TextBox>(search, "txtMainStock").Text + " " + Get<TextBox>(search, "txtMainName").Text;
+                // user 33 types the third group's code
+                utility.GetField("UserId").SetValue(null, 33);
+                Get<TextBox>(search, "txtMainStock").Text = "00000003";
+                Call(search, "txtMainStock_Leave", search, EventArgs.Empty);
+                typed = Get<TextBox>(search, "txtMainName").Text;
             }, () => new CashierDLL.frmSearchItems().ShowDialog());
-            Assert.Equal(new[] { "00000001 Fruit", "00000002 Drinks" }, listed);
+            Assert.Equal(new[] { "00000001 Fruit", "00000002 Drinks", "00000003 Bakery" }, listed);
             Assert.Equal("00000002 Drinks", picked);
+            Assert.Equal("Bakery", typed);
         }
 
         /// <summary>The stored form of a password: SHA-256 of its UTF-16 bytes in lower-case hex.</summary>

@@ -391,8 +391,9 @@ namespace ArchivingIntegrationDll
                         rddl_ScanerDpi.Items.Add(Util.dynamicDotNetTwain.GetCapItems(i).ToString());
                     }
                     Util.dynamicDotNetTwain.CloseSource();
-                    // Selecting index 0 throws when the source reports no resolutions.
-                    rddl_ScanerDpi.SelectedIndex = 0;
+                    // A source that reports no resolutions leaves the list empty and unselected.
+                    if (rddl_ScanerDpi.Items.Count > 0)
+                        rddl_ScanerDpi.SelectedIndex = 0;
                     rddl_ScannerColor.SelectedIndex = 0;
 
                     // The gateway is disconnected after reading capabilities so the connection is
