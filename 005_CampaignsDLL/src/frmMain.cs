@@ -453,7 +453,6 @@ namespace CampaignsDLL
                     string date1 = DateTime.Parse(reader["StopDate"].ToString()).Date.ToString("yyyy-MM-dd");
                     if (date1 != "1990-01-01")
                     {
-                        reader.Close();
                         MessageBox.Show("تم ايقاف الحملة مسبقا");
                         return;
                     }
@@ -480,7 +479,6 @@ namespace CampaignsDLL
                 }
                 else
                 {
-                    reader.Close();
                     MessageBox.Show("الحملة غير موجودة لا يمكن الاستمرار");
                 }
 
@@ -489,7 +487,12 @@ namespace CampaignsDLL
             {
                 Utility.WriteLog(x.ToString());
             }
-            finally { }
+            finally
+            {
+                // The select's reader is closed on every path, so no later command on the shared
+                // connection meets it still open.
+                if (reader != null) reader.Close();
+            }
         }
 
         private void gridData_KeyDown(object sender, KeyEventArgs e)
